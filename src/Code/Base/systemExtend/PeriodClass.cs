@@ -1,0 +1,14 @@
+/// <summary>
+/// The period over which to retreive historical data.
+/// </summary>
+public enum ChartRange
+{
+    OneDay,
+    FiveDays,
+    ThreeMonth,
+    SixMonth,
+    OneYear,
+    TwoYears,
+    FiveYears,
+    MaxTime
+}

@@ -1,0 +1,7 @@
+internal struct VersionParts
+{
+	public uint FirstPart;
+	public uint SecondPart;
+	public uint ThirdPart;
+	public uint FourthPart;
+}

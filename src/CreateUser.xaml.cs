@@ -1,0 +1,108 @@
+using Microsoft.Phone.Controls;
+using System;
+using System.ServiceModel;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Navigation;
+using TheStockGame.TheStockGameServiceReference;
+using Microsoft.Phone.Shell;
+
+namespace TheStockGame
+{
+    public sealed partial class CreateUser : PhoneApplicationPage
+    {
+      
+        public CreateUser()
+        {
+            
+            this.InitializeComponent();
+            SetupText();
+        }
+        private void SetupText()
+        {
+            TitleText.Text = LocalizedStrings.CreateUserTitle();
+            UsernameLabel.Text = LocalizedStrings.CreateUserUsername() + LocalizedStrings.Contstraint();
+            PasswordLabel.Text= LocalizedStrings.CreateUserPassword()+ LocalizedStrings.Contstraint();
+            ConfirmPasswordLabel.Text= LocalizedStrings.CreateUserPasswordRepeat() + LocalizedStrings.Contstraint();
+            EmailLabel.Text= LocalizedStrings.CreateUserEmailLabel() + LocalizedStrings.Contstraint();
+            HintText.Text= LocalizedStrings.CreateUserInformation();
+            HeaderText.Text=LocalizedStrings.RecoverPasswordEmailMessage();
+            ((Button)SubmitButton).Content = LocalizedStrings.CreateUserUsername();
+
+
+         }
+        protected override void OnNavigatedTo(NavigationEventArgs e)
+        {
+            base.OnNavigatedTo(e);
+            AppUtilities.AddProgressBar(ContentGrid, 100);
+            AppUtilities.HideBusyIndicator();
+            
+
+        }
+        private void CreateAccountClick(object sender, RoutedEventArgs e)
+        {
+            if (AppUtilities.IsBusyIndicatorShown()) { return; }
+           
+
+            if (string.IsNullOrEmpty(UsernameBox.Text)) { MessageBox.Show(LocalizedStrings.CreateUserUsernameMessage()); return; }
+            
+            if (PasswordBox.Password.Length<6) { MessageBox.Show(LocalizedStrings.CreateUserInvalidPassword()); return; }
+      
+            if (PasswordBox.Password != ConfirmPasswordBox.Password) { MessageBox.Show(LocalizedStrings.UsercreatePasswordMissmatch()); return; }
+     
+            if (EmailBox.Text != string.Empty)
+            {
+                if (!NumberParser.IsEmail(EmailBox.Text))
+                {
+                    MessageBox.Show(LocalizedStrings.CreateUserInvalidEmail());
+                    return;
+                }
+            }
+            AppSettings.SetSessionKey(EmailBox.Text);
+            StockServiceProxy.GetInstance().CheckUserNameExists(UsernameBox.Text, HandleAccountCheck);
+
+        }
+       
+        public void HandleAccountCheck(bool? Existing)
+        {
+            if (!Existing.HasValue) { return; }
+            if (Existing.GetValueOrDefault() && Existing.HasValue) { MessageBox.Show(LocalizedStrings.CreateUserNameNotAvailible()); return; }
+
+            string PassWordMD5Core = PasswordHasher.FastHashPassWord(PasswordBox.Password);
+            StockServiceProxy.GetInstance().CreateNewUserEmail(UsernameBox.Text, PassWordMD5Core, EmailBox.Text, HandleUserCreated);
+        }
+       
+        public void HandleUserCreated(TinyUser newUser)
+        {
+            if (newUser == null)
+            {
+             return;
+           }
+            if (newUser.Name == string.Empty && newUser.PasswordMD5Core == string.Empty)
+            {
+                AppSettings.SetCurrentUser(new TinyUser());
+                PasswordBox.Password = string.Empty;
+                ConfirmPasswordBox.Password = string.Empty;
+                MessageBox.Show(LocalizedStrings.CreateUserFailed());
+                return;
+              }
+            AppSettings.SetCurrentUser(newUser);
+            TinyUser NewTinyUser=new TinyUser();
+            NewTinyUser.Name=AppSettings.GetCurrentUser().Name;
+            NewTinyUser.PasswordMD5Core=AppSettings.GetCurrentUser().PasswordMD5Core;
+            if (!AppSettings.GetUsers().Contains(NewTinyUser))
+            {
+                AppSettings.GetUsers().Add(NewTinyUser);
+                AppSettings.SaveSettings();
+            }
+
+            GamePages.Instance().mainPivot.SelectedIndex = 0;
+            GamePages.Instance().SetShowCommodities(true);
+            GamePages.Instance().SetShowIndices(true);
+            GamePages.Instance().SetShowStocks(true);
+            
+            NavigationService.Navigate(new Uri("/SavedGames.xaml?returnindex=" + 0, UriKind.Relative));
+
+        }
+    }
+}

@@ -1,0 +1,413 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media;
+using System.Windows.Media.Imaging;
+using Microsoft.Phone.Controls;
+using StockWatch;
+using Properties = TheStockGame.Properties;
+
+
+/// <summary>
+/// Wraps a stock entry for the purpose of data binding into the UI.
+/// </summary>
+public sealed class StockItem : NotifyingModel
+{
+    private static CultureInfo culture;
+
+    private string stockName;
+    private string symbol;
+    private int lots;
+    private double price;
+    private string note;
+    private double? units;
+    private double boughtPrice;
+    private double boughtAmount;
+    private ImageSource buyIcon;
+    private ImageSource sellIcon;
+    private ImageSource chartIcon;
+    private ImageSource watchIcon;
+    private Visibility iconBuyVisible;
+    private Visibility iconSellVisible;
+    private Visibility iconChartVisible;
+    private Visibility iconWatchVisible;
+    private bool isCollapsed;
+
+
+    public StockItem(string stockName, string symbol, double price, string priceType, int quantity, double currentPrice, double perviousPrice, double changeInPrice, bool isAnItem)
+    {
+        StockName = stockName;
+        Symbol = symbol;
+        SetLots(quantity);
+        Price = price;
+        SetNote(priceType);
+        SetUnits(currentPrice);
+        SetBoughtPrice(perviousPrice);
+        SetBoughtAmount(changeInPrice);
+
+        var stockColors = AppUtilities.GetColorTheme();
+
+        var stockGainColor = (stockColors == ColorTheme.CedarBlue) ? Palette.brightGainBrush : Palette.gainGreenBrush;
+        var stockLoseColor = (stockColors == ColorTheme.CedarBlue) ? Palette.lossRedBrush : Palette.lossBrush;
+        var stockEqualColor = (stockColors == ColorTheme.CedarBlue) ? Palette.deepBlueBrush : Palette.purpleBrush;
+        
+        this.TheRestColor = (stockColors == ColorTheme.CedarBlue) ? Palette.tealAccentBrush : Palette.blueAccentBrush;
+
+
+        SymbolKind stockType = NumberParser.GetSymbolKind(Symbol);
+        double gainStock = (stockType == SymbolKind.Currency ? (Price - GetBoughtPrice()) : Price * GetUnits().Value - GetBoughtPrice() * GetBoughtAmount());
+
+        if (Math.Abs(gainStock) < 1e-9)
+        {
+            StockColor = stockEqualColor;
+        }
+        else if (gainStock > 0)
+        {
+            StockColor = stockGainColor;
+        }
+        else
+        {
+            StockColor = stockLoseColor;
+        }
+
+        SetCollapsed(isAnItem);
+
+
+        buyIcon = new BitmapImage(new Uri((stockColors == ColorTheme.CedarBlue) ? Properties.Resources.BuyButtonWhiteUri : Properties.Resources.BuyButtonDarkUri, UriKind.Relative));
+        sellIcon = new BitmapImage(new Uri((stockColors == ColorTheme.CedarBlue) ?  Properties.Resources.SellButtonWhiteUri : Properties.Resources.SellButtonDarkUri, UriKind.Relative));
+        chartIcon = new BitmapImage(new Uri((stockColors == ColorTheme.CedarBlue) ?  Properties.Resources.ChartButtonDarkUri : Properties.Resources.ChartButtonWhiteUri, UriKind.Relative));
+
+
+        this.IconBuyVisible = Visibility.Visible;
+        iconSellVisible = Visibility.Visible;
+        this.IconWatchVisible = Visibility.Visible;
+        this.IconChartVisible = (stockType == SymbolKind.Currency ? Visibility.Collapsed : Visibility.Visible);
+
+        UpdateWatchIcon();
+
+        PhoneApplicationPage currentPage = ((ContentControl)((TheStockGame.App)Application.Current).GetRootFrame()).Content as PhoneApplicationPage;
+        if (currentPage is TheStockGame.LookAt)
+        {
+            UpdateSellIcon();
+        }
+
+    } // StockItem()
+
+    /// <summary>
+    /// Name of the stock eg "Microsoft"
+    /// </summary>
+    public string StockName
+    {
+        get
+        {
+            string nameOfStock = AppUtilities.ChooseLocalizedText(stockName);
+            if (NumberParser.IsCurrency(Symbol))
+            {
+                string CurrencyName = Symbol.Replace(Properties.Resources.CurrencyNameStartsWith, string.Empty);
+                nameOfStock = LocalizedStrings.GetResourceManager().GetString(CurrencyName, culture);
+            }
+
+            return nameOfStock;
+        }
+        set { stockName = value; }
+    }
+
+    public string GetDisplayName()
+    {
+        string nameOfStock = stockName;
+        if (NumberParser.IsCurrency(Symbol))
+        {
+            string CurrencyName = Symbol.Replace(Properties.Resources.CurrencyNameStartsWith, string.Empty);
+            nameOfStock = LocalizedStrings.GetResourceManager().GetString(CurrencyName, culture);
+        }
+
+        return nameOfStock;
+    }
+
+    /// <summary>
+    /// Company stock symbol eg "MSFT"
+    /// </summary>
+    public string Symbol { get { return symbol; } set { symbol = value; RaisePropertyChanged(Properties.Resources.PropertyNameSymbol);} }
+
+    public int GetLots()
+    {
+        return lots;
+    }
+
+    public void SetLots(int value)
+    {
+        lots = value;
+        RaisePropertyChanged(Properties.Resources.PropertyNameQuantityOfEachStock);
+        RaisePropertyChanged(Properties.Resources.PropertyNameTotalBought);
+    }
+    public bool IsCollapsed()
+    {
+        return isCollapsed;
+    }
+
+    public void SetCollapsed(bool value)
+    {
+        isCollapsed = value;
+    }
+
+    /// <summary>
+    /// the price of equity stock
+    /// </summary>
+    public double Price { get { return price; } set { price = value; RaisePropertyChanged(Properties.Resources.PropertyNameSymbol); RaisePropertyChanged(Properties.Resources.PropertyNameQuantityOfEachStock); } }
+
+    public string GetNote()
+    {
+        return note;
+    }
+
+    public void SetNote(string value)
+    {
+        note = value;
+        RaisePropertyChanged(Properties.Resources.PropertyNameSymbol);
+    }
+
+    /// <summary>
+    /// Backing property for the <see cref="StockColor"/>.
+    /// </summary>
+    private Brush stockCounColor;
+
+    public Brush StockColor { get { return stockCounColor; } set  { stockCounColor = value; } }
+
+
+    /// <summary>
+    /// Backing property for the <see cref="TheRestColor"/>.
+    /// </summary>
+    private Brush theRestColor;
+
+    public Brush TheRestColor { get { return theRestColor; } set { theRestColor = value; } }
+
+
+    public double? GetUnits()
+    {
+        return units;
+    }
+
+    public void SetUnits(double? value)
+    {
+        units = value;
+        RaisePropertyChanged(Properties.Resources.PropertyNameQuantityOfEachStock);
+    }
+
+    public double GetBoughtPrice()
+    {
+        return boughtPrice;
+    }
+
+    public void SetBoughtPrice(double value)
+    {
+        boughtPrice = value;
+        RaisePropertyChanged(Properties.Resources.PropertyNameTotalBought);
+    }
+
+    public double GetBoughtAmount()
+    {
+        return boughtAmount;
+    }
+
+    public void SetBoughtAmount(double value)
+    {
+        boughtAmount = value;
+        RaisePropertyChanged(Properties.Resources.PropertyNameTotalBought);
+    }
+
+    public double GetTotalCost()
+    {
+        SymbolKind stockType = NumberParser.GetSymbolKind(Symbol);
+        double totalBought = GetCostBasis();
+
+        if (stockType != SymbolKind.Currency)
+        {
+            totalBought = totalBought * this.GetLots();
+        }
+
+        return totalBought;
+    }
+
+    public double GetCostBasis()
+    {
+        return (GetBoughtPrice() * GetBoughtAmount());
+    }
+
+    public string ActualPrice
+    {
+        get
+        {
+            SymbolKind stockType = NumberParser.GetSymbolKind(Symbol);
+            double QuantityOfEachCurrencyValue = this.GetUnits().HasValue ? this.GetUnits().Value : 1;
+            string CurrencySign = CurrencyRegistry.GetPathCurrency(this.Symbol);
+            string symbolValueToShow = stockType == SymbolKind.Currency ? String.Empty : this.Symbol;
+            bool isCurrency = false;
+            string CurrentCulture = "#,##0.00";
+            if (NumberParser.IsCurrency(Symbol))
+            {
+                symbolValueToShow = Symbol.Replace(Properties.Resources.CurrencyNameStartsWith, string.Empty) + Properties.Resources.USD;
+                isCurrency = true;
+                CurrentCulture = "he";
+            }
+
+
+            string strActualPrice = String.Empty;
+
+            if (stockType == SymbolKind.Currency)
+            {
+                strActualPrice = AppUtilities.FormatPriceFull(this.Price, CurrencySign, isCurrency, CurrentCulture);
+                if (CurrencySign != Properties.Resources.Shekel)
+                    strActualPrice = strActualPrice + "  " + AppUtilities.FormatPriceText(this.Price * QuantityOfEachCurrencyValue);
+                if (!string.IsNullOrEmpty(GetNote()))
+                    strActualPrice = strActualPrice + "  " + AppUtilities.ChooseLocalizedText(GetNote());
+            }
+
+            else
+            {
+                strActualPrice = symbolValueToShow + "  " + AppUtilities.FormatPriceFull(this.Price, CurrencySign, isCurrency, CurrentCulture);
+                if (CurrencySign != Properties.Resources.Shekel)
+                    strActualPrice = strActualPrice + "  " + AppUtilities.FormatPriceText(this.Price * QuantityOfEachCurrencyValue) ;
+
+                if (!string.IsNullOrEmpty(GetNote()))
+                    strActualPrice = strActualPrice + "  " + GetNote();
+            }
+
+
+            return strActualPrice;
+
+        }
+
+    } // ActualPrice
+
+    public string NumberOfStock 
+    {
+        get
+        {
+            SymbolKind symnolType = NumberParser.GetSymbolKind(Symbol);
+            String strNumberOfStocks = String.Empty;
+            double totalBought = 0;
+
+            if (symnolType == SymbolKind.Currency)
+            {
+                string strBoughtCurrency = AppUtilities.FormatPriceText(GetBoughtAmount());
+                strBoughtCurrency = strBoughtCurrency.Replace (Properties.Resources.Shekel ,String.Empty);
+                double bought = Price * GetUnits().Value ;
+                string strBought = AppUtilities.FormatPriceText(bought);
+                strNumberOfStocks =  LocalizedStrings.AmountLabel() + LocalizedStrings.LabelSeparator() + LocalizedStrings.Spacer() + strBoughtCurrency + Properties.Resources.BufferSpacesAroundMinus + LocalizedStrings.TotalPriceLabel() + LocalizedStrings.LabelSeparator() + LocalizedStrings.Spacer() + strBought;
+                totalBought = bought;
+            }
+            else
+            {
+                double currentPriceOfOneStockValue = GetUnits().HasValue ? GetUnits().Value : 1 ;
+                double bought = (GetLots() * Price) * currentPriceOfOneStockValue;
+                string strBought = AppUtilities.FormatPriceText(bought);
+                strNumberOfStocks = LocalizedStrings.QuantityLabel() + LocalizedStrings.LabelSeparator() + LocalizedStrings.Spacer() + GetLots().ToString("#,0", Palette.currentNumberFormat) + Properties.Resources.BufferSpacesAroundMinus + LocalizedStrings.TotalPriceLabel() + LocalizedStrings.LabelSeparator() + LocalizedStrings.Spacer() + strBought;
+                totalBought = bought;
+            }
+
+            if (System.Math.Abs(totalBought - GetTotalCost()) > 0.01)
+            {
+                double currentTotalBoughtChanged = (100 * ((totalBought - GetTotalCost()) / GetTotalCost()));
+                string cuttentTotalBoughtStr = Math.Abs(currentTotalBoughtChanged).ToString("#,##0.00", Palette.currentCulture).Trim();
+                if (currentTotalBoughtChanged < 0)
+                {
+                    cuttentTotalBoughtStr = Properties.Resources.MinusSign + cuttentTotalBoughtStr;
+                }
+                strNumberOfStocks += Properties.Resources.BufferSpacesAroundMinus + cuttentTotalBoughtStr +  Properties.Resources.PercentSign;
+            }
+            
+            
+            return strNumberOfStocks;
+
+
+        }
+    }
+
+    public string Bought4Price
+    {
+        get
+        {
+            string symbolType = CurrencyRegistry.GetPathCurrency(Symbol);
+            double QuantityOfEachCurrencyValue = this.GetUnits().HasValue ? this.GetUnits().Value : 1;
+            if (GetBoughtPrice() < 1e-9)
+            {
+                SetBoughtPrice(Price);
+            }
+            if (GetBoughtAmount() < 1e-9)
+            {
+                boughtAmount = QuantityOfEachCurrencyValue;
+            }
+
+            bool isCurrency = false;
+            string CurrentCulture = "#,##0.00";
+            if (NumberParser.IsCurrency(Symbol))
+            {
+                isCurrency = true;
+                CurrentCulture = "he";
+            }
+            
+            SymbolKind stockType = NumberParser.GetSymbolKind(Symbol);
+
+            string strActualBought = ((stockType == SymbolKind.Currency) ? LocalizedStrings.BoughtMessageForCurrency() : LocalizedStrings.BoughtMessage()) + LocalizedStrings.LabelSeparator() + LocalizedStrings.Spacer() + AppUtilities.FormatPriceFull(GetBoughtPrice(), CurrencyRegistry.GetPathCurrency(this.Symbol), isCurrency, CurrentCulture);
+            if (symbolType != Properties.Resources.Shekel)
+            {
+                strActualBought = strActualBought + "  " + AppUtilities.FormatPriceText(GetCostBasis());
+            }
+            strActualBought = strActualBought + LocalizedStrings.Spacer() + Properties.Resources.DashSign + LocalizedStrings.Spacer() + AppUtilities.FormatPriceText(GetTotalCost());
+            RaisePropertyChanged(Properties.Resources.PropertyNameQuantityOfEachStock);
+            return strActualBought;
+
+        }
+    }
+
+    public ImageSource BuyIcon { get { return buyIcon; } }
+    public ImageSource SellIcon { get { return sellIcon; } set { sellIcon = value; } }
+    public ImageSource ChartIcon { get { return chartIcon; } }
+    public ImageSource WatchIcon { get { return watchIcon; } set { watchIcon = value; RaisePropertyChanged(Properties.Resources.PropertyNameWatchIcon); } }
+
+    public Visibility IconBuyVisible { get { return iconBuyVisible; } set { iconBuyVisible = value; } }
+
+    public Visibility IconSellVisible { get { return iconSellVisible; } set { iconSellVisible = value; RaisePropertyChanged(Properties.Resources.PropertyNameIconSellVisible);} }
+    public Visibility IconChartVisible { get { return iconChartVisible; } set { iconChartVisible = value; } }
+    public Visibility IconWatchVisible { get { return iconWatchVisible; } set { iconWatchVisible = value; } }
+
+    public int EntryHeight { get { return (IsCollapsed() ? 78 : 165); } }
+
+    public void UpdateWatchIcon()
+    {
+        var colorScheme = AppUtilities.GetColorTheme();
+        bool isInWatchingList = false;
+        List<WatcherData> watchDataList = AppSettings.GetWatchers();
+        foreach (WatcherData watchData in watchDataList)
+        {
+            if (watchData.Symbol == this.Symbol)
+            {
+                isInWatchingList = true;
+                break;
+            }
+        }
+        string uri = isInWatchingList ?
+            (colorScheme == ColorTheme.CedarBlue ? Properties.Resources.WatchingButtonWhiteUri : Properties.Resources.StopWatchingButtonWhiteUri) :
+            (colorScheme == ColorTheme.CedarBlue ? Properties.Resources.WatchingButtonDarkUri : Properties.Resources.StopWatchingButtonDarkUri);
+
+        this.WatchIcon = new BitmapImage(new Uri(uri, UriKind.Relative));
+    }
+
+    public void UpdateSellIcon()
+    {
+        this.IconSellVisible = (AppUtilities.FindStockInAccount(this.Symbol) != null ? Visibility.Visible : Visibility.Collapsed);
+    }
+
+
+
+
+    public override string ToString()
+    {
+        return "PortfolioEntryViewModel: Stock name = " + StockName + " Stock symbol = " + ActualPrice  + " Last price = " + NumberOfStock + " Price change = " + Bought4Price;
+    }
+
+
+
+}

@@ -1,0 +1,59 @@
+using Microsoft.Phone.Controls;
+using System;
+using System.Diagnostics;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Navigation;
+
+namespace TheStockGame
+{
+    public sealed class About : PhoneApplicationPage
+    {
+        private static About instance;
+        internal Grid LayoutGrid;
+        internal TextBlock VersionText;
+        internal TextBlock DescriptionText;
+        internal ListBox InfoList;
+        private bool contentLoaded;
+
+        public About()
+        {
+            About.instance = this;
+            this.InitializeComponent();
+        }
+
+        static About()
+        {
+        }
+
+        public static About GetInstance()
+        {
+            return About.instance;
+        }
+
+        private void UpdateTexts()
+        {
+            this.VersionText.Text = LocalizedStrings.mi() + LocalizedStrings.ey() + LocalizedStrings.ls() + LocalizedStrings.ne() + LocalizedStrings.ex() + LocalizedStrings.ls() + AppSettings.GetCurrentUser().Name;
+            this.DescriptionText.Text = LocalizedStrings.ds();
+        }
+
+        protected override void OnNavigatedTo(NavigationEventArgs e)
+        {
+            base.OnNavigatedTo(e);
+            this.UpdateTexts();
+        }
+
+        [DebuggerNonUserCode]
+        public void InitializeComponent()
+        {
+            if (this.contentLoaded)
+                return;
+            this.contentLoaded = true;
+            Application.LoadComponent((object)this, new Uri(StringTable.zg(909586335), UriKind.Relative));
+            this.LayoutGrid = (Grid)this.FindName(StringTable.zg(909586662));
+            this.VersionText = (TextBlock)this.FindName(StringTable.zg(909586564));
+            this.DescriptionText = (TextBlock)this.FindName(StringTable.zg(909586623));
+            this.InfoList = (ListBox)this.FindName(StringTable.zg(909586340));
+        }
+    }
+}

@@ -1,0 +1,257 @@
+namespace TheStockGame
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Windows;
+    using System.Windows.Controls;
+    using System.Windows.Media;
+    using System.Windows.Shapes;
+    using Microsoft.Phone.Controls;
+
+
+
+    public sealed class HistoryGraph : Control
+    {
+        private Brush lineBrush;
+        private Brush stockBrush;
+        private double height = 300;
+        private double width = 480;
+        private readonly int drawMargin = 10;
+        private readonly int labelHeight = 50;
+        private readonly int unit = 1000;
+        private readonly int verticalPadding = 100;
+        private DateTime lowDate;
+        private DateTime highDate;
+        private int lowValue;
+        private int hightValue;
+        private Canvas HistoryGraphClient;
+        private int beginIndex;
+
+        public HistoryGraph(PhoneApplicationPage page)
+        {
+            var parent = page as GamePages;
+            var parentInit = page as LookAt;
+
+            if (parent != null)
+            {
+                HistoryGraphClient = parent.chartCanvas;
+            }
+            else if (parentInit != null)
+            {
+                HistoryGraphClient = parentInit.ChartCanvas;
+            }
+            else
+            {
+                throw new InvalidPageException("Only GamePages and LookAt currently can use HistoryGraph");
+            }
+            
+
+            lineBrush = this.Resources["PhoneForegroundBrush"] as Brush;
+            stockBrush = this.Resources["PhoneAccentBrush"] as Brush;
+        }
+
+        public int GetStartIndex()
+        {
+            return beginIndex;
+        }
+
+        public void SetStartIndex(int diff)
+        {
+            beginIndex = diff;
+        }
+
+        public void Render(List<DailySum> stocks)
+        {
+            var wStockDates = stocks != null && stocks.Count > 100 ? 1 : 0;
+            SetStartIndex(wStockDates);
+            HistoryGraphClient.Children.Clear();
+            if (stocks != null && stocks.Count > 0)
+            {
+                CalculateBounds(stocks);
+            }
+
+            CoordinateSystem();
+
+            if (stocks != null && stocks.Count > 0)
+            {
+                DrawStockData(stocks);
+            }
+        }
+
+        private double GetX(DateTime date)
+        {
+            double p = (date.Ticks - lowDate.Ticks) / (double)(highDate.Ticks - lowDate.Ticks);
+
+            return (width - 4 * drawMargin) * p + drawMargin;
+        }
+
+        private double GetY(double value)
+        {
+            double p = (value - lowValue) / (hightValue - lowValue);
+
+            return height - ((height - labelHeight) * p + labelHeight);
+        }
+
+        private void CalculateBounds(List<DailySum> stock)
+        {
+            // first calculate the data min/max
+            lowValue = stock.Count==1 ? 100000 : Int32.MaxValue;
+
+            hightValue = stock.Count == 1 ? 100000 : Int32.MinValue;
+            highDate = stock[stock.Count - 1].GetDate();
+            lowDate = stock[GetStartIndex()].GetDate();
+
+            for (int i = GetStartIndex(); i < stock.Count; i++)
+            {
+                DailySum s = stock[i];
+                if (s.GetSum() < lowValue)
+                {
+                    lowValue = (int)s.GetSum();
+                }
+                if (s.GetSum() > hightValue)
+                {
+                    hightValue = (int)s.GetSum();
+                }
+
+
+            }
+
+            if (highDate.Ticks == lowDate.Ticks)
+            {
+                highDate += new TimeSpan(24, 0, 0);
+            }
+
+            // add/round order of 1000s
+            lowValue -= verticalPadding;
+            lowValue = lowValue / unit * unit;
+
+            hightValue += unit / 2;
+            hightValue = hightValue / unit * unit + unit;
+        }
+
+        private void CoordinateSystem()
+        {
+            // calculate vertical step size horizontal lines
+            int numHorzSteps = (hightValue - lowValue) / 5;
+            // then round spacing to the nearest multiple of 250, 1000 or 5000
+            if (numHorzSteps <= 1000)
+            {
+                numHorzSteps = (numHorzSteps + 500 / 4) / (500 / 2) * (500 / 2);
+            }
+            else if (numHorzSteps <= 2500)
+            {
+                numHorzSteps = (numHorzSteps + 500) / 1000 * 1000;
+            }
+            else
+            {
+                numHorzSteps = (numHorzSteps + 2500) / 5000 * 5000;
+            }
+            // start y coordinate after tip. Find first multiple of step greater than tip value.
+            int y = (100000 - (int)Math.Ceiling((100000 - lowValue) / (double)numHorzSteps) * numHorzSteps);
+            // do the same for end of graph, as we don't want parts of visible lines off screen
+            int n = 100000 - (int)Math.Ceiling((100000 - hightValue) / (double)numHorzSteps) * numHorzSteps;
+
+            // now draw lines, from y to n
+            int value = y;
+            while (value <= n)
+            {
+                if (value >= lowValue && value <= hightValue)
+                {
+                    Path p = new Path();
+                    p.Stroke = lineBrush;
+                    p.StrokeThickness = 2;
+
+                    Point pp1 = new Point(GetX(lowDate), GetY(value));
+                    Point pp2 = new Point(GetX(highDate), GetY(value));
+
+                    LineGeometry geom = new LineGeometry();
+                    geom.StartPoint = pp1;
+                    geom.EndPoint = pp2;
+
+                    p.Data = geom;
+                    HistoryGraphClient.Children.Add(p);
+
+                    int diff = hightValue - lowValue;
+
+                    if ((value - lowValue) >= (diff * 0.08))
+                    {
+                        TextBlock tb = new TextBlock();
+                        tb.Text = AppUtilities.FormatPriceText(value);
+                        tb.Foreground = lineBrush;
+                        Canvas.SetLeft(tb, GetX(lowDate));
+                        Canvas.SetTop(tb, GetY(value));
+
+                        HistoryGraphClient.Children.Add(tb);
+                    }
+                }
+
+                // move along to next horizontal
+                value += numHorzSteps;
+            }
+
+            // draw tips and tails of horizontal lines
+            TextBlock textBlock1 = new TextBlock();
+            textBlock1.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
+            textBlock1.Text = lowDate.ToShortDateString();
+            textBlock1.Foreground = lineBrush;
+            textBlock1.UpdateLayout();
+
+            Canvas.SetLeft(textBlock1, GetX(lowDate));
+            Canvas.SetTop(textBlock1, GetY(lowValue));
+
+            HistoryGraphClient.Children.Add(textBlock1);
+
+            TextBlock textBlock2 = new TextBlock();
+            textBlock2.HorizontalAlignment = System.Windows.HorizontalAlignment.Right;
+            textBlock2.Text = highDate.ToShortDateString();
+            textBlock2.Foreground = lineBrush;
+            textBlock2.UpdateLayout();
+
+            double rightMargin = 2.3 * textBlock2.ActualWidth;
+            Canvas.SetLeft(textBlock2, GetX(highDate) - rightMargin + 2 * drawMargin);
+            Canvas.SetTop(textBlock2, GetY(lowValue));
+
+            HistoryGraphClient.Children.Add(textBlock2);
+        }
+
+        private void DrawStockData(List<DailySum> s)
+        {
+            Path p = new Path();
+            p.StrokeMiterLimit = 1;
+            p.Stroke = stockBrush;
+            p.StrokeThickness = 8;
+
+            PathGeometry geom = new PathGeometry();
+
+            // start path at initial point
+            PathFigure seg = new PathFigure();
+
+            seg.IsClosed = false;
+            seg.StartPoint = new Point(GetX(s[GetStartIndex()].GetDate()), GetY(s[GetStartIndex()].GetSum()));
+
+            if (s.Count == 1)
+            {
+                LineSegment line = new LineSegment();
+                line.Point = new Point(GetX(s[GetStartIndex()].GetDate()) + width / 2, GetY(s[GetStartIndex()].GetSum()));
+                seg.Segments.Add(line);
+            }
+            else
+            {
+                for (int i = GetStartIndex() + 1; i < s.Count; i++)
+                {
+                    Point p2 = new Point(GetX(s[i].GetDate()), GetY(s[i].GetSum()));
+
+                    LineSegment line = new LineSegment();
+                    line.Point = p2;
+                    seg.Segments.Add(line);
+                }
+            }
+            
+            geom.Figures.Add(seg);
+            p.Data = geom;
+            HistoryGraphClient.Children.Add(p);
+            
+        }
+    }
+}

@@ -1,0 +1,1168 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Documents;
+using System.Windows.Ink;
+using System.Windows.Input;
+using System.Windows.Media;
+using System.Windows.Media.Animation;
+using Microsoft.Phone.Controls;
+using System.Windows.Navigation;
+using System.Globalization;
+using Microsoft.Phone.Shell;
+using System.IO.IsolatedStorage;
+using System.Windows.Threading;
+using System.ServiceModel;
+using System.ServiceModel.Channels;
+using System.Collections.Generic;
+using TheStockGame.TheStockGameServiceReference;
+using System.Linq;
+using Microsoft.Phone.Tasks;
+using Microsoft.Phone.Info;
+using Microsoft.Phone.Notification;
+using System.Xml.Linq;
+using System.Text;
+using System.Diagnostics.CodeAnalysis;
+using System.Net.NetworkInformation;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using TheStockGame.Utilities;
+
+namespace TheStockGame
+{
+    public sealed partial class GamePages : PhoneApplicationPage, IDisposable
+    {
+        private static CultureInfo cultureEnUs = null;
+        private static bool showTrialOnStart = true;
+        static int navigationCounter = 0;
+        private static GamePages instance = null;
+        private static StockItem selectedStock;
+
+        private HistoryGraph _historyGraph;
+        bool disposed = false;
+
+        public ApplicationBarIconButton infoButton;
+        private ApplicationBarIconButton refreshButton;
+        private ApplicationBarIconButton shareButton;
+        private ApplicationBarIconButton tradeButton;
+
+        #region IDisposable Members
+
+        public void Dispose()
+        {
+            DisposeCore(true);
+            GC.SuppressFinalize(this);
+        }
+        #endregion
+
+        #region IDisposable protected setup
+        protected void DisposeCore(bool disposing)
+        {
+            if (disposed == false)
+            {
+                disposed = true;
+            }
+        }
+        #endregion
+
+        bool isAccount = true;
+        bool isLB = true;
+        bool isIndices = true;
+        bool isCommodity = true;
+        bool isRecomend = true;
+        bool isCurrency = true;
+        bool accountPending;
+
+        StocksCollection m_StocksCollection;
+        StocksInAccountCollection m_StocksInAccountCollection;
+        LeaderBoardCollection m_LeaderBoardCollection;
+        HistoryCollection m_HistoryCollection;
+        IndicesCollection m_IndicesCollection;
+        CurrencyExchangeCollection m_CurrenciesCollection;
+        CommoditiesCollection m_CommoditiesCollection;
+
+        string pageTitle = string.Empty;
+        bool IsLoginDone = false;
+        List<string> EmailAlert = new List<string>();
+        string AlertSubject = string.Empty;
+        int EmailAlertCount = 0;
+
+        public GamePages()
+        {
+            instance = this;
+            InitializeComponent();
+            Palette.currentNumberFormat.CurrencySymbol = string.Empty;
+
+            SetHistoryGraph(new HistoryGraph(this));
+            Grid priceGrid = priceValueText.Parent as Grid;
+            priceGrid.Children.Add(GetHistoryGraph());
+            m_StocksCollection = this.stocksList.ItemsSource as StocksCollection;
+            m_StocksInAccountCollection = this.accountList.ItemsSource as StocksInAccountCollection;
+            m_LeaderBoardCollection = this.leaderBoardList.ItemsSource as LeaderBoardCollection;
+            m_HistoryCollection = this.historyList.ItemsSource as HistoryCollection;
+            m_IndicesCollection = this.indicesList.ItemsSource as IndicesCollection;
+            m_CurrenciesCollection = this.currencyList.ItemsSource as CurrencyExchangeCollection;
+            m_CommoditiesCollection = this.commoditiesList.ItemsSource as CommoditiesCollection;
+            GetAccountStocksSource().SetCashBlock(this.cashTitleText);
+            GetAccountStocksSource().SetStockValueBlock(this.cashValueText);
+            ColorTheme theme = AppUtilities.sc();
+            this.balanceText.DataContext = (theme == ColorTheme.Dark) ? Palette.warningRedBrush : Palette.alertRedBrush;
+            this.profitText.DataContext = this.balanceText.DataContext;
+            this.costText.DataContext = this.balanceText.DataContext;
+            System.Windows.Media.Brush textColor = (theme == ColorTheme.Dark) ? Palette.brightGainBrush : Palette.gainGreenBrush;
+            this.changeText.DataContext = textColor;
+            System.Windows.Media.Brush originalTextColor = (theme == ColorTheme.Dark) ? Palette.tealAccentBrush : Palette.blueAccentBrush;
+            this.changeLabelText.DataContext = originalTextColor;
+            this.dayText.DataContext = originalTextColor;
+            this.dayLabelText.DataContext = originalTextColor;
+            mainPivot.SelectionChanged += new SelectionChangedEventHandler(GamePage_SelectionChanged);
+
+            createActionButton();
+
+            InitializeLocalResources();
+
+            if (AppSettings.GetNotificationsEnabled() && string.IsNullOrEmpty(AppSettings.GetLastSymbol()))
+            {
+                RegisterNotifications();
+            }
+        }
+
+        private static void OnChannelUriUpdated(object sender, NotificationChannelUriEventArgs e)
+        {
+            UriDispatchState state = new UriDispatchState();
+            state.ago = e;
+            Instance().Dispatcher.BeginInvoke(new System.Action(state.agp));
+        }
+
+        private static void OnChannelError(object sender, NotificationChannelErrorEventArgs e)
+        {
+        }
+
+        private void GamePage_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            if (navigationCounter % 3 == 1 && AppSettings.GetSelectedTab() > 5 && FeatureFlags.yn())
+            {
+                trialBoxPopup(false);
+            }
+            navigationCounter++;
+
+            createActionButton();
+            if (mainPivot.SelectedIndex == 3)
+            {
+                GetLeaderboardData();
+            }
+            else if (mainPivot.SelectedIndex == 4)
+            {
+                GetIndicesData();
+            }
+            else if (mainPivot.SelectedIndex == 5)
+            {
+                GetCurrenciesData();
+            }
+            else if (mainPivot.SelectedIndex == 6)
+            {
+                GetCommoditiesData();
+            }
+            else if (mainPivot.SelectedIndex == 2 && GetShowCommodities() && (!string.IsNullOrEmpty(AppSettings.GetCurrentUser().Name)))
+            {
+                StockServiceProxy.GetInstance().FetchHistory(AppSettings.GetCurrentUser().Name, new DateSumListCallback(GetHistorySource().LoadHistory));
+                SetShowCommodities(false);
+            }
+        }
+
+        protected override void OnNavigatedTo(NavigationEventArgs e)
+        {
+            base.OnNavigatedTo(e);
+            if (EmailAlert.Count > 0)
+            {
+                EmailAlertPublish();
+                return;
+            }
+
+            AppUtilities.AddProgressBar((Panel)rootGrid, -470);
+
+            try
+            {
+                mainPivot.Title = LocalizedStrings.mi() + StringTable.zg(909582986) + LocalizedStrings.ne() + LocalizedStrings.ex() + LocalizedStrings.ls() + AppSettings.GetCurrentUser().Name;
+                this.searchBox.IsEnabled = true;
+                if (GetAccountPending())
+                {
+                    if (string.IsNullOrEmpty(AppSettings.GetCurrentUser().Name)
+                        || string.IsNullOrEmpty(AppSettings.GetCurrentUser().PasswordMD5Core))
+                    {
+                        this.searchBox.IsEnabled = false;
+
+                        throw new LoginRequiredException();
+                    }
+                }
+                SetAccountPending(false);
+
+                string isLogin;
+                NavigationContext.QueryString.TryGetValue(StringTable.zg(909585697), out isLogin);
+                if (isLogin != null && !this.IsLoginDone)
+                {
+                    mainPivot.SelectedIndex = System.Convert.ToInt32(isLogin, 10);
+                }
+
+                if (showTrialOnStart && FeatureFlags.yn())
+                {
+                    trialBoxPopup(true);
+                }
+                showTrialOnStart = false;
+
+                if (e != null)
+                {
+                    OnPageEntered(e.NavigationMode);
+                }
+            }
+            catch (LoginRequiredException)
+            {
+                throw;
+            }
+            catch (Exception ex)
+            {
+                AppUtilities.ShowErrorReport(ex);
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// This function is used to redirect pivot item for appbar.
+        /// </summary>
+        /// <param name="sender">The sender object</param>
+        /// <param name="e">Any load of control event</param>
+        public void SelectFirstTab(object sender, EventArgs e)
+        {
+            SelectTab(0);
+        }
+        public void SelectSecondTab(object sender, EventArgs e)
+        {
+            SelectTab(1);
+        }
+        public void SelectThirdTab(object sender, EventArgs e)
+        {
+            SelectTab(2);
+        }
+        public void SelectFourthTab(object sender, EventArgs e)
+        {
+            SelectTab(3);
+        }
+        public void SelectFifthTab(object sender, EventArgs e)
+        {
+            SelectTab(4);
+        }
+        public void SelectSixthTab(object sender, EventArgs e)
+        {
+            SelectTab(5);
+        }
+        public void SelectSeventhTab(object sender, EventArgs e)
+        {
+            SelectTab(6);
+        }
+
+        public void SelectTab(int forWhichPivotItem)
+        {
+            mainPivot.SelectedIndex = forWhichPivotItem;
+        }
+
+        public void NavigateToOverview(object sender, EventArgs e)
+        {
+            this.NavigationService.Navigate(new Uri(StringTable.zg(909583704), UriKind.Relative));
+        }
+
+        public void NavigateToAlerts(object sender, EventArgs e)
+        {
+            this.NavigationService.Navigate(new Uri(StringTable.zg(909585873), UriKind.Relative));
+        }
+
+        public void NavigateToTrade(object sender, EventArgs e)
+        {
+            this.NavigationService.Navigate(new Uri(StringTable.zg(909585298), UriKind.Relative));
+        }
+
+        private void clearLocalData_ClickTrial(object sender, EventArgs e)
+        {
+            this.NavigationService.Navigate(new Uri(StringTable.zg(909585867), UriKind.Relative));
+        }
+
+        private void IconButtonTrial_Click(object sender, EventArgs e)
+        {
+            if (mainPivot.SelectedIndex == 0)
+            {
+                GetAccountStocksSource().ReloadStocks(null);
+            }
+            else if (mainPivot.SelectedIndex == 1)
+            {
+                GetStocksSource().RefreshPrices();
+            }
+            else if (mainPivot.SelectedIndex == 2)
+            {
+                if (!string.IsNullOrEmpty(AppSettings.GetCurrentUser().Name))
+                    StockServiceProxy.GetInstance().FetchHistory(AppSettings.GetCurrentUser().Name, new DateSumListCallback(GetHistorySource().LoadHistory));
+            }
+            else if (mainPivot.SelectedIndex == 3)
+            {
+                GetAccountStocksSource().RefreshAll();
+            }
+            else if (mainPivot.SelectedIndex == 4)
+            {
+                StockServiceProxy.GetInstance().FetchIndexList(new NameListCallback(this.OnIndexListReceived));
+            }
+            else if (mainPivot.SelectedIndex == 5)
+            {
+                StockServiceProxy.GetInstance().FetchHistoryMap(new PriceHistoryCallback(GetCurrencyExchangeSource().SetRates));
+            }
+            else if (mainPivot.SelectedIndex == 6)
+            {
+                GetCommoditiesSource().SubscribeStocks();
+            }
+        }
+
+        private void InfoButton_Click(object sender, EventArgs e)
+        {
+            this.NavigationService.Navigate(new Uri(StringTable.zg(909585917), UriKind.Relative));
+        }
+
+        /// <summary>
+        /// Menu bar operation.
+        /// </summary>
+        /// <param name="sender">The sender object</param>
+        /// <param name="e">Any navigation event</param>
+        private void SendToFriend_Click(object sender, EventArgs e)
+        {
+            string subject = string.Empty;
+            string body = string.Empty;
+            List<string> body2 = new List<string>();
+            try
+            {
+                AppUtilities.ShowBusyIndicator();
+                if (mainPivot.SelectedIndex == 3)
+                {
+                    GetLeaderBoardEmailSender(out subject, out body);
+                    body2.Add(body);
+                }
+                else
+                {
+                    GetCurrentEmailSender(out subject, out body);
+                    GetTopFiveEmailSender(out subject, out body2);
+                    if (body2.Count > 0)
+                    {
+                        body2[0] = body + body2[0];
+                    }
+                    else
+                    {
+                        body2.Add(body);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                AppUtilities.ShowErrorReport(ex);
+                throw;
+            }
+            finally
+            {
+                AppUtilities.HideBusyIndicator();
+            }
+
+            EmailSender(subject, body2);
+        }
+        protected override void OnNavigatedFrom(NavigationEventArgs e)
+        {
+            base.OnNavigatedFrom(e);
+            this.IsLoginDone = true;
+        }
+
+        public void SearchTap(object sender, System.Windows.Input.GestureEventArgs args)
+        {
+            if (!string.IsNullOrEmpty(Instance().searchBox.Text))
+            {
+                this.searchResultText.Text = string.Empty;
+                GetStocksSource().SearchClick(sender, args);
+            }
+        }
+
+        private void SelectStock4Buy(object sender, System.Windows.Input.GestureEventArgs e)
+        {
+            ListBox lstStockData = sender as ListBox;
+            SetSelectedStock(lstStockData.SelectedItem as StockItem);
+            if (GetSelectedStock() == null || string.IsNullOrEmpty(GetSelectedStock().StockName))
+            {
+                return;
+            }
+            NavigationService.Navigate(new Uri(StringTable.zg(909585811), UriKind.Relative));
+        }
+
+        private void WantInfo_Tap(object sender, System.Windows.Input.GestureEventArgs args)
+        {
+            ListBox listOfLeaderBoard = sender as ListBox;
+            LeaderBoardEntry stockIn = listOfLeaderBoard.SelectedItem as LeaderBoardEntry;
+            if (stockIn == null || string.IsNullOrEmpty(stockIn.Name))
+            {
+                return;
+            }
+            LookAt.SetTitle(stockIn.Name);
+            NavigationService.Navigate(new Uri(StringTable.zg(909586483), UriKind.Relative));
+        }
+
+        private void InfoCurrency_Tap(object sender, System.Windows.Input.GestureEventArgs e)
+        {
+            Point point = e.GetPosition(this);
+            ListBox list = sender as ListBox;
+            CurrencyItem exchange = list.SelectedItem as CurrencyItem;
+
+            if (exchange == null || exchange.Index < 0)
+            {
+                return;
+            }
+
+            if (point.X < ActualWidth / 4)
+            {
+                trade2Buy(exchange, true);
+            }
+            else if (point.X < ActualWidth / 2)
+            {
+                if (exchange.IconSellVisible == Visibility.Visible)
+                {
+                    trade2Buy(exchange, false);
+                }
+                return;
+            }
+            else if (point.X < 3 * ActualWidth / 4)
+            {
+                GoToBuyCurrency(exchange);
+            }
+            else
+            {
+                selectTradeStock(exchange);
+            }
+        }
+
+        private void GoToBuyCurrency(CurrencyItem exchange)
+        {
+            if (Buy.GetSelectedStock() == null)
+            {
+                Buy.SetSelectedStock(new Stock());
+            }
+            Buy.GetSelectedStock().Name = exchange.Currency;
+            Buy.GetSelectedStock().Symbol = exchange.Symbol;
+            Buy.GetSelectedStock().Market = string.Empty;
+            this.NavigationService.Navigate(new Uri(StringTable.zg(909583637), UriKind.Relative));
+        }
+        private void trade2Buy(CurrencyItem exchange, bool isBuy)
+        {
+            if (exchange == null || string.IsNullOrEmpty(exchange.Currency)) return;
+
+            double inDollar = NumberParser.ye(exchange.InDollar, StringTable.zg(909586859), null);
+            string name = LocalizedStrings.dq().GetString(exchange.Currency, cultureEnUs);
+            string symbol = exchange.Symbol;
+            int holdings = 0;
+
+            if (!isBuy)
+            {
+                SetSelectedStock(AppUtilities.FindStockInAccount(symbol));
+                holdings = GetSelectedStock().GetLots();
+                inDollar = GetSelectedStock().GetBoughtPrice();
+            }
+
+            SetSelectedStock(new StockItem(name, symbol, inDollar, string.Empty, holdings, 1, inDollar, 1, false));
+            NavigationService.Navigate(new Uri(StringTable.zg(909583695) + (isBuy ? StringTable.zg(909583724) : StringTable.zg(909583719)), UriKind.Relative));
+        }
+
+        private void selectTradeStock(CurrencyItem exchange)
+        {
+            Stock stock = new Stock();
+            stock.Symbol = exchange.GetSelectedRate().Key;
+            stock.Name = string.Empty;
+            stock.Market = string.Empty;
+
+            Buy.SetSelectedStock(stock);
+            NavigationService.Navigate(new Uri(StringTable.zg(909586504) + exchange.GetSelectedRate().Key + StringTable.zg(909586900), UriKind.Relative));
+        }
+
+        private void SelectStock(object sender, System.Windows.Input.GestureEventArgs e)
+        {
+            Point point = e.GetPosition(this);
+            ListBox lstStockData = sender as ListBox;
+            SetSelectedStock(lstStockData.SelectedItem as StockItem);
+            if (GetSelectedStock() == null || string.IsNullOrEmpty(GetSelectedStock().StockName))
+            {
+                return;
+            }
+            else if (point.X >= ActualWidth / 2)
+            {
+                Stock recommendStock = new Stock();
+
+                recommendStock.Price = GetSelectedStock().Price;
+                recommendStock.BuyPrice = GetSelectedStock().GetBoughtPrice();
+                recommendStock.BuyConversion = GetSelectedStock().GetBoughtAmount();
+                recommendStock.Symbol = GetSelectedStock().Symbol;
+                recommendStock.Name = GetSelectedStock().GetDisplayName();
+                recommendStock.Market = GetSelectedStock().GetNote();
+                recommendStock.CurrencyConversion = GetSelectedStock().GetUnits().Value;
+                Buy.SetSelectedStock(recommendStock);
+            }
+
+            SymbolKind result = NumberParser.yf(GetSelectedStock().Symbol);
+            if (point.X < ActualWidth / 4)
+            {
+                NavigationService.Navigate(new Uri(StringTable.zg(909585811), UriKind.Relative));
+            }
+            else if (point.X < ActualWidth / 2)
+            {
+                NavigationService.Navigate(new Uri(StringTable.zg(909585801), UriKind.Relative));
+            }
+            else if (point.X < 3 * ActualWidth / 4)
+            {
+                NavigationService.Navigate(new Uri(StringTable.zg(909583637), UriKind.Relative));
+            }
+            else if (result != SymbolKind.None)
+            {
+                NavigationService.Navigate(new Uri(StringTable.zg(909586504) + GetSelectedStock().Symbol, UriKind.Relative));
+            }
+        }
+
+        private void StartTester(object sender, System.Windows.Input.GestureEventArgs e)
+        {
+        }
+
+        private void Chart(object sender, System.Windows.Input.GestureEventArgs e)
+        {
+            int index = indicesList.SelectedIndex;
+            if (index >= 0 && index < indicesList.Items.Count)
+            {
+                QuoteRow indicie = (QuoteRow)indicesList.Items[index];
+                if (indicie == null || string.IsNullOrEmpty(indicie.Symbol))
+                {
+                    return;
+                }
+
+                Stock stock = new Stock();
+                stock.CurrencyConversion = 0;
+                stock.Price = indicie.Quotation;
+                stock.Symbol = indicie.Symbol;
+                stock.Name = indicie.Index;
+                Buy.SetSelectedStock(stock);
+
+                NavigationService.Navigate(new Uri(StringTable.zg(909586504) + indicie.Symbol, UriKind.Relative));
+            }
+        }
+
+        private void SelectCommodity(object sender, System.Windows.Input.GestureEventArgs e)
+        {
+            SetPageTitle(string.Empty);
+
+            ListBox list = sender as ListBox;
+            IndexEntryModel commodity = list.SelectedItem as IndexEntryModel;
+            IndexEntryModel acommodity = null;
+            if ((list.SelectedIndex + 1) < list.Items.Count)
+            {
+                acommodity = list.Items[list.SelectedIndex + 1] as IndexEntryModel;
+            }
+            if (commodity == null) return;
+
+            if (commodity.cg() != null)
+            {
+                m_CommoditiesCollection_ShowCommoditiesData(list, commodity);
+            }
+            else if (acommodity != null && acommodity.cg() != null)
+            {
+                GetCommoditiesSource().RemoveGroup(commodity.Name);
+            }
+            else if (commodity.cg() == null)
+            {
+                m_CommoditiesCollection_ShowCommoditiesData(list, commodity.ch());
+            }
+        }
+
+        /// <summary>
+        /// This function is used to get newest data about commodity and assigned the data to commodity collection.
+        /// </summary>
+        /// <param name="list">Commodity data list</param>
+        /// <param name="sources">Name of the commodity group</param>
+        private void m_CommoditiesCollection_ShowCommoditiesData(ListBox list, string sources)
+        {
+            SetPageTitle(sources);
+            Dictionary<string, List<Pair<string, string>>> touples = GetCommoditiesSource().GetGroups();
+
+            foreach (KeyValuePair<string, List<Pair<string, string>>> touple in touples)
+            {
+                if (touple.Key == sources)
+                {
+                    List<TinyStock> Symbols = new List<TinyStock>();
+                    foreach (Pair<string, string> pair in touple.Value)
+                    {
+                        Symbols.Add(new TinyStock { Symbol = '|' + pair.GetFirst() });
+                    }
+                    StockServiceProxy.GetInstance().LoadPrices(Symbols, new TinyStockListCallback(GetCommoditiesSource().AddGroupedStocks), null);
+                    break;
+                }
+            }
+        }
+
+        /// <summary>
+        /// This function is used to select one commodity and open its information page.
+        /// </summary>
+        /// <param name="list">Commodity data list</param>
+        /// <param name="commodity">One piece of commodity</param>
+        private void m_CommoditiesCollection_ShowCommoditiesData(ListBox list, IndexEntryModel commodity)
+        {
+            TinyStock stock = commodity.cg();
+            string source = string.Empty;
+            for (int i = list.SelectedIndex - 1; i >= 0; i--)
+            {
+                IndexEntryModel commodity1 = list.Items[i] as IndexEntryModel;
+                if (commodity1.cg() == null)
+                {
+                    source = commodity1.ch();
+                    break;
+                }
+            }
+            if (stock.Symbol[0] != '|')
+            {
+                stock.Symbol = '|' + stock.Symbol;
+            }
+            SetSelectedStock(new StockItem(commodity.ch(), stock.Symbol, stock.Price, source, 0, 1, stock.Price, 1, false));
+            NavigationService.Navigate(new Uri(StringTable.zg(909585811), UriKind.Relative));
+        }
+
+        public HistoryGraph GetHistoryGraph()
+        {
+            return _historyGraph;
+        }
+
+        public void SetHistoryGraph(HistoryGraph historyGraph)
+        {
+            _historyGraph = historyGraph;
+        }
+
+        public static GamePages Instance()
+        {
+            return instance;
+        }
+
+        public static StockItem GetSelectedStock()
+        {
+            return selectedStock;
+        }
+
+        public static void SetSelectedStock(StockItem stock)
+        {
+            selectedStock = stock;
+        }
+
+        public StocksCollection GetStocksSource()
+        {
+            return m_StocksCollection;
+        }
+
+        public StocksInAccountCollection GetAccountStocksSource()
+        {
+            return m_StocksInAccountCollection;
+        }
+
+        public LeaderBoardCollection GetLeaderBoardSource()
+        {
+            return m_LeaderBoardCollection;
+        }
+
+        public HistoryCollection GetHistorySource()
+        {
+            return m_HistoryCollection;
+        }
+
+        public IndicesCollection GetIndicesSource()
+        {
+            return m_IndicesCollection;
+        }
+
+        public CurrencyExchangeCollection GetCurrencyExchangeSource()
+        {
+            return m_CurrenciesCollection;
+        }
+
+        public CommoditiesCollection GetCommoditiesSource()
+        {
+            return m_CommoditiesCollection;
+        }
+
+        public void SetCommoditiesSource(CommoditiesCollection collection)
+        {
+            m_CommoditiesCollection = collection;
+        }
+
+        public bool GetShowStocks()
+        {
+            return isAccount;
+        }
+
+        public void SetShowStocks(bool value)
+        {
+            isAccount = value;
+        }
+
+        public bool GetShowIndices()
+        {
+            return isLB;
+        }
+
+        public void SetShowIndices(bool value)
+        {
+            isLB = value;
+        }
+
+        public bool GetShowHistory()
+        {
+            return isIndices;
+        }
+
+        public void SetShowHistory(bool value)
+        {
+            isIndices = value;
+        }
+
+        public bool GetShowLeaderBoard()
+        {
+            return isCommodity;
+        }
+
+        public void SetShowLeaderBoard(bool value)
+        {
+            isCommodity = value;
+        }
+
+        public bool GetShowCommodities()
+        {
+            return isRecomend;
+        }
+
+        public void SetShowCommodities(bool value)
+        {
+            isRecomend = value;
+        }
+
+        public bool GetShowCurrency()
+        {
+            return isCurrency;
+        }
+
+        public void SetShowCurrency(bool value)
+        {
+            isCurrency = value;
+        }
+
+        public bool GetAccountPending()
+        {
+            return accountPending;
+        }
+
+        public void SetAccountPending(bool value)
+        {
+            accountPending = value;
+        }
+
+        public string GetPageTitle()
+        {
+            return pageTitle;
+        }
+
+        public void SetPageTitle(string value)
+        {
+            pageTitle = value;
+        }
+
+        private void InitializeLocalResources()
+        {
+            SetAccountPending(false);
+            mainPivot.Title = LocalizedStrings.mi() + StringTable.zg(909582986) + LocalizedStrings.ne() + LocalizedStrings.ex() + LocalizedStrings.ls() + AppSettings.GetCurrentUser().Name;
+            ItemCollection items = mainPivot.Items;
+            PivotItem accountItem = items[0] as PivotItem;
+            accountItem.Header = LocalizedStrings.js();
+            PivotItem searchItem = items[1] as PivotItem;
+            searchItem.Header = LocalizedStrings.lc();
+            summaryText.Text = LocalizedStrings.lz() + LocalizedStrings.ex();
+            searchResultText.Text = string.Empty;
+            if (AppUtilities.sc() == ColorTheme.Light)
+            {
+                firstFlagImage.Visibility = Visibility.Collapsed;
+            }
+            else
+            {
+                secondFlagImage.Visibility = Visibility.Collapsed;
+            }
+            PivotItem historyItem = items[2] as PivotItem;
+            historyItem.Header = LocalizedStrings.nr();
+            PivotItem leaderBoardItem = items[3] as PivotItem;
+            leaderBoardItem.Header = LocalizedStrings.hs();
+            accountValueText.Text = LocalizedStrings.ke() + LocalizedStrings.ex();
+            accountTotalText.Text = LocalizedStrings.em() + LocalizedStrings.ex();
+            priceTitleText.Text = LocalizedStrings.fm();
+            priceValueText.Text = LocalizedStrings.ke() + LocalizedStrings.kd() + LocalizedStrings.el();
+            System.Windows.Media.Brush labelColor = AppUtilities.sc() == ColorTheme.Dark ? Palette.tealAccentBrush : Palette.blueAccentBrush;
+            priceTitleText.Foreground = labelColor;
+            priceValueText.Foreground = labelColor;
+            cashValueText.Text = LocalizedStrings.gd();
+            cashTitleText.Text = LocalizedStrings.gd();
+            balanceText.Text = LocalizedStrings.el();
+            PivotItem indexItem = items[4] as PivotItem;
+            indexItem.Header = LocalizedStrings.lw();
+            profitText.Text = LocalizedStrings.ke();
+            costText.Text = LocalizedStrings.me();
+            PivotItem currencyItem = items[5] as PivotItem;
+            currencyItem.Header = LocalizedStrings.fj();
+            changeText.Text = LocalizedStrings.fh();
+            PivotItem commodityItem = items[6] as PivotItem;
+            commodityItem.Header = LocalizedStrings.fa();
+            AppUtilities.AddProgressBar((Panel)rootGrid, -510);
+        }
+
+        public static void RegisterNotifications()
+        {
+            string channelName = StringTable.zg(909585831);
+            HttpNotificationChannel channel = null;
+            try
+            {
+                channel = HttpNotificationChannel.Find(channelName);
+                if (channel == null)
+                {
+                    channel = new HttpNotificationChannel(channelName);
+                    channel.ChannelUriUpdated += new EventHandler<NotificationChannelUriEventArgs>(OnChannelUriUpdated);
+                    channel.ErrorOccurred += new EventHandler<NotificationChannelErrorEventArgs>(OnChannelError);
+                    channel.Open();
+                    channel.BindToShellTile();
+                }
+                else
+                {
+                    channel.ChannelUriUpdated += new EventHandler<NotificationChannelUriEventArgs>(OnChannelUriUpdated);
+                    channel.ErrorOccurred += new EventHandler<NotificationChannelErrorEventArgs>(OnChannelError);
+                    AppSettings.SetLastSymbol(channel.ChannelUri.ToString());
+                }
+            }
+            catch (NullReferenceException)
+            {
+                AppSettings.SetLastSymbol(string.Empty);
+            }
+            catch (Exception ex)
+            {
+                AppUtilities.ShowErrorReport(ex);
+                AppSettings.SetLastSymbol(string.Empty);
+                throw;
+            }
+            finally
+            {
+                if (channel != null)
+                {
+                    channel.Dispose();
+                }
+            }
+        }
+
+        private void createActionButton()
+        {
+            ApplicationBar = new ApplicationBar();
+            ApplicationBar.IsMenuEnabled = true;
+            ApplicationBar.IsVisible = true;
+            ApplicationBar.Opacity = 1;
+            ApplicationBar.Buttons.Clear();
+
+            string infoIcon = AppSettings.GetPendingWatchers().Count > 0 ? StringTable.zg(909585515) : StringTable.zg(909585485);
+            infoButton = new ApplicationBarIconButton(new Uri(infoIcon, UriKind.Relative));
+            infoButton.Text = LocalizedStrings.hh();
+            infoButton.Click += new EventHandler(InfoButton_Click);
+            ApplicationBar.Buttons.Add(infoButton);
+
+            refreshButton = new ApplicationBarIconButton(new Uri(StringTable.zg(909583027), UriKind.Relative));
+            refreshButton.Text = LocalizedStrings.ku();
+            refreshButton.Click += new EventHandler(IconButtonTrial_Click);
+            ApplicationBar.Buttons.Add(refreshButton);
+
+            shareButton = new ApplicationBarIconButton(new Uri(StringTable.zg(909585412), UriKind.Relative));
+            shareButton.Text = LocalizedStrings.lj();
+            shareButton.Click += new EventHandler(SendToFriend_Click);
+            ApplicationBar.Buttons.Add(shareButton);
+
+            tradeButton = new ApplicationBarIconButton(new Uri(StringTable.zg(909585372), UriKind.Relative));
+            tradeButton.Text = LocalizedStrings.lm();
+            tradeButton.Click += new EventHandler(NavigateToTrade);
+            ApplicationBar.Buttons.Add(tradeButton);
+
+            if (mainPivot.SelectedIndex != 0)
+            {
+                ApplicationBarMenuItem accountMenu = new ApplicationBarMenuItem(LocalizedStrings.js());
+                ApplicationBar.MenuItems.Add(accountMenu);
+                accountMenu.Click += new EventHandler(SelectFirstTab);
+            }
+            if (mainPivot.SelectedIndex != 1)
+            {
+                ApplicationBarMenuItem searchMenu = new ApplicationBarMenuItem(LocalizedStrings.lc());
+                ApplicationBar.MenuItems.Add(searchMenu);
+                searchMenu.Click += new EventHandler(SelectSecondTab);
+            }
+            if (mainPivot.SelectedIndex != 2)
+            {
+                ApplicationBarMenuItem historyMenu = new ApplicationBarMenuItem(LocalizedStrings.nr());
+                ApplicationBar.MenuItems.Add(historyMenu);
+                historyMenu.Click += new EventHandler(SelectThirdTab);
+            }
+            if (mainPivot.SelectedIndex != 3)
+            {
+                ApplicationBarMenuItem leaderBoardMenu = new ApplicationBarMenuItem(LocalizedStrings.hs());
+                ApplicationBar.MenuItems.Add(leaderBoardMenu);
+                leaderBoardMenu.Click += new EventHandler(SelectFourthTab);
+            }
+            if (mainPivot.SelectedIndex != 4)
+            {
+                ApplicationBarMenuItem indexMenu = new ApplicationBarMenuItem(LocalizedStrings.he());
+                ApplicationBar.MenuItems.Add(indexMenu);
+                indexMenu.Click += new EventHandler(SelectFifthTab);
+            }
+            if (mainPivot.SelectedIndex != 5)
+            {
+                ApplicationBarMenuItem currencyMenu = new ApplicationBarMenuItem(LocalizedStrings.fj());
+                ApplicationBar.MenuItems.Add(currencyMenu);
+                currencyMenu.Click += new EventHandler(SelectSixthTab);
+            }
+            if (mainPivot.SelectedIndex != 6)
+            {
+                ApplicationBarMenuItem commodityMenu = new ApplicationBarMenuItem(LocalizedStrings.fa());
+                ApplicationBar.MenuItems.Add(commodityMenu);
+                commodityMenu.Click += new EventHandler(SelectSeventhTab);
+            }
+            if (!FeatureFlags.yn())
+            {
+                ApplicationBarMenuItem loginMenu = new ApplicationBarMenuItem(LocalizedStrings.ep());
+                ApplicationBar.MenuItems.Add(loginMenu);
+                loginMenu.Click += new EventHandler(clearLocalData_ClickTrial);
+            }
+            ApplicationBarMenuItem alertsMenu = new ApplicationBarMenuItem(LocalizedStrings.ll());
+            ApplicationBar.MenuItems.Add(alertsMenu);
+            alertsMenu.Click += new EventHandler(NavigateToAlerts);
+            ApplicationBarMenuItem overviewMenu = new ApplicationBarMenuItem(LocalizedStrings.ds());
+            ApplicationBar.MenuItems.Add(overviewMenu);
+            overviewMenu.Click += new EventHandler(NavigateToOverview);
+        }
+
+        private void GetIndicesData()
+        {
+            if (GetShowHistory())
+            {
+                StockServiceProxy.GetInstance().FetchIndexList(new NameListCallback(this.OnIndexListReceived));
+                SetShowHistory(false);
+            }
+        }
+
+        private void GetCommoditiesData()
+        {
+            if (GetShowLeaderBoard())
+            {
+                StockServiceProxy.GetInstance().FetchCommodities(new NestedTableCallback(GetCommoditiesSource().Reload));
+                SetShowLeaderBoard(false);
+            }
+        }
+
+        private void OnIndexListReceived(List<string> indexNames)
+        {
+            StockServiceProxy.GetInstance().FetchIndices(indexNames, new TinyStockBatchCallback(GetIndicesSource().EnsureIndices));
+        }
+
+        private void GetCurrenciesData()
+        {
+            if (GetShowCurrency())
+            {
+                StockServiceProxy.GetInstance().FetchHistoryMap(new PriceHistoryCallback(GetCurrencyExchangeSource().SetRates));
+                SetShowCurrency(false);
+            }
+        }
+
+        private void GetLeaderboardData()
+        {
+            if (GetShowIndices())
+            {
+                StockServiceProxy.GetInstance().FetchLeaderBoard(new LeaderBoardCallback(GetLeaderBoardSource().SetAndRefresh));
+                SetShowIndices(false);
+            }
+        }
+
+        /// <summary>
+        /// The email sender 
+        /// </summary>
+        /// <param name="subject">The subject of email</param>
+        /// <param name="body">The bodies of the emails</param>
+        private void EmailSender(string subject, List<string> body)
+        {
+            if (body.Count > 1)
+            {
+                MessageBox.Show(LocalizedStrings.il());
+            }
+            try
+            {
+                EmailAlertCount = 0;
+                AlertSubject = subject;
+                EmailAlert = body;
+                this.Dispatcher.BeginInvoke(new System.Action(EmailAlertPublish));
+            }
+            catch (ArgumentOutOfRangeException)
+            {
+            }
+            catch (InvalidOperationException ex)
+            {
+                AppUtilities.ShowErrorReport(ex);
+            }
+            catch (Exception ex)
+            {
+                AppUtilities.ShowErrorReport(ex);
+                throw;
+            }
+        }
+
+        private void EmailAlertPublish()
+        {
+            EmailComposeTask task = new EmailComposeTask();
+            string subject = AlertSubject;
+            if (EmailAlert.Count > 1 || EmailAlertCount > 0)
+            {
+                EmailAlertCount += 1;
+                subject = subject + LocalizedStrings.ls() + LocalizedStrings.ik() + LocalizedStrings.ls() + EmailAlertCount.ToString(CultureInfo.InvariantCulture);
+            }
+            task.Subject = subject;
+            if (EmailAlert.Count == 0 || EmailAlert[0] == null)
+            {
+                return;
+            }
+            task.Body = EmailAlert[0];
+            try
+            {
+                task.Show();
+            }
+            catch (InvalidOperationException)
+            {
+            }
+            finally
+            {
+                EmailAlert.RemoveAt(0);
+            }
+        }
+
+        private void GetCurrentEmailSender(out string subject, out string body)
+        {
+            subject = LocalizedStrings.mi() + StringTable.zg(909582986) + AppSettings.GetCurrentUser().Name;
+            body = GetHistorySource().BuildSummary();
+        }
+        private void GetTopFiveEmailSender(out string subject, out List<string> body)
+        {
+            subject = LocalizedStrings.mi() + StringTable.zg(909582986) + AppSettings.GetCurrentUser().Name;
+            string tempEmailString = LocalizedStrings.lu() + StringTable.zg(909586735) + System.DateTime.Now.ToString(StringTable.zg(909583487), Palette.currentNumberFormat) + StringTable.zg(909587376);
+            body = GetAccountStocksSource().BuildQuoteRequests();
+            if (body.Count > 0)
+            {
+                body[0] = tempEmailString + body[0];
+            }
+            else
+            {
+                body.Add(tempEmailString);
+            }
+        }
+        private void GetLeaderBoardEmailSender(out string subject, out string body)
+        {
+            subject = LocalizedStrings.mi() + StringTable.zg(909582986) + LocalizedStrings.hs();
+            string tempEmailString = LocalizedStrings.lu() + StringTable.zg(909586735) + System.DateTime.Now.ToString(StringTable.zg(909583487), Palette.currentNumberFormat) + StringTable.zg(909587376);
+            body = tempEmailString;
+            body += GetLeaderBoardSource().ToLeaderBoardText();
+        }
+
+        private void trialBoxPopup(bool isStart)
+        {
+            TrialBox trialBox = new TrialBox(isStart);
+            trialBox.Show();
+            IsHitTestVisible = false;
+            ApplicationBar.IsMenuEnabled = false;
+            ApplicationBar.IsVisible = false;
+        }
+
+        public void OnPageEntered(NavigationMode mode)
+        {
+            IsHitTestVisible = true;
+            ApplicationBar.IsMenuEnabled = true;
+            ApplicationBar.IsVisible = true;
+            if (!NetworkInterface.GetIsNetworkAvailable())
+            {
+                MessageBox.Show(LocalizedStrings.jb());
+            }
+            else if (mode == NavigationMode.New)
+            {
+                StockServiceProxy.GetInstance().FetchAvailable(new PriceCallback(this.SaveBalance));
+            }
+            else if (mainPivot.SelectedIndex < 2 && GetShowStocks())
+            {
+                StockServiceProxy.GetInstance().FetchStocks(AppSettings.GetCurrentUser().Name, new StockListTotalCallback(GetAccountStocksSource().ShowStocksOnPage));
+                SetShowStocks(false);
+            }
+            AppUtilities.HideBusyIndicator();
+        }
+
+        public void SaveBalance(double priceExchangeRate)
+        {
+            if (priceExchangeRate < 0) return;
+            AppSettings.SetRefreshInterval(priceExchangeRate);
+            if (!(string.IsNullOrEmpty(AppSettings.GetCurrentUser().Name)) && !string.IsNullOrEmpty(AppSettings.GetCurrentUser().PasswordMD5Core))
+            {
+                if (this == (Application.Current as App).GetRootFrame().Content as PhoneApplicationPage)
+                {
+                    StockServiceProxy.GetInstance().CheckUser(AppSettings.GetCurrentUser().Name, AppSettings.GetCurrentUser().PasswordMD5Core, new UserSavedCallback(this.HandleLoginResult));
+                    return;
+                }
+
+                AppUtilities.HideBusyIndicator();
+
+                if (mainPivot.SelectedIndex < 2)
+                {
+                    StockServiceProxy.GetInstance().FetchStocks(AppSettings.GetCurrentUser().Name, new StockListTotalCallback(GetAccountStocksSource().ShowStocksOnPage));
+                    SetShowStocks(false);
+                }
+            }
+            else
+            {
+                AppUtilities.HideBusyIndicator();
+                SetAccountPending(true);
+                this.NavigationService.Navigate(new Uri(StringTable.zg(909585867), UriKind.Relative));
+            }
+        }
+
+        public void HandleLoginResult(TinyUser e)
+        {
+            if (e == null) return;
+
+            if (string.IsNullOrEmpty(e.PasswordMD5Core))
+            {
+                AppSettings.GetCurrentUser().Name = string.Empty;
+                AppSettings.GetCurrentUser().PasswordMD5Core = string.Empty;
+                mainPivot.Title = LocalizedStrings.mi() + StringTable.zg(909582986) + LocalizedStrings.ne() + LocalizedStrings.ex();
+                SetAccountPending(true);
+                this.NavigationService.Navigate(new Uri(StringTable.zg(909585867), UriKind.Relative));
+            }
+            else
+            {
+                MainPage.SaveCurrentUser();
+                if (mainPivot.SelectedIndex < 2)
+                {
+                    StockServiceProxy.GetInstance().FetchStocks(AppSettings.GetCurrentUser().Name, new StockListTotalCallback(GetAccountStocksSource().ShowStocksOnPage));
+                    SetShowStocks(false);
+                }
+            }
+        }
+
+        private void ServerInfo(object sender, System.Windows.Input.GestureEventArgs e)
+        {
+        }
+
+        private void MessageOut(string message)
+        {
+            MessageBox.Show(message);
+        }
+
+        private sealed partial class UriDispatchState
+        {
+            public NotificationChannelUriEventArgs ago;
+        }
+    }
+}

@@ -1,0 +1,46 @@
+using System.Windows.Controls;
+using System.Windows.Media;
+
+/// <summary>
+/// view model for about-page
+/// </summary>
+public sealed class AboutViewModel
+{
+    // about text
+    private string about;
+
+    /// <summary>
+    /// construcor
+    /// </summary>
+    /// <param name="s"></param>
+    public AboutViewModel(string s)
+    {
+        this.AboutText = s;
+    }
+
+    /// <summary>
+    /// get Brush for about
+    /// </summary>
+    public Brush AboutColor
+    {
+        get
+        {
+            ColorTheme theme = AppUtilities.CurrentTheme();
+
+            Brush background = theme == ColorTheme.Light ? new SolidColorBrush(Color.FromArgb(255, 0, 0, 0)) : ((Control)TheStockGame.About.GetInstance().InfoList).Foreground;
+            return background;
+        }
+    }
+
+    public string AboutText
+    {
+        get
+        {
+            return this.about;
+        }
+        set
+        {
+            this.about = value;
+        }
+    }
+}

@@ -1,0 +1,74 @@
+using Microsoft.Phone.Controls;
+using Microsoft.Phone.Shell;
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media.Animation;
+namespace TheStockGame
+{
+    public partial class SetEMail : PhoneApplicationPage
+    {
+        public SetEMail()
+        {
+            InitializeComponent();
+            TitleText.Text = LocalizedStrings.AppName() + LocalizedStrings.TitleMark() + LocalizedStrings.Space() + LocalizedStrings.Separator() + LocalizedStrings.SeparatorTail() + LocalizedStrings.Space() + AppSettings.GetCurrentUser().Name;
+            InstructionText.Text = LocalizedStrings.EmailNotice();
+            SubtitleText.Text = LocalizedStrings.EmailNotice();
+            HintText.Text = LocalizedStrings.EmailHint();                        
+            ApplicationBar = new ApplicationBar();
+            ApplicationBar.IsMenuEnabled = true;
+            ApplicationBar.IsVisible = true;
+            ApplicationBar.Opacity = 1;
+            ApplicationBarIconButton sendButton = new ApplicationBarIconButton(new Uri("/Assets/Images/appbar.send.rest.png", UriKind.Relative));
+            sendButton.Text = LocalizedStrings.Send();
+            sendButton.Click += submit_Click;
+            ApplicationBar.Buttons.Add(sendButton);
+            ApplicationBarIconButton backButton = new ApplicationBarIconButton(new Uri("/Assets/Images/appbar.back.rest.png", UriKind.Relative));
+            backButton.Text = LocalizedStrings.Back();
+            backButton.Click += backButton_Click;
+            ApplicationBar.Buttons.Add(backButton);
+        }
+        protected override void OnNavigatedTo(System.Windows.Navigation.NavigationEventArgs e)
+        {
+            base.OnNavigatedTo(e);
+            AppUtilities.AddProgressBar(ContentGrid, 125);
+            
+                if (e.NavigationMode != System.Windows.Navigation.NavigationMode.Back)
+                {
+                    StockServiceProxy.GetInstance().GetEMail(AppSettings.GetCurrentUser().Name, AppSettings.GetCurrentUser().PasswordMD5Core, new StringCallback(asyncClient_GetEmailCompleted));
+                }
+        }
+        void asyncClient_GetEmailCompleted(string TheEmail)
+        {
+            if (TheEmail != null)
+            {EmailBox.Text = TheEmail;
+            AppSettings.SetSessionKey(TheEmail);
+            }
+            else
+            {
+            EmailBox.Text = string.Empty;
+            AppSettings.SetSessionKey(TheEmail);
+            }
+        }
+        private void submit_Click(object sender, EventArgs e)
+        { if (EmailBox.Text != string.Empty)
+            if (NumberParser.IsValidInput(EmailBox.Text) == false)
+            {
+                System.Windows.MessageBox.Show(LocalizedStrings.InvalidInput());
+                return;
+            }
+            StockServiceProxy.GetInstance().SetEMail(AppSettings.GetCurrentUser().Name, AppSettings.GetCurrentUser().PasswordMD5Core, EmailBox.Text, new FlagChangedCallback(asyncClient_SetEmailCompleted));
+        }
+        void asyncClient_SetEmailCompleted(bool result)
+        {
+            if (result == true)
+                if (NavigationService.CanGoBack)
+                    NavigationService.GoBack();
+        }
+        private void backButton_Click(object sender, EventArgs e)
+        {
+            if (NavigationService.CanGoBack)
+                NavigationService.GoBack();
+        }
+    }//end class SetEMail
+}//end namespace
