@@ -4,8 +4,6 @@ using System;
 using System.IO.IsolatedStorage;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
-using System.Windows.Media.Animation;
 namespace TheStockGame
 {
     public partial class PasswordRecovery : PhoneApplicationPage

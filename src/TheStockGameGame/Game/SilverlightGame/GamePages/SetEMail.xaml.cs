@@ -3,7 +3,6 @@ using Microsoft.Phone.Shell;
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Media.Animation;
 namespace TheStockGame
 {
     public partial class SetEMail : PhoneApplicationPage

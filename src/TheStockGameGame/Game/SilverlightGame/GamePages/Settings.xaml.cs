@@ -1,8 +1,6 @@
 using System.Windows.Controls;
-using System.Windows.Media.Animation;
 using Microsoft.Phone.Controls;
 using System.Windows;
-using System.Windows.Resources;
 using TheStockGame.TheStockGameServiceReference;
 using Microsoft.Phone.Tasks;
 namespace TheStockGame {
