@@ -179,19 +179,20 @@ namespace TheStockGame.TheStockGameServiceReference {
         
         private System.Threading.SendOrPostCallback onCloseCompletedDelegate;
         
-        public TheStockGameServiceClient() {
+        public TheStockGameServiceClient() : 
+                base(ClientConfig.Binding(), ClientConfig.Address()) {
         }
         
         public TheStockGameServiceClient(string endpointConfigurationName) : 
-                base(endpointConfigurationName) {
+                base(ClientConfig.Binding(endpointConfigurationName), ClientConfig.Address(endpointConfigurationName)) {
         }
         
         public TheStockGameServiceClient(string endpointConfigurationName, string remoteAddress) : 
-                base(endpointConfigurationName, remoteAddress) {
+                base(ClientConfig.Binding(endpointConfigurationName), new System.ServiceModel.EndpointAddress(remoteAddress)) {
         }
         
         public TheStockGameServiceClient(string endpointConfigurationName, System.ServiceModel.EndpointAddress remoteAddress) : 
-                base(endpointConfigurationName, remoteAddress) {
+                base(ClientConfig.Binding(endpointConfigurationName), remoteAddress) {
         }
         
         public TheStockGameServiceClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 

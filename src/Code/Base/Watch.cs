@@ -383,7 +383,7 @@ namespace TheStockGame
             {
                 GetSelectedStock().Symbol = symbol.Replace("=X", string.Empty);
             }
-            base.NavigationService.Navigate(new Uri("/Base/Chart.xaml?StockSymbol=" + GetSelectedStock().Symbol + "&Back=Watch", UriKind.Relative));
+            base.NavigationService.Navigate(new Uri("/Bricks/TheStockGame/TheStockGame/TheStockGame/IndexStocks.xaml?StockSymbol=" + GetSelectedStock().Symbol + "&FromWatch=true", UriKind.Relative));
 		}
 		
         private void InfoWatch_Tap(object sender, System.Windows.Input.GestureEventArgs e)
@@ -436,19 +436,19 @@ namespace TheStockGame
 			if (e.NavigationMode == NavigationMode.Back)
 			{
 				string goBackTo = e.Uri.OriginalString;
-				if (goBackTo == "/Base/GamePage.xaml")
+				if (goBackTo == "/TheStockGame/GamePages.xaml")
 				{
 					GamePages.Instance().GetAccountStocksSource().Clear();
 					GamePages.Instance().GetCurrencyExchangeSource().Refresh();
 					
 					return;
 				}
-				if (goBackTo == "/Base/LookAt.Page.xaml")
+				if (goBackTo == "/TheStockGame/LookAt.xaml")
 				{
 					LookAt.GetInstance().GetStocksInAccount().Clear();
 					return;
 				}
-                if (goBackTo.StartsWith("/Base/IndexWindow"))
+                if (goBackTo.StartsWith("/Bricks/TheStockGame/TheStockGame/TheStockGame/IndexStocks.xaml"))
 				{
 					IndexStocks.GetInstance().GetIndexCollection().Clear();
 				}

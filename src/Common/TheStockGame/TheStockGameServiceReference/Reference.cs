@@ -239,6 +239,10 @@ public sealed class StockQuoteLoader
         this.storedObjects = value;
     }
 
+    public System.Collections.Generic.List<object> GetPendingResults() { return this.GetExtraItems(); }
+
+    public System.Collections.Generic.List<object> HarvestAllExtendedQuotes() { return this.GetExtraItems(); }
+
     #endregion
 
     #region Public Methods
@@ -493,7 +497,7 @@ public sealed class StockQuoteLoader
         noComma.NumberDecimalSeparator = StringTable.Get(909586523);
         try
         {
-            this.GetPendingBatch().ForEach(s => this.Extract(queryElement, s, noComma, StockQuoteLoader.GetLastLogContext()));
+            this.GetPendingBatch().ForEach(s => this.Extract(queryElement, s, noComma, this.GetExtraItems() != null ? this.GetExtraItems()[this.GetStocks().IndexOf(s)] : null));
         }
         catch (FormatException exception)
         {

@@ -359,6 +359,12 @@ public static class AppUtilities
         return ColorTheme.DarkTheme;
     }
 
+    public static ColorTheme GetTheme() { return GetColorTheme(); }
+
+    public static ColorTheme CurrentTheme() { return GetColorTheme(); }
+
+    public static ColorTheme sc() { return GetColorTheme(); }
+
     /// <summary>
     /// Gets the probably english version of a translated string.
     /// </summary>

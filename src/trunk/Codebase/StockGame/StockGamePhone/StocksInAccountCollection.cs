@@ -164,6 +164,8 @@ namespace TheStockGame.Utilities
             }
         }
 
+        public void Refresh() { HighlightItems(); }
+
         /// <summary>
         /// Updates the sell icon of all items in collection
         /// </summary>

@@ -1,0 +1,16 @@
+namespace TheStockGame
+{
+    public sealed partial class GamePages
+    {
+        private sealed partial class UriDispatchState
+        {
+            /// <summary>
+            /// Keeps the push channel's uri in the settings.
+            /// </summary>
+            public void agp()
+            {
+                AppSettings.SetLastSymbol(this.ago.ChannelUri.ToString());
+            }
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using TheStockGame.TheStockGameServiceReference;
+
+public sealed partial class IndexEntryModel
+{
+    /// <summary>
+    /// The downloaded stock, null for an entry that only has a title (a group).
+    /// </summary>
+    public TinyStock GetStock()
+    {
+        return this.stock;
+    }
+
+    public TinyStock cg() { return GetStock(); }
+
+    /// <summary>
+    /// The entry's symbol or title as given, not localized.
+    /// </summary>
+    public string ch()
+    {
+        return this.symbol;
+    }
+}

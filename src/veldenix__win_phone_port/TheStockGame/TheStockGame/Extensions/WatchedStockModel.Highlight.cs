@@ -1,0 +1,25 @@
+using System.Windows.Media;
+
+public sealed partial class WatchedStockModel
+{
+    /// <summary>
+    /// Keeps the name of the watch the page shows, so that its entry is highlighted.
+    /// </summary>
+    public static void WriteWatcherName(string name)
+    {
+        TimeLoaded = name;
+    }
+
+    public static string GetAnimationTarget()
+    {
+        return TimeLoaded;
+    }
+
+    /// <summary>
+    /// The color of the highlighted entry.
+    /// </summary>
+    public Brush GetGoColor()
+    {
+        return this.nameColor;
+    }
+}
