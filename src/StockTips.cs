@@ -406,6 +406,7 @@ namespace TheStockGame
             try
             {
                 this.SetQuantity(NumberParser.GetOwnedShares(GamePages.GetSelectedStock().Symbol));
+                this.SetTradeMode(NumberParser.GetSymbolKind(GamePages.GetSelectedStock().Symbol));
                 this.GetChartButton().IsEnabled = this.GetTradeMode() != SymbolKind.Commodity;
 
                 this.stockNameText.Text = GamePages.GetSelectedStock().StockName;
@@ -766,7 +767,7 @@ namespace TheStockGame
             if (result == MessageBoxResult.OK)
             {
                 List<TinyStock> myStockList = new List<TinyStock>();
-                myStockList.Add(GetSelectedStock());
+                myStockList.Add(new TinyStock { Symbol = GetSelectedStock().Symbol, Price = GetSelectedStock().Price, CurrencyConversion = GetSelectedStock().CurrencyConversion });
                 StockServiceProxy.GetInstance().LoadPrices(myStockList, this.HandlePriceCheckForBuy, null);
             }
         }
@@ -888,7 +889,6 @@ namespace TheStockGame
                 }
                 else
                 {
-                    this.SetQuantity(NumberParser.GetOwnedShares(GetSelectedStock().Symbol));
                     AppSettings.SetSelectedTab(AppSettings.GetSelectedTab() + 1);
                     GamePages.Instance().cashTitleText.Text = AppUtilities.FormatPriceWithFlag(newCash.Value, true);
                     stockValue = NumberParser.ParseDouble(GamePages.Instance().cashValueText.Text, null);

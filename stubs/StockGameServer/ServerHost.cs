@@ -9,13 +9,26 @@ namespace StockGameServer
         public const string DefaultUrl = "http://localhost:5081";
 
         /// <summary>
-        /// Starts the servers on the url (e.g. http://localhost:5081); stop them with StopAsync / DisposeAsync.
+        /// Starts the servers on the url (e.g. http://localhost:5081), off the caller's synchronization context
+        /// (the phone's UI thread does not run while it waits).
         /// </summary>
         public static WebApplication Start(string url)
         {
             WebApplication app = Build(new[] { "--urls", url });
-            app.Start();
+            Task.Run(() => app.StartAsync()).Wait();
             return app;
+        }
+
+        /// <summary>
+        /// Stops the servers started by Start.
+        /// </summary>
+        public static void Stop(WebApplication app)
+        {
+            Task.Run(async () =>
+            {
+                await app.StopAsync();
+                await app.DisposeAsync();
+            }).Wait();
         }
 
         public static WebApplication Build(string[] args)

@@ -16,7 +16,7 @@ namespace TheStockGame.Tests
 
         public void Dispose()
         {
-            this.server.StopAsync().Wait();
+            StockGameServer.ServerHost.Stop(this.server);
         }
     }
 

@@ -451,6 +451,7 @@ namespace TheStockGame
                 if (goBackTo.StartsWith("/Bricks/TheStockGame/TheStockGame/TheStockGame/IndexStocks.xaml"))
 				{
 					IndexStocks.GetInstance().GetIndexCollection().Clear();
+					IndexStocks.GetInstance().SetNeedsStockData(true);
 				}
 			}
 		}

@@ -105,7 +105,7 @@ public sealed class StockItem : NotifyingModel
             string nameOfStock = AppUtilities.ChooseLocalizedText(stockName);
             if (NumberParser.IsCurrency(Symbol))
             {
-                string CurrencyName = Symbol.Replace(Properties.Resources.CurrencyNameStartsWith, string.Empty);
+                string CurrencyName = Symbol.Replace(StringTable.Get(909586900), string.Empty);
                 nameOfStock = LocalizedStrings.GetResourceManager().GetString(CurrencyName, culture);
             }
 
@@ -119,7 +119,7 @@ public sealed class StockItem : NotifyingModel
         string nameOfStock = stockName;
         if (NumberParser.IsCurrency(Symbol))
         {
-            string CurrencyName = Symbol.Replace(Properties.Resources.CurrencyNameStartsWith, string.Empty);
+            string CurrencyName = Symbol.Replace(StringTable.Get(909586900), string.Empty);
             nameOfStock = LocalizedStrings.GetResourceManager().GetString(CurrencyName, culture);
         }
 

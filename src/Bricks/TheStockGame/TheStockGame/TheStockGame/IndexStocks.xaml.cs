@@ -348,7 +348,7 @@ namespace TheStockGame
             {
                 items.Remove(bbItem2);
             }
-
+            StocksInfo_SelectionChanged(null, null);
         }
         protected override void OnBackKeyPress(CancelEventArgs e)
         {
