@@ -297,7 +297,7 @@ namespace TheStockGame
                 if (this.priceText.Text.EndsWith(StringTable.Get(909586828)) ||
                     this.priceText.Text.Contains(StringTable.Get(909583473)))
                 {
-                    this.priceText.Text = AppUtilities.FormatPriceFull(GamePages.GetSelectedStock().Price,
+                    this.priceText.Text = AppUtilities.FormatPriceFull(Buy.GetSelectedStock().Price,
                         currency, false, StringTable.Get(909586869));
                 }
                 if (!NumberParser.AreClose(newInformation[0].CurrencyConversion, 1))

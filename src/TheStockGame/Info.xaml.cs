@@ -48,7 +48,7 @@ namespace TheStockGame
             List<WatcherData> alerts = AppSettings.GetPendingWatchers();
             if (alerts.Count > 0)
             {
-                this.GetInfoItems().Add(new StockActionRow(0, LocalizedStrings.ll()));
+                this.GetInfoItems().Add(new StockActionRow(0, LocalizedStrings.GetStockWatchTitle()));
             }
             for (int i = 0; i < alerts.Count; i++)
             {

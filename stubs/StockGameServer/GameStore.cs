@@ -16,6 +16,7 @@ namespace StockGameServer
         public string Name;
         public string PasswordHash;
         public string EMail;
+        public string Channel;
         public double Cash = GameStore.StartingCash;
         public List<Holding> Holdings = new List<Holding>();
         public int TradeCount;
@@ -36,6 +37,17 @@ namespace StockGameServer
             lock (Players)
             {
                 Players[userName].History[day.Date] = sum;
+            }
+        }
+
+        /// <summary>
+        /// The push channel uri the player's phone sent last (CheckUser).
+        /// </summary>
+        public static string Channel(string userName)
+        {
+            lock (Players)
+            {
+                return Players[userName].Channel;
             }
         }
 

@@ -77,6 +77,7 @@ namespace StockGameServer
                 {
                     return new User { Name = userName, PasswordMD5Core = string.Empty };
                 }
+                player.Channel = channel;
                 return new User { Name = player.Name, PasswordMD5Core = player.PasswordHash, NROfTrades4Trial = player.TradeCount };
             }
         }

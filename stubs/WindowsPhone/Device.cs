@@ -88,7 +88,7 @@ namespace WindowsPhone
         public static readonly Dictionary<string, ScheduledAction> ScheduledActions = new Dictionary<string, ScheduledAction>();
         public static readonly List<string> Navigations = new List<string>();
 
-        /// <summary>Folder of the settings file; default "PhoneStorage" in the current directory. Setting it drops the settings in memory.</summary>
+        /// <summary>Folder of the settings file (the phone saves them when the app is deactivated or closed); default "PhoneStorage" in the current directory. Setting it drops the settings in memory.</summary>
         public static string StorageFolder
         {
             get
@@ -140,12 +140,14 @@ namespace WindowsPhone
         {
             Device.Write("Deactivated");
             PhoneApplicationService.Current.RaiseDeactivated();
+            IsolatedStorageSettings.ApplicationSettings.Save();
         }
 
         public static void Close()
         {
             Device.Write("Closing");
             PhoneApplicationService.Current.RaiseClosing();
+            IsolatedStorageSettings.ApplicationSettings.Save();
         }
 
         public static bool Click(Button button)

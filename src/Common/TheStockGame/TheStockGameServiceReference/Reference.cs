@@ -497,7 +497,10 @@ public sealed class StockQuoteLoader
         noComma.NumberDecimalSeparator = StringTable.Get(909586523);
         try
         {
-            this.GetPendingBatch().ForEach(s => this.Extract(queryElement, s, noComma, this.GetExtraItems() != null ? this.GetExtraItems()[this.GetStocks().IndexOf(s)] : null));
+            if (this.GetPendingBatch().Any(s => this.Extract(queryElement, s, noComma, this.GetExtraItems() != null ? this.GetExtraItems()[this.GetStocks().IndexOf(s)] : null) == null))
+            {
+                return;
+            }
         }
         catch (FormatException exception)
         {

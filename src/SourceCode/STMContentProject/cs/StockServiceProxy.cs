@@ -444,7 +444,7 @@ public sealed class StockServiceProxy : IDisposable {
         }
         List<TheStockGameServiceReference.TinyStock> tinyStocks = new List<TheStockGameServiceReference.TinyStock>();
         stocks.ForEach(delegate(TheStockGameServiceReference.Stock stock) {
-            tinyStocks.Add(new TheStockGameServiceReference.TinyStock { Symbol = stock.Symbol, Price = -1, CurrencyConversion = 1 });
+            tinyStocks.Add(new TheStockGameServiceReference.TinyStock { Symbol = stock.Symbol, Price = -1, CurrencyConversion = stock.Symbol[0] == '|' ? stock.CurrencyConversion : 1 });
         });
         LoadPrices(tinyStocks, callback, null);
     }
@@ -544,7 +544,7 @@ public sealed class StockServiceProxy : IDisposable {
             } else {
                 GetPriceHandler()(tinyStocks);
             }
-        } else if(GetLastPrices() != null) {
+        } else {
             ObservableCollection<TheStockGameServiceReference.TinyStock> tinyStocksInput = new ObservableCollection<TheStockGameServiceReference.TinyStock>();
             foreach(TheStockGameServiceReference.TinyStock tinyStock in GetStocksToPrice()) {
                 tinyStocksInput.Add(new TheStockGameServiceReference.TinyStock { Symbol = tinyStock.Symbol, Price = 0, CurrencyConversion = 1 });

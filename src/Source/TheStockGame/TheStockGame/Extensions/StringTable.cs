@@ -234,7 +234,7 @@ public static class StringTable
         // icons of the application bars and the tile
         { 909583027, "/Images/appbar.refresh.rest.png" },
         { 909585412, "/Images/appbar.share.rest.png" },
-        { 909585372, "/Images/appbar.trade.rest.png" },
+        { 909585372, "/Images/appbar.about.rest.png" },
         { 909585515, "/Images/appbar.info.alert.png" },
         { 909585485, "/Images/appbar.info.rest.png" },
         { 909583755, "/Images/appbar.chart.rest.png" },
