@@ -83,7 +83,7 @@ namespace TheStockGame.Tests
         public void CurrencyRatesAndRowQuarters()
         {
             Phone.Start();
-            Phone.CreateAccount();
+            string name = Phone.CreateAccount();
             Device.Select(Phone.Find<Pivot>("mainPivot"), 5);
             Phone.Idle();
             List<CurrencyItem> rows = Phone.Find<ListBox>("currencyList").Items.Cast<CurrencyItem>().ToList();
@@ -95,8 +95,9 @@ namespace TheStockGame.Tests
             Assert.IsType<Buy>(Phone.Page);
             Assert.Equal("British pound", Text("stockNameText"));
             Assert.Equal("GBP", Text("symbolText"));
-            Device.BackKey();
-            Phone.Idle();
+            Trade("100");
+            Assert.IsType<GamePages>(Phone.Page);
+            Assert.Equal(100000 - 79.05, new StockGameServer.TheStockGameService().Stocks(name).Cash, 2);
             TapRow("currencyList", rows.IndexOf(gbp), 300);
             Assert.EndsWith("/Code/Base/Watch.xaml", Device.Navigations.Last());
         }
