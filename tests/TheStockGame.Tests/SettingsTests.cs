@@ -59,7 +59,7 @@ namespace TheStockGame.Tests
         {
             Phone.Start();
             string name = Phone.CreateAccount();
-            Menu("settings");
+            Menu("settings and feedback");
             ToggleSwitch main = Phone.Find<ToggleSwitch>("MainToggle");
             ToggleSwitch refresh = Phone.Find<ToggleSwitch>("NotificationToggle");
             Assert.False(refresh.IsEnabled);

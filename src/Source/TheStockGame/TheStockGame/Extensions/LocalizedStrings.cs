@@ -184,7 +184,7 @@ internal sealed partial class LocalizedStrings
     internal static string YearHigh() { return GetResourceManager().GetString("YearHigh", resourceCulture); }
     internal static string YearLow() { return GetResourceManager().GetString("YearLow", resourceCulture); }
     internal static ResourceManager dq() { return GetResourceManager(); }
-    internal static string ds() { return Menu(); }
+    internal static string ds() { return GetResourceManager().GetString("SettingsAndFeedback", resourceCulture); }
     internal static string el() { return GetResourceManager().GetString("Cash", resourceCulture); }
     internal static string em() { return AvailableCash(); }
     internal static string ep() { return GetResourceManager().GetString("LogIn", resourceCulture); }
