@@ -13,12 +13,6 @@ namespace StockGameServer
         [OperationContract(Action = "http://tempuri.org/ITheStockGameService/ServerInfo", ReplyAction = "http://tempuri.org/ITheStockGameService/ServerInfoResponse")]
         string ServerInfo();
 
-        [OperationContract(Action = "http://tempuri.org/ITheStockGameService/DummyStockDataYahoo", ReplyAction = "http://tempuri.org/ITheStockGameService/DummyStockDataYahooResponse")]
-        StockDataYahoo DummyStockDataYahoo();
-
-        [OperationContract(Action = "http://tempuri.org/ITheStockGameService/IsServerAvailable", ReplyAction = "http://tempuri.org/ITheStockGameService/IsServerAvailableResponse")]
-        bool IsServerAvailable();
-
         [OperationContract(Action = "http://tempuri.org/ITheStockGameService/Available", ReplyAction = "http://tempuri.org/ITheStockGameService/AvailableResponse")]
         double Available(string version);
 
@@ -51,9 +45,6 @@ namespace StockGameServer
 
         [OperationContract(Action = "http://tempuri.org/ITheStockGameService/Cash", ReplyAction = "http://tempuri.org/ITheStockGameService/CashResponse")]
         double Cash(string userName);
-
-        [OperationContract(Action = "http://tempuri.org/ITheStockGameService/Buy", ReplyAction = "http://tempuri.org/ITheStockGameService/BuyResponse")]
-        double Buy(string userName, string passwordMD5Core, Stock stock, int nrOfTrades4Trial);
 
         [OperationContract(Action = "http://tempuri.org/ITheStockGameService/BuyLong", ReplyAction = "http://tempuri.org/ITheStockGameService/BuyLongResponse")]
         double BuyLong(string userName, string passwordMD5Core, Stock stock, int nrOfTrades4Trial, long number);

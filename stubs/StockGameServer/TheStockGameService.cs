@@ -17,16 +17,6 @@ namespace StockGameServer
             }
         }
 
-        public StockDataYahoo DummyStockDataYahoo()
-        {
-            return new StockDataYahoo();
-        }
-
-        public bool IsServerAvailable()
-        {
-            return true;
-        }
-
         public double Available(string version)
         {
             return 1;
@@ -153,11 +143,6 @@ namespace StockGameServer
                 Player player;
                 return userName != null && GameStore.Players.TryGetValue(userName, out player) ? player.Cash : 0;
             }
-        }
-
-        public double Buy(string userName, string passwordMD5Core, Stock stock, int nrOfTrades4Trial)
-        {
-            return this.BuyLong(userName, passwordMD5Core, stock, nrOfTrades4Trial, stock.Number);
         }
 
         /// <summary>

@@ -1,5 +1,4 @@
 // Stands in for the Windows Phone platform (Silverlight for Windows Phone): System.Windows.Controls, plain classes without drawing or layout.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -56,12 +55,6 @@ namespace System.Windows.Controls
         {
             Panel.Adopt(this.owner, item);
             base.InsertItem(index, item);
-        }
-
-        protected override void SetItem(int index, UIElement item)
-        {
-            Panel.Adopt(this.owner, item);
-            base.SetItem(index, item);
         }
     }
 
@@ -181,7 +174,7 @@ namespace System.Windows.Controls
         {
             if (this.Click != null)
             {
-                this.Click(this, new RoutedEventArgs { OriginalSource = this });
+                this.Click(this, new RoutedEventArgs());
             }
         }
     }
@@ -237,21 +230,10 @@ namespace System.Windows.Controls
             this.own.Add(item);
         }
 
-        public void Clear()
-        {
-            this.CheckOwnItems();
-            this.own.Clear();
-        }
-
         public bool Remove(object item)
         {
             this.CheckOwnItems();
             return this.own.Remove(item);
-        }
-
-        public int IndexOf(object item)
-        {
-            return this.View.IndexOf(item);
         }
 
         public IEnumerator<object> GetEnumerator()
@@ -331,10 +313,7 @@ namespace System.Windows.Controls
             }
             object removed = old < 0 ? null : this.items[old];
             this.selectedIndex = index;
-            object added = index < 0 ? null : this.items[index];
-            this.OnSelectionChanged(new SelectionChangedEventArgs(
-                removed == null ? new List<object>() : new List<object> { removed },
-                added == null ? new List<object>() : new List<object> { added }));
+            this.OnSelectionChanged(new SelectionChangedEventArgs(removed == null ? new List<object>() : new List<object> { removed }));
         }
 
         internal virtual void OnSelectionChanged(SelectionChangedEventArgs e)
@@ -353,7 +332,6 @@ namespace System.Windows.Controls
         public object SelectedItem
         {
             get { return this.CurrentItem; }
-            set { this.Select(value == null ? -1 : this.Items.IndexOf(value)); }
         }
 
         public event SelectionChangedEventHandler SelectionChanged;
@@ -369,13 +347,10 @@ namespace System.Windows.Controls
 
     public class SelectionChangedEventArgs : RoutedEventArgs
     {
-        public SelectionChangedEventArgs(IList removedItems, IList addedItems)
+        public SelectionChangedEventArgs(IList removedItems)
         {
             this.RemovedItems = removedItems;
-            this.AddedItems = addedItems;
         }
-
-        public IList AddedItems { get; private set; }
 
         public IList RemovedItems { get; private set; }
     }

@@ -18,12 +18,11 @@ namespace WindowsPhone
 {
     public sealed class ShownMessageBox
     {
-        internal ShownMessageBox(string text, string caption, MessageBoxButton button, MessageBoxResult result)
+        internal ShownMessageBox(string text, string caption, MessageBoxButton button)
         {
             this.Text = text;
             this.Caption = caption;
             this.Button = button;
-            this.Result = result;
         }
 
         public string Text { get; private set; }
@@ -31,23 +30,18 @@ namespace WindowsPhone
         public string Caption { get; private set; }
 
         public MessageBoxButton Button { get; private set; }
-
-        public MessageBoxResult Result { get; private set; }
     }
 
     public sealed class ShownNotificationBox
     {
-        internal ShownNotificationBox(string title, string message, string[] commands, int chosen)
+        internal ShownNotificationBox(string title, string[] commands, int chosen)
         {
             this.Title = title;
-            this.Message = message;
             this.Commands = commands;
             this.Chosen = chosen;
         }
 
         public string Title { get; private set; }
-
-        public string Message { get; private set; }
 
         public string[] Commands { get; private set; }
 
@@ -130,19 +124,6 @@ namespace WindowsPhone
             PhoneApplicationService.Current.RaiseLaunching();
         }
 
-        public static void Activate()
-        {
-            Device.Write("Activated");
-            PhoneApplicationService.Current.RaiseActivated();
-        }
-
-        public static void Deactivate()
-        {
-            Device.Write("Deactivated");
-            PhoneApplicationService.Current.RaiseDeactivated();
-            IsolatedStorageSettings.ApplicationSettings.Save();
-        }
-
         public static void Close()
         {
             Device.Write("Closing");
@@ -173,7 +154,7 @@ namespace WindowsPhone
         /// <summary>A tap at (x, 10); bubbles up the parents until a handler sets Handled.</summary>
         public static bool Tap(UIElement element, double x)
         {
-            GestureEventArgs e = new GestureEventArgs(new Point(x, 10)) { OriginalSource = element };
+            GestureEventArgs e = new GestureEventArgs(new Point(x, 10));
             for (UIElement current = element; current != null && !e.Handled; current = (current as FrameworkElement)?.Parent as UIElement)
             {
                 current.RaiseTap(e);

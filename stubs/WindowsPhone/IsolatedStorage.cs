@@ -1,7 +1,5 @@
 // Stands in for the Windows Phone platform: System.IO.IsolatedStorage.IsolatedStorageSettings, kept in a file of Device.StorageFolder across runs.
-using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Runtime.Serialization;
 using System.Xml;
 using System.Xml.Linq;

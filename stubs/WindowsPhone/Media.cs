@@ -1,5 +1,4 @@
 // Stands in for the Windows Phone platform (Silverlight for Windows Phone): System.Windows.Media, Media.Imaging and Shapes, kept as data (nothing is drawn).
-using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -59,10 +58,6 @@ namespace System.Windows.Media
 
     public sealed class SolidColorBrush : Brush
     {
-        public SolidColorBrush()
-        {
-        }
-
         public SolidColorBrush(Color color)
         {
             this.Color = color;

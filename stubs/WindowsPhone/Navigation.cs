@@ -1,5 +1,4 @@
 // Stands in for the Windows Phone platform (Silverlight for Windows Phone): System.Windows.Navigation and System.Windows.Input.
-using System;
 using System.Collections.Generic;
 using Microsoft.Phone.Controls;
 
@@ -44,22 +43,16 @@ namespace System.Windows.Navigation
     public enum NavigationMode
     {
         New,
-        Back,
-        Forward,
-        Refresh,
-        Reset
+        Back
     }
 
     public class NavigationEventArgs : EventArgs
     {
-        public NavigationEventArgs(object content, Uri uri, NavigationMode mode)
+        public NavigationEventArgs(Uri uri, NavigationMode mode)
         {
-            this.Content = content;
             this.Uri = uri;
             this.NavigationMode = mode;
         }
-
-        public object Content { get; private set; }
 
         public Uri Uri { get; private set; }
 
@@ -70,13 +63,10 @@ namespace System.Windows.Navigation
 
     public class NavigationFailedEventArgs : EventArgs
     {
-        public NavigationFailedEventArgs(Uri uri, Exception exception)
+        public NavigationFailedEventArgs(Exception exception)
         {
-            this.Uri = uri;
             this.Exception = exception;
         }
-
-        public Uri Uri { get; private set; }
 
         public Exception Exception { get; private set; }
 

@@ -30,7 +30,7 @@ namespace Tomers.Phone.Controls
                 chosen = -1;
             }
             string[] texts = commands.Select(c => Convert.ToString(c.Content)).ToArray();
-            Device.NotificationBoxes.Add(new ShownNotificationBox(title, message, texts, chosen));
+            Device.NotificationBoxes.Add(new ShownNotificationBox(title, texts, chosen));
             Device.Write("NotificationBox [" + title + "]: " + message + " {" + string.Join(" | ", texts) + "} -> " + (chosen < 0 ? "dismissed" : texts[chosen]));
             if (chosen >= 0 && commands[chosen].Command != null)
             {

@@ -121,7 +121,7 @@ namespace Microsoft.Phone.Controls
             Type pageType = XamlLoader.FindViewClass(q < 0 ? uri : uri.Substring(0, q));
             if (pageType == null)
             {
-                NavigationFailedEventArgs failed = new NavigationFailedEventArgs(source, new InvalidOperationException("No XAML was found at the location '" + uri + "'."));
+                NavigationFailedEventArgs failed = new NavigationFailedEventArgs(new InvalidOperationException("No XAML was found at the location '" + uri + "'."));
                 Device.Write("Navigation failed: " + uri);
                 if (this.NavigationFailed != null)
                 {
@@ -160,7 +160,7 @@ namespace Microsoft.Phone.Controls
         private void Complete(Uri uri, PhoneApplicationPage page, NavigationMode mode)
         {
             page.NavigationService = this.service;
-            NavigationEventArgs e = new NavigationEventArgs(page, uri, mode);
+            NavigationEventArgs e = new NavigationEventArgs(uri, mode);
             PhoneApplicationPage old = this.Content as PhoneApplicationPage;
             if (old != null)
             {
@@ -198,12 +198,6 @@ namespace Microsoft.Phone.Controls
         {
             get { return this.CurrentIndex; }
             set { this.Select(value); }
-        }
-
-        public object SelectedItem
-        {
-            get { return this.CurrentItem; }
-            set { this.Select(value == null ? -1 : this.Items.IndexOf(value)); }
         }
 
         public event SelectionChangedEventHandler SelectionChanged;
@@ -250,7 +244,7 @@ namespace Microsoft.Phone.Controls
                 EventHandler<RoutedEventArgs> handler = value == true ? this.Checked : value == false ? this.Unchecked : null;
                 if (handler != null)
                 {
-                    handler(this, new RoutedEventArgs { OriginalSource = this });
+                    handler(this, new RoutedEventArgs());
                 }
             }
         }
@@ -262,7 +256,6 @@ namespace Microsoft.Phone.Controls
 
     public enum PageOrientation
     {
-        None = 0,
         Portrait = 1,
         Landscape = 2,
         PortraitUp = 5,
@@ -274,17 +267,11 @@ namespace Microsoft.Phone.Controls
     public enum SupportedPageOrientation
     {
         Portrait = 1,
-        Landscape = 2,
         PortraitOrLandscape = 3
     }
 
     public class OrientationChangedEventArgs : EventArgs
     {
-        public OrientationChangedEventArgs(PageOrientation orientation)
-        {
-            this.Orientation = orientation;
-        }
-
         public PageOrientation Orientation { get; private set; }
     }
 }

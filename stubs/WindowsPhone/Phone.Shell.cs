@@ -47,10 +47,6 @@ namespace Microsoft.Phone.Shell
     {
         private bool isEnabled = true;
 
-        public ApplicationBarMenuItem()
-        {
-        }
-
         public ApplicationBarMenuItem(string text)
         {
             this.Text = text;
@@ -77,11 +73,8 @@ namespace Microsoft.Phone.Shell
 
     public class ApplicationBarIconButton : ApplicationBarMenuItem
     {
-        public ApplicationBarIconButton()
-        {
-        }
-
         public ApplicationBarIconButton(Uri iconUri)
+            : base(null)
         {
             this.IconUri = iconUri;
         }
@@ -91,7 +84,6 @@ namespace Microsoft.Phone.Shell
 
     public enum IdleDetectionMode
     {
-        Enabled,
         Disabled
     }
 
@@ -101,12 +93,6 @@ namespace Microsoft.Phone.Shell
 
     public sealed class ActivatedEventArgs : EventArgs
     {
-        internal ActivatedEventArgs(bool isApplicationInstancePreserved)
-        {
-            this.IsApplicationInstancePreserved = isApplicationInstancePreserved;
-        }
-
-        public bool IsApplicationInstancePreserved { get; private set; }
     }
 
     public sealed class DeactivatedEventArgs : EventArgs
@@ -136,9 +122,11 @@ namespace Microsoft.Phone.Shell
 
         public event EventHandler<LaunchingEventArgs> Launching;
 
+#pragma warning disable 67 // the stand-in's phone never deactivates the app
         public event EventHandler<ActivatedEventArgs> Activated;
 
         public event EventHandler<DeactivatedEventArgs> Deactivated;
+#pragma warning restore 67
 
         public event EventHandler<ClosingEventArgs> Closing;
 
@@ -155,22 +143,6 @@ namespace Microsoft.Phone.Shell
             }
         }
 
-        internal void RaiseActivated()
-        {
-            if (this.Activated != null)
-            {
-                this.Activated(this, new ActivatedEventArgs(true));
-            }
-        }
-
-        internal void RaiseDeactivated()
-        {
-            if (this.Deactivated != null)
-            {
-                this.Deactivated(this, new DeactivatedEventArgs());
-            }
-        }
-
         internal void RaiseClosing()
         {
             if (this.Closing != null)
@@ -183,8 +155,6 @@ namespace Microsoft.Phone.Shell
     public abstract class ShellTileData
     {
         public string Title { get; set; }
-
-        public Uri BackgroundImage { get; set; }
     }
 
     public class StandardTileData : ShellTileData
@@ -201,19 +171,16 @@ namespace Microsoft.Phone.Shell
     /// <summary>The app's tile on the start screen; Update records the data (Device.TileUpdates).</summary>
     public sealed class ShellTile
     {
-        private static readonly ShellTile[] Tiles = { new ShellTile(new Uri("/", UriKind.Relative)) };
+        private static readonly ShellTile[] Tiles = { new ShellTile() };
 
-        private ShellTile(Uri navigationUri)
+        private ShellTile()
         {
-            this.NavigationUri = navigationUri;
         }
 
         public static IEnumerable<ShellTile> ActiveTiles
         {
             get { return Tiles; }
         }
-
-        public Uri NavigationUri { get; private set; }
 
         public void Update(ShellTileData data)
         {
@@ -224,7 +191,6 @@ namespace Microsoft.Phone.Shell
             }
             Device.Write("Tile updated: title=" + data.Title
                 + (standard == null ? string.Empty : ", count=" + standard.Count + ", back title=" + standard.BackTitle + ", back content=" + standard.BackContent)
-                + (data.BackgroundImage == null ? string.Empty : ", image=" + data.BackgroundImage.OriginalString)
                 + (standard == null || standard.BackBackgroundImage == null ? string.Empty : ", back image=" + standard.BackBackgroundImage.OriginalString));
         }
     }

@@ -1,6 +1,5 @@
 // Stands in for the Windows Phone platform: Microsoft.Phone.Tasks, Marketplace, Notification and Scheduler; each records what the app asked of the phone (see WindowsPhone.Device).
 using System;
-using System.Collections.Generic;
 using System.Windows.Threading;
 using WindowsPhone;
 
@@ -68,9 +67,6 @@ namespace Microsoft.Phone.Notification
 
     public sealed class NotificationChannelErrorEventArgs : EventArgs
     {
-        public string Message { get; internal set; }
-
-        public int ErrorCode { get; internal set; }
     }
 
     /// <summary>A push channel; after Open, ChannelUriUpdated comes (queued) with a made-up local uri.</summary>
@@ -119,12 +115,6 @@ namespace Microsoft.Phone.Notification
         public void BindToShellTile()
         {
             Device.Write("Push channel bound to the tile: " + this.ChannelName);
-        }
-
-        public void Close()
-        {
-            Device.Channels.Remove(this.ChannelName);
-            Device.Write("Push channel closed: " + this.ChannelName);
         }
 
         /// <summary>Releases this object; the channel stays registered with the phone (Find still returns it).</summary>

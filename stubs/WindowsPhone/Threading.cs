@@ -1,5 +1,4 @@
 // Stands in for the Windows Phone platform (Silverlight for Windows Phone): System.Windows.Threading.
-using System;
 using System.Collections.Generic;
 using System.Runtime.ExceptionServices;
 using System.Threading;
@@ -52,11 +51,6 @@ namespace System.Windows.Threading
         public void BeginInvoke(Action a)
         {
             this.Post(delegate { a(); }, null);
-        }
-
-        public void BeginInvoke(Delegate d, params object[] args)
-        {
-            this.Post(delegate { d.DynamicInvoke(args); }, null);
         }
 
         public override void Post(SendOrPostCallback d, object state)

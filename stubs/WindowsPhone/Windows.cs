@@ -1,5 +1,4 @@
 // Stands in for the Windows Phone platform (Silverlight for Windows Phone): System.Windows and System.ComponentModel.DesignerProperties.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Controls;
@@ -22,7 +21,6 @@ namespace System.Windows
     public class UIElement : DependencyObject
     {
         private bool isHitTestVisible = true;
-        private double opacity = 1;
 
         public Visibility Visibility { get; set; }
 
@@ -30,12 +28,6 @@ namespace System.Windows
         {
             get { return this.isHitTestVisible; }
             set { this.isHitTestVisible = value; }
-        }
-
-        public double Opacity
-        {
-            get { return this.opacity; }
-            set { this.opacity = value; }
         }
 
         internal double CanvasLeft { get; set; }
@@ -131,9 +123,7 @@ namespace System.Windows
     public enum HorizontalAlignment
     {
         Left,
-        Center,
-        Right,
-        Stretch
+        Right
     }
 
     public struct Thickness
@@ -205,8 +195,6 @@ namespace System.Windows
 
         public Type TargetType { get; set; }
 
-        public Style BasedOn { get; set; }
-
         public IList<Setter> Setters
         {
             get { return this.setters; }
@@ -251,7 +239,6 @@ namespace System.Windows
 
     public class RoutedEventArgs : EventArgs
     {
-        public object OriginalSource { get; internal set; }
     }
 
     public delegate void RoutedEventHandler(object sender, RoutedEventArgs e);
@@ -277,7 +264,6 @@ namespace System.Windows
 
     public enum MessageBoxResult
     {
-        None = 0,
         OK = 1,
         Cancel = 2
     }
@@ -297,7 +283,7 @@ namespace System.Windows
             {
                 result = MessageBoxResult.OK;
             }
-            Device.MessageBoxes.Add(new ShownMessageBox(messageBoxText, caption, button, result));
+            Device.MessageBoxes.Add(new ShownMessageBox(messageBoxText, caption, button));
             Device.Write("MessageBox" + (string.IsNullOrEmpty(caption) ? string.Empty : " [" + caption + "]") + ": " + messageBoxText + " -> " + result);
             return result;
         }

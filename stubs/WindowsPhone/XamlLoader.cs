@@ -1,5 +1,4 @@
 // Stands in for the Windows Phone platform: the XAML reader behind Application.LoadComponent and the frame's uri-to-page lookup.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
