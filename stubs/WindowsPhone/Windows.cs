@@ -182,8 +182,6 @@ namespace System.Windows
 
     public sealed class Style
     {
-        private readonly List<Setter> setters = new List<Setter>();
-
         public Style()
         {
         }
@@ -194,18 +192,6 @@ namespace System.Windows
         }
 
         public Type TargetType { get; set; }
-
-        public IList<Setter> Setters
-        {
-            get { return this.setters; }
-        }
-    }
-
-    public sealed class Setter
-    {
-        public string Property { get; set; }
-
-        public object Value { get; set; }
     }
 
     public sealed class ResourceDictionary

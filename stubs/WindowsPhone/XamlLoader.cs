@@ -9,7 +9,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System.Xml.Linq;
-using Microsoft.Phone.Shell;
 
 namespace System.Windows
 {
@@ -291,14 +290,6 @@ namespace System.Windows
                 else if (target is ContentControl)
                 {
                     ((ContentControl)target).Content = child;
-                }
-                else if (target is ApplicationBar)
-                {
-                    ((ApplicationBar)target).Buttons.Add(child);
-                }
-                else if (target is Style)
-                {
-                    ((Style)target).Setters.Add((Setter)child);
                 }
                 else
                 {

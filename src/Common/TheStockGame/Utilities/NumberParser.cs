@@ -71,7 +71,7 @@ public static class NumberParser
             return SymbolKind.Index;
         }
 
-        return symbol.EndsWith("=X", StringComparison.OrdinalIgnoreCase) ? SymbolKind.Currency : SymbolKind.Stock;
+        return symbol.EndsWith(StringTable.Get(909586900), StringComparison.OrdinalIgnoreCase) ? SymbolKind.Currency : SymbolKind.Stock;
     }
 
     public static SymbolKind yf(string symbol) { return GetSymbolKind(symbol); }
