@@ -43,10 +43,11 @@ static class Program
         return 0;
     }
 
-    /// <summary>Runs a command on the UI thread, lets the dispatcher run until nothing is pending, prints what the phone showed and the page.</summary>
+    /// <summary>Runs a command on the UI thread, lets the dispatcher run until nothing is pending, prints what the phone showed, what the app left unhandled, and the page.</summary>
     static bool Run(Action command)
     {
         bool running = true;
+        string error = null;
         try
         {
             command();
@@ -61,9 +62,13 @@ static class Program
         }
         catch (Exception ex)
         {
-            Console.WriteLine("error: " + ex.GetType().Name + ": " + ex.Message);
+            error = "error: " + ex.GetType().Name + ": " + ex.Message;
         }
         PrintLog();
+        if (error != null)
+        {
+            Console.WriteLine(error);
+        }
         if (running)
         {
             PrintPage();
@@ -110,10 +115,10 @@ static class Program
                 Device.Select((Pivot)Find(page, arg), int.Parse(rest));
                 break;
             case "bar":
-                Report(Device.Click((ApplicationBarIconButton)page.ApplicationBar.Buttons[int.Parse(arg) - 1]));
+                Report(Device.Click((ApplicationBarIconButton)Bar(page).Buttons[int.Parse(arg) - 1]));
                 break;
             case "menu":
-                Report(Device.Click((ApplicationBarMenuItem)page.ApplicationBar.MenuItems[int.Parse(arg) - 1]));
+                Report(Device.Click((ApplicationBarMenuItem)Bar(page).MenuItems[int.Parse(arg) - 1]));
                 break;
             case "answer":
                 if (arg == "ok" || arg == "cancel")
@@ -140,6 +145,11 @@ static class Program
     static object Find(PhoneApplicationPage page, string name)
     {
         return page.FindName(name) ?? throw new ArgumentException("no element named " + name);
+    }
+
+    static ApplicationBar Bar(PhoneApplicationPage page)
+    {
+        return page.ApplicationBar ?? throw new ArgumentException("this page has no application bar");
     }
 
     static void Report(bool done)

@@ -137,7 +137,7 @@ namespace WindowsPhone
             {
                 return false;
             }
-            button.RaiseClick();
+            Raise(button.RaiseClick);
             return true;
         }
 
@@ -147,7 +147,7 @@ namespace WindowsPhone
             {
                 return false;
             }
-            item.RaiseClick();
+            Raise(item.RaiseClick);
             return true;
         }
 
@@ -155,10 +155,13 @@ namespace WindowsPhone
         public static bool Tap(UIElement element, double x)
         {
             GestureEventArgs e = new GestureEventArgs(new Point(x, 10));
-            for (UIElement current = element; current != null && !e.Handled; current = (current as FrameworkElement)?.Parent as UIElement)
+            Raise(() =>
             {
-                current.RaiseTap(e);
-            }
+                for (UIElement current = element; current != null && !e.Handled; current = (current as FrameworkElement)?.Parent as UIElement)
+                {
+                    current.RaiseTap(e);
+                }
+            });
             return true;
         }
 
@@ -168,18 +171,18 @@ namespace WindowsPhone
             {
                 return false;
             }
-            toggle.IsChecked = toggle.IsChecked != true;
+            Raise(() => toggle.IsChecked = toggle.IsChecked != true);
             return true;
         }
 
         public static void Select(ListBox list, int index)
         {
-            list.SelectedIndex = index;
+            Raise(() => list.SelectedIndex = index);
         }
 
         public static void Select(Pivot pivot, int index)
         {
-            pivot.SelectedIndex = index;
+            Raise(() => pivot.SelectedIndex = index);
         }
 
         /// <summary>The hardware back key; false when the app has ended (Closing was raised).</summary>
@@ -190,7 +193,7 @@ namespace WindowsPhone
             CancelEventArgs e = new CancelEventArgs();
             if (page != null)
             {
-                page.RaiseBackKeyPress(e);
+                Raise(() => page.RaiseBackKeyPress(e));
             }
             if (e.Cancel)
             {
@@ -198,7 +201,7 @@ namespace WindowsPhone
             }
             if (frame != null && frame.CanGoBack)
             {
-                frame.GoBack();
+                Raise(frame.GoBack);
                 return true;
             }
             Close();
@@ -230,6 +233,19 @@ namespace WindowsPhone
             Application.Forget();
             PhoneApplicationService.Forget();
             Dispatcher.Forget();
+        }
+
+        /// <summary>Raises an event as the phone does: what the app throws goes to Application.UnhandledException, and on when no handler set Handled.</summary>
+        private static void Raise(Action raise)
+        {
+            try
+            {
+                raise();
+            }
+            catch (Exception ex)
+            {
+                Application.RaiseUnhandledException(ex);
+            }
         }
 
         internal static void Write(string line)

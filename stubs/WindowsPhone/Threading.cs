@@ -144,11 +144,7 @@ namespace System.Windows.Threading
             }
             catch (Exception ex)
             {
-                Exception thrown = ex is System.Reflection.TargetInvocationException && ex.InnerException != null ? ex.InnerException : ex;
-                if (!Application.RaiseUnhandledException(thrown))
-                {
-                    ExceptionDispatchInfo.Capture(thrown).Throw();
-                }
+                Application.RaiseUnhandledException(ex);
             }
             finally
             {

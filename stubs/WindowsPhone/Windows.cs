@@ -1,6 +1,7 @@
 // Stands in for the Windows Phone platform (Silverlight for Windows Phone): System.Windows and System.ComponentModel.DesignerProperties.
 using System.Collections;
 using System.Collections.Generic;
+using System.Runtime.ExceptionServices;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Interop;
@@ -324,17 +325,20 @@ namespace System.Windows
             current = null;
         }
 
-        /// <summary>As Silverlight: offers the exception to Application.UnhandledException; true when a handler set Handled.</summary>
-        internal static bool RaiseUnhandledException(Exception ex)
+        /// <summary>As Silverlight: offers an exception the app threw on the UI thread to Application.UnhandledException; throws it on when no handler set Handled.</summary>
+        internal static void RaiseUnhandledException(Exception ex)
         {
+            Exception thrown = ex is Reflection.TargetInvocationException && ex.InnerException != null ? ex.InnerException : ex;
             Application app = current;
-            if (app == null || app.UnhandledException == null)
+            ApplicationUnhandledExceptionEventArgs e = new ApplicationUnhandledExceptionEventArgs(thrown, false);
+            if (app != null && app.UnhandledException != null)
             {
-                return false;
+                app.UnhandledException(app, e);
             }
-            ApplicationUnhandledExceptionEventArgs e = new ApplicationUnhandledExceptionEventArgs(ex, false);
-            app.UnhandledException(app, e);
-            return e.Handled;
+            if (!e.Handled)
+            {
+                ExceptionDispatchInfo.Capture(thrown).Throw();
+            }
         }
     }
 
