@@ -27,7 +27,7 @@ namespace TheStockGame
             EmailLabel.Text= LocalizedStrings.CreateUserEmailLabel() + LocalizedStrings.Contstraint();
             HintText.Text= LocalizedStrings.CreateUserInformation();
             HeaderText.Text=LocalizedStrings.RecoverPasswordEmailMessage();
-            ((Button)SubmitButton).Content = LocalizedStrings.CreateUserUsername();
+            ((Button)SubmitButton).Content = LocalizedStrings.CreateUserTitle();
 
 
          }

@@ -667,6 +667,7 @@ namespace TheStockGame
 
         private void ConfirmShareTrade()
         {
+            long availableShares = 0;
             try
             {
                 GetSelectedStock().Number = 0;
@@ -675,6 +676,7 @@ namespace TheStockGame
                 {
                     GetSelectedStock().Number = (int)this.GetQuantity();
                 }
+                availableShares = Convert.ToInt64(this.sharesText.Text, Palette.currentNumberFormat);
             }
             catch (FormatException)
             {
@@ -682,7 +684,6 @@ namespace TheStockGame
                 return;
             }
 
-            long availableShares = Convert.ToInt64(this.sharesText.Text, Palette.currentNumberFormat);
             if (availableShares < this.GetQuantity())
             {
                 MessageBox.Show(this.IsBuying() ? LocalizedStrings.NotEnoughCashForShares() : LocalizedStrings.NotEnoughShares());

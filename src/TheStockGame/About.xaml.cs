@@ -41,6 +41,7 @@ namespace TheStockGame
         {
             base.OnNavigatedTo(e);
             this.UpdateTexts();
+            this.InfoList.Items.Clear();
             StockServiceProxy.GetInstance().FetchServerInfo(info => this.InfoList.Items.Add(new AboutViewModel(info)));
         }
 

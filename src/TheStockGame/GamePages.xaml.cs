@@ -846,7 +846,7 @@ namespace TheStockGame
             }
             finally
             {
-                if (channel != null)
+                if (channel != null && channel.ChannelUri != null)
                 {
                     channel.Dispose();
                 }

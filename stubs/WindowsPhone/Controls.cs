@@ -236,6 +236,12 @@ namespace System.Windows.Controls
             return this.own.Remove(item);
         }
 
+        public void Clear()
+        {
+            this.CheckOwnItems();
+            this.own.Clear();
+        }
+
         public IEnumerator<object> GetEnumerator()
         {
             return this.View.Cast<object>().GetEnumerator();

@@ -84,9 +84,21 @@ namespace TheStockGame.Tests
         {
             Phone.Start();
             string name = Phone.CreateAccount();
-            Device.Select(Phone.Find<Pivot>("mainPivot"), 5);
-            Phone.Idle();
+            // A currency quoted without a price gets no row (no infinite rate).
+            StockGameServer.MarketQuote taiwan = StockGameServer.MarketData.Find("TWD=X");
+            double price = taiwan.Price;
+            taiwan.Price = 0;
+            try
+            {
+                Device.Select(Phone.Find<Pivot>("mainPivot"), 5);
+                Phone.Idle();
+            }
+            finally
+            {
+                taiwan.Price = price;
+            }
             List<CurrencyItem> rows = Phone.Find<ListBox>("currencyList").Items.Cast<CurrencyItem>().ToList();
+            Assert.DoesNotContain(rows, r => r.Currency == "TWD");
             CurrencyItem gbp = rows.Single(r => r.Currency == "GBP");
             // GBP=X 0.7905, EUR=X 0.9254, JPY=X 150.21 units per dollar
             Assert.Equal(new[] { "1.265", "1.171", "190.019" }, new[] { gbp.InDollar, gbp.InEuro, gbp.InYen });

@@ -40,6 +40,8 @@ namespace TheStockGame.Tests
         {
             Phone.Start();
             string name = Phone.CreateAccount();
+            HistoryGraph empty = new HistoryGraph(Phone.Page);
+            Assert.True(Task.Run(() => empty.Render(null)).Wait(TimeSpan.FromSeconds(10)), "drawing no data hangs");
             GameStore.SeedHistory(name, DateTime.Today.AddDays(-2), 95000);
             GameStore.SeedHistory(name, DateTime.Today.AddDays(-1), 102500);
             Device.Select(Phone.Find<Pivot>("mainPivot"), 2);
@@ -51,6 +53,7 @@ namespace TheStockGame.Tests
             Assert.NotEqual(days[0].ColorSum, days[1].ColorSum);
             UIElementCollection drawn = Phone.Find<Canvas>("chartCanvas").Children;
             Assert.Equal(2, ((PathGeometry)drawn.OfType<System.Windows.Shapes.Path>().Last().Data).Figures[0].Segments.Count);
+            Assert.All(drawn.OfType<System.Windows.Shapes.Path>(), line => Assert.NotNull(line.Stroke));
             Assert.Contains(drawn.OfType<TextBlock>(), t => t.Text == DateTime.Today.AddDays(-2).ToShortDateString());
         }
 

@@ -12,11 +12,30 @@ namespace TheStockGame.Tests
     /// <summary>The server stand-in on the address of the app's ServiceReferences.ClientConfig, for the whole run.</summary>
     public sealed class ServerFixture : IDisposable
     {
-        private readonly WebApplication server = StockGameServer.ServerHost.Start("http://localhost:5081");
+        private static WebApplication server;
+
+        public ServerFixture()
+        {
+            server = StockGameServer.ServerHost.Start("http://localhost:5081");
+        }
+
+        /// <summary>Runs the action while the server cannot be reached, then starts it again.</summary>
+        public static void WhileDown(Action action)
+        {
+            StockGameServer.ServerHost.Stop(server);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                server = StockGameServer.ServerHost.Start("http://localhost:5081");
+            }
+        }
 
         public void Dispose()
         {
-            StockGameServer.ServerHost.Stop(this.server);
+            StockGameServer.ServerHost.Stop(server);
         }
     }
 

@@ -1,4 +1,5 @@
 using System.Windows.Controls;
+using System.Windows.Media.Imaging;
 using Microsoft.Phone.Shell;
 using StockGameServer;
 using TheStockGame.TheStockGameServiceReference;
@@ -50,6 +51,10 @@ namespace TheStockGame.Tests
             StocksInAccountCollection holdings = new StocksInAccountCollection();
             holdings.AddStock(new Stock { Symbol = "SAP.DE", Name = "SAP", Price = 180, CurrencyConversion = 1.1, BuyPrice = 170, BuyConversion = 1.08, Number = 10 });
             StockItem item = holdings[0];
+            Assert.Contains("watch-off", ((BitmapImage)item.WatchIcon).UriSource.OriginalString);
+            AppSettings.GetWatchers().Add(new StockWatch.WatcherData("SAP", "SAP.DE", "XETRA", 180, 170, -1));
+            item.UpdateWatchIcon();
+            Assert.Contains("watch-on", ((BitmapImage)item.WatchIcon).UriSource.OriginalString);
             Assert.Equal(1836, item.GetTotalCost(), 6);
             Assert.Equal("Quantity: 10 - Total: $1,980.00 - 7.84%", item.NumberOfStock);
             Assert.Equal("Bought at: €170.00  $183.60 - $1,836.00", item.Bought4Price);
@@ -89,6 +94,20 @@ namespace TheStockGame.Tests
             Assert.Equal(1 / 0.9254, priced[1].CurrencyConversion, 6);
             Assert.Equal(-12.3, priced[2].Change);
             Assert.Equal("-0.60", priced[2].PercentChange);
+
+            // Failed downloads are reported as null, and the page answers again.
+            priced = stocks;
+            Dictionary<string, Pair<DateTime, double>> rates = new Dictionary<string, Pair<DateTime, double>>();
+            ServerFixture.WhileDown(() =>
+            {
+                StockServiceProxy.GetInstance().FetchHistoryMap(result => rates = result);
+                Phone.Idle();
+                StockServiceProxy.GetInstance().LoadPrices(new List<TinyStock> { new TinyStock { Symbol = "|GOLD" } }, result => priced = result, null);
+                Phone.Idle();
+            });
+            Assert.Null(rates);
+            Assert.Null(priced);
+            Assert.True(Phone.Page.IsHitTestVisible);
         }
     }
 }

@@ -122,6 +122,18 @@ namespace TheStockGame.Tests
             Trade("2");
             Assert.Equal("The minimum trade is $10.00, that is at least 12 shares.", Phone.LastMessage());
             Assert.Equal(12, Account(name).Stocks.Single().Number);
+
+            // No prices could be loaded: the trade is refused with a message.
+            Device.BackKey();
+            Phone.Idle();
+            Device.Select(Phone.Find<Pivot>("mainPivot"), 1);
+            ServerFixture.WhileDown(() =>
+            {
+                TapRow("stocksList", 0, 10);
+                Assert.Equal("Loading...", Text("sharesText"));
+                Trade("1");
+            });
+            Assert.Equal("Please enter a valid number of shares to buy.", Phone.LastMessage());
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -50,6 +51,22 @@ namespace TheStockGame.Tests
             Assert.Equal("Stop watching Apple Inc.?", Phone.LastMessage());
             Assert.Empty(AppSettings.GetWatchers());
             Assert.Empty(Listed());
+
+            // A limit with decimals comes back as it was set, also where numbers are written with a decimal comma.
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                SetLimits("180.5", "");
+                Assert.True(Device.BackKey());
+                Phone.Idle();
+                IndexTests.TapRow("StockList", 0, 300);
+                Assert.Equal("180.5", Phone.Find<TextBox>("priceGoalDownBox").Text);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]

@@ -200,11 +200,11 @@ namespace TheStockGame
 
                     if (localWatchItem.PriceGoalDown > 0)
                     {
-                        priceGoalDownBox.Text = localWatchItem.PriceGoalDown.ToString();
+                        priceGoalDownBox.Text = localWatchItem.PriceGoalDown.ToString(Palette.fixedNumberFormat);
                     }
                     if (localWatchItem.PriceGoalUp > 0)
                     {
-                        priceGoalUpBox.Text = localWatchItem.PriceGoalUp.ToString();
+                        priceGoalUpBox.Text = localWatchItem.PriceGoalUp.ToString(Palette.fixedNumberFormat);
                     }
 
                     priceGoalDownBox.Text = priceGoalDownBox.Text.Replace(",", string.Empty);
@@ -381,9 +381,9 @@ namespace TheStockGame
             var symbol = GetSelectedStock().Symbol;
             if (NumberParser.IsCurrencySymbol(symbol))
             {
-                GetSelectedStock().Symbol = symbol.Replace("=X", string.Empty);
+                symbol = symbol.Replace("=X", string.Empty);
             }
-            base.NavigationService.Navigate(new Uri("/Bricks/TheStockGame/TheStockGame/TheStockGame/IndexStocks.xaml?StockSymbol=" + GetSelectedStock().Symbol + "&FromWatch=true", UriKind.Relative));
+            base.NavigationService.Navigate(new Uri("/Bricks/TheStockGame/TheStockGame/TheStockGame/IndexStocks.xaml?StockSymbol=" + symbol + "&FromWatch=true", UriKind.Relative));
 		}
 		
         private void InfoWatch_Tap(object sender, System.Windows.Input.GestureEventArgs e)

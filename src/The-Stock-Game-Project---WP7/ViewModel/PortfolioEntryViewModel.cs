@@ -307,7 +307,7 @@ public sealed class StockItem : NotifyingModel
                 totalBought = bought;
             }
 
-            if (System.Math.Abs(totalBought - GetTotalCost()) > 0.01)
+            if (System.Math.Abs(totalBought - GetTotalCost()) > 0.01 && GetTotalCost() > 1e-9)
             {
                 double currentTotalBoughtChanged = (100 * ((totalBought - GetTotalCost()) / GetTotalCost()));
                 string cuttentTotalBoughtStr = Math.Abs(currentTotalBoughtChanged).ToString("#,##0.00", Palette.currentCulture).Trim();
@@ -388,9 +388,9 @@ public sealed class StockItem : NotifyingModel
                 break;
             }
         }
-        string uri = isInWatchingList ?
-            (colorScheme == ColorTheme.CedarBlue ? Properties.Resources.WatchingButtonWhiteUri : Properties.Resources.StopWatchingButtonWhiteUri) :
-            (colorScheme == ColorTheme.CedarBlue ? Properties.Resources.WatchingButtonDarkUri : Properties.Resources.StopWatchingButtonDarkUri);
+        string uri = colorScheme == ColorTheme.CedarBlue ?
+            (isInWatchingList ? Properties.Resources.WatchingButtonWhiteUri : Properties.Resources.StopWatchingButtonWhiteUri) :
+            (isInWatchingList ? Properties.Resources.WatchingButtonDarkUri : Properties.Resources.StopWatchingButtonDarkUri);
 
         this.WatchIcon = new BitmapImage(new Uri(uri, UriKind.Relative));
     }

@@ -250,7 +250,7 @@ public static class AppSettings
         try
         {
             // If new value is different, set the changed flag.
-            if (GetStore()[settingKey] != value)
+            if (!Equals(GetStore()[settingKey], value))
             {
                 // Store the new value in isolated storage.
                 GetStore()[settingKey] = value;

@@ -144,7 +144,7 @@ internal sealed class StockQuoteFetcher
             int currentIndex = GetIndex();
             SetIndex(currentIndex + 1);
             string symbol = stockList[currentIndex].Symbol.Replace(Properties.Resources.CurrencyNameStartsWith, string.Empty).Trim();
-            string PriceRow = string.Format(Properties.Resources.SearchingForPriceColumn, symbol);
+            string PriceRow = string.Format(Properties.Resources.SearchingForPriceColumn, Regex.Escape(symbol));
 
             Regex regExPrice = new Regex(PriceRow + Properties.Resources.PatternForSearchingPrice, RegexOptions.IgnoreCase);
             MatchCollection matchCollection = regExPrice.Matches(result);
@@ -157,7 +157,7 @@ internal sealed class StockQuoteFetcher
                 stock.Price = NumberParser.ParsePrice(temp, Palette.fixedNumberFormat);
             }
 
-            Regex regExPriceAbove = new Regex(PriceRow + temp + Properties.Resources.PatternForSearchingRaiseOrFall, RegexOptions.IgnoreCase);
+            Regex regExPriceAbove = new Regex(PriceRow + Regex.Escape(temp) + Properties.Resources.PatternForSearchingRaiseOrFall, RegexOptions.IgnoreCase);
             matchCollection = regExPriceAbove.Matches(result);
 
             if (matchCollection.Count > 0)
@@ -166,7 +166,7 @@ internal sealed class StockQuoteFetcher
                 stock.Change = NumberParser.ParsePrice(temp2, Palette.fixedNumberFormat);
             }
 
-            string pattern3 = PriceRow + temp + Properties.Resources.PatternBetweenChangeAndPercentage + temp2 + Properties.Resources.PatternForSearchingPercentage;
+            string pattern3 = PriceRow + Regex.Escape(temp) + Properties.Resources.PatternBetweenChangeAndPercentage + Regex.Escape(temp2) + Properties.Resources.PatternForSearchingPercentage;
 
             Regex regExPercentage = new Regex(pattern3, RegexOptions.IgnoreCase);
             matchCollection = regExPercentage.Matches(result);

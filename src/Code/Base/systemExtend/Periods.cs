@@ -36,6 +36,6 @@ public static class Months
         int[] numbers = parts.Where(part => part != name).Select(part => int.Parse(part, CultureInfo.InvariantCulture)).ToArray();
         int day = numbers[0] > 31 ? numbers[1] : numbers[0];
         int year = numbers[0] > 31 ? numbers[0] : numbers[1];
-        return new DateTime(year < 100 ? 2000 + year : year, (int)month, day);
+        return new DateTime(CultureInfo.InvariantCulture.Calendar.ToFourDigitYear(year), (int)month, day);
     }
 }

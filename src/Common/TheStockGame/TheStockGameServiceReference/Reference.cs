@@ -388,6 +388,7 @@ public sealed class StockQuoteLoader
                     System.Net.WebClient webClient = new System.Net.WebClient();
                     webClient.DownloadStringCompleted += this.HandleGetResponseCallback;
                     webClient.DownloadStringAsync(new Uri(queryString));
+                    this.dateTimeLastAccessed = DateTime.Now;
 
                     return;
                 }
@@ -434,7 +435,7 @@ public sealed class StockQuoteLoader
 
                 if (counter >= QueryRecurseLimit)
                 {
-                    this.GetCompletedCallback()(null);
+                    this.ReportFailure();
                     return;
                 }
 
@@ -478,12 +479,37 @@ public sealed class StockQuoteLoader
     {
         if (e.Error != null)
         {
-            this.GetCompletedCallback()(null);
+            this.ReportFailure();
             return;
         }
 
-        System.Xml.Linq.XDocument xdoc = System.Xml.Linq.XDocument.Parse(e.Result);
+        System.Xml.Linq.XDocument xdoc;
+        try
+        {
+            xdoc = System.Xml.Linq.XDocument.Parse(e.Result);
+        }
+        catch (System.Xml.XmlException exception)
+        {
+            LogWriter.Log(exception.ToString());
+            this.ReportFailure();
+            return;
+        }
         this.HandleStocksResponse(xdoc);
+    }
+
+    /// <summary>
+    /// Tells the waiting callback that the query failed: the quotes' callback, or the rates' one when rates are loaded.
+    /// </summary>
+    private void ReportFailure()
+    {
+        if (this.GetCompletedCallback() != null)
+        {
+            this.GetCompletedCallback()(null);
+        }
+        else
+        {
+            this.GetRatesCallback()(null);
+        }
     }
 
     /// <summary>
@@ -739,7 +765,7 @@ public sealed class StockQuoteLoader
     private static void Instantiate(TinyStock s)
     {
         string symbol = s.Symbol.Replace(StringTable.Get(909583992), string.Empty);
-        if (symbol != StringTable.Get(909586011))
+        if (symbol != StringTable.Get(909586011) && s.Price > 0.000000001)
         {
             Pair<DateTime, double> gs = new Pair<DateTime, double>(DateTime.Now, 1 / s.Price);
             GetConversionCache().Add(symbol, gs);

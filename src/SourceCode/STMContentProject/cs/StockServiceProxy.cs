@@ -558,6 +558,9 @@ public sealed class StockServiceProxy : IDisposable {
         if(tinyStocks != null) {
             AppUtilities.HideBusyIndicator();
             GetPriceHandler()(GetStockResults());
+        } else {
+            AppUtilities.HideBusyIndicator();
+            GetPriceHandler()(null);
         }
         SetLastPrices(null); //free up memory
     }

@@ -47,8 +47,8 @@ namespace TheStockGame
             }
             
 
-            lineBrush = this.Resources["PhoneForegroundBrush"] as Brush;
-            stockBrush = this.Resources["PhoneAccentBrush"] as Brush;
+            lineBrush = Application.Current.Resources["PhoneForegroundBrush"] as Brush;
+            stockBrush = Application.Current.Resources["PhoneAccentBrush"] as Brush;
         }
 
         public int GetStartIndex()
@@ -134,10 +134,10 @@ namespace TheStockGame
         {
             // calculate vertical step size horizontal lines
             int numHorzSteps = (hightValue - lowValue) / 5;
-            // then round spacing to the nearest multiple of 250, 1000 or 5000
+            // then round spacing to the nearest multiple of 250 (at least 250), 1000 or 5000
             if (numHorzSteps <= 1000)
             {
-                numHorzSteps = (numHorzSteps + 500 / 4) / (500 / 2) * (500 / 2);
+                numHorzSteps = Math.Max(500 / 2, (numHorzSteps + 500 / 4) / (500 / 2) * (500 / 2));
             }
             else if (numHorzSteps <= 2500)
             {

@@ -27,6 +27,7 @@ namespace TheStockGame
         private ApplicationBarIconButton previousPageButton;
         private ApplicationBarIconButton nextPageButton;
         private Thickness _originalChartMargin;
+        private System.Net.WebClient chartClient;
         private Stock _stock;
         private IndicesCollection currentIndices;
 
@@ -371,6 +372,11 @@ namespace TheStockGame
                 string requestMenuChoice = GetRequestString(AppSettings.GetChartRange(), out requestChoice);
                 string request = StringTable.Get(909583980) + requestMenuChoice + GetStockSymbol();
                 System.Net.WebClient wcImage = new System.Net.WebClient();
+                if (chartClient != null)
+                {
+                    chartClient.CancelAsync();
+                }
+                chartClient = wcImage;
                 wcImage.OpenReadCompleted += new System.Net.OpenReadCompletedEventHandler(webClient_OpenReadCompleted);
                 wcImage.OpenReadAsync(new Uri(request), wcImage);
                 PeriodLabel.Text = requestChoice;
@@ -393,11 +399,16 @@ namespace TheStockGame
         /// <param name="e">The <see cref="System.Net.OpenReadCompletedEventArgs"/> instance containing the event data.</param>
         void webClient_OpenReadCompleted(object sender, System.Net.OpenReadCompletedEventArgs e)
         {
+            if (e.UserState != chartClient)
+            {
+                return;
+            }
             AppUtilities.HideBusyIndicator();
             if (e.Error == null && (e.Cancelled == false))
             {
                 var bi = new BitmapImage();
                 bi.SetSource(e.Result);
+                e.Result.Dispose();
                 ChartImage.Source = bi;
                 ApplyOrientation(Orientation);
                 ChartStatus.Text = LocalizedStrings.ChartHint();

@@ -24,6 +24,7 @@ namespace TheStockGame.Utilities
             SetWebClient(new WebClient());
             GetWebClient().DownloadStringCompleted += SearchResults_DownloadStringCompleted;
             _serviceCall = new SymbolCallback(RealSearchResults_DownloadStringCompleted);
+            _instance = this;
         }
 
         private WebClient _uploader;
@@ -193,7 +194,7 @@ namespace TheStockGame.Utilities
             {
                 Clear();
                 string query = GetCompanyIdentifier();
-                string searchString = StringTable.GetString(909574713) + query + StringTable.GetString(909574863);
+                string searchString = StringTable.GetString(909574713) + Uri.EscapeDataString(query) + StringTable.GetString(909574863);
                 _serviceCall = new SymbolCallback(RealSearchResults_DownloadStringCompleted);
                 GetWebClient().DownloadStringAsync(new Uri(searchString));
                 AppUtilities.ShowBusyIndicator();

@@ -1232,7 +1232,7 @@ public static class LogWriter
 
         string debugText = currentCount.ToString(CultureInfo.InvariantCulture) + ". " + DateTime.Now.ToString(CultureInfo.InvariantCulture);
         if (!string.IsNullOrEmpty(Thread.CurrentThread.Name))
-            debugText += " (" + Thread.CurrentThread.Name;
+            debugText += " (" + Thread.CurrentThread.Name + ")";
         debugText += ": " + text;
         System.Diagnostics.Debug.WriteLine(debugText);
     }
