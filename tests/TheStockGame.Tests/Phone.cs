@@ -16,7 +16,7 @@ namespace TheStockGame.Tests
 
         public ServerFixture()
         {
-            server = StockGameServer.ServerHost.Start("http://localhost:5081");
+            server = StockGameServer.ServerHost.Start(StockGameServer.ServerHost.DefaultUrl);
         }
 
         /// <summary>Runs the action while the server cannot be reached, then starts it again.</summary>
@@ -29,7 +29,7 @@ namespace TheStockGame.Tests
             }
             finally
             {
-                server = StockGameServer.ServerHost.Start("http://localhost:5081");
+                server = StockGameServer.ServerHost.Start(StockGameServer.ServerHost.DefaultUrl);
             }
         }
 
