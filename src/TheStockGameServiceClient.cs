@@ -215,7 +215,7 @@ namespace TheStockGame.TheStockGameServiceReference {
                     httpCookieContainerManager.CookieContainer = value;
                 }
                 else {
-                    throw new System.InvalidOperationException(global::StringTable.zg(909581519));
+                    throw new System.InvalidOperationException(global::StringTable.Get(909581519));
                 }
             }
         }
@@ -1651,50 +1651,50 @@ namespace TheStockGame.TheStockGameServiceReference {
             
             public System.IAsyncResult BeginServerInfo(System.AsyncCallback callback, object asyncState) {
                 object[] _args = new object[0];
-                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.zg(909581569), _args, callback, asyncState);
+                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.Get(909581569), _args, callback, asyncState);
                 return _result;
             }
             
             public string EndServerInfo(System.IAsyncResult result) {
                 object[] _args = new object[0];
-                string _result = ((string)(base.EndInvoke(global::StringTable.zg(909581569), _args, result)));
+                string _result = ((string)(base.EndInvoke(global::StringTable.Get(909581569), _args, result)));
                 return _result;
             }
             
             public System.IAsyncResult BeginDummyStockDataYahoo(System.AsyncCallback callback, object asyncState) {
                 object[] _args = new object[0];
-                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.zg(909581622), _args, callback, asyncState);
+                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.Get(909581622), _args, callback, asyncState);
                 return _result;
             }
             
             public StockDataYahoo EndDummyStockDataYahoo(System.IAsyncResult result) {
                 object[] _args = new object[0];
-                StockDataYahoo _result = ((StockDataYahoo)(base.EndInvoke(global::StringTable.zg(909581622), _args, result)));
+                StockDataYahoo _result = ((StockDataYahoo)(base.EndInvoke(global::StringTable.Get(909581622), _args, result)));
                 return _result;
             }
             
             public System.IAsyncResult BeginIsServerAvailable(System.AsyncCallback callback, object asyncState) {
                 object[] _args = new object[0];
-                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.zg(909581612), _args, callback, asyncState);
+                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.Get(909581612), _args, callback, asyncState);
                 return _result;
             }
             
             public bool EndIsServerAvailable(System.IAsyncResult result) {
                 object[] _args = new object[0];
-                bool _result = ((bool)(base.EndInvoke(global::StringTable.zg(909581612), _args, result)));
+                bool _result = ((bool)(base.EndInvoke(global::StringTable.Get(909581612), _args, result)));
                 return _result;
             }
             
             public System.IAsyncResult BeginAvailable(string version, System.AsyncCallback callback, object asyncState) {
                 object[] _args = new object[1];
                 _args[0] = version;
-                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.zg(909581764), _args, callback, asyncState);
+                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.Get(909581764), _args, callback, asyncState);
                 return _result;
             }
             
             public double EndAvailable(System.IAsyncResult result) {
                 object[] _args = new object[0];
-                double _result = ((double)(base.EndInvoke(global::StringTable.zg(909581764), _args, result)));
+                double _result = ((double)(base.EndInvoke(global::StringTable.Get(909581764), _args, result)));
                 return _result;
             }
             
@@ -1704,13 +1704,13 @@ namespace TheStockGame.TheStockGameServiceReference {
                 _args[1] = passwordMD5Core;
                 _args[2] = channel;
                 _args[3] = language;
-                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.zg(909584958), _args, callback, asyncState);
+                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.Get(909584958), _args, callback, asyncState);
                 return _result;
             }
             
             public User EndCreateNewUser(System.IAsyncResult result) {
                 object[] _args = new object[0];
-                User _result = ((User)(base.EndInvoke(global::StringTable.zg(909584958), _args, result)));
+                User _result = ((User)(base.EndInvoke(global::StringTable.Get(909584958), _args, result)));
                 return _result;
             }
             
@@ -1721,13 +1721,13 @@ namespace TheStockGame.TheStockGameServiceReference {
                 _args[2] = channel;
                 _args[3] = language;
                 _args[4] = eMail;
-                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.zg(909581812), _args, callback, asyncState);
+                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.Get(909581812), _args, callback, asyncState);
                 return _result;
             }
             
             public User EndCreateNewUserEMail(System.IAsyncResult result) {
                 object[] _args = new object[0];
-                User _result = ((User)(base.EndInvoke(global::StringTable.zg(909581812), _args, result)));
+                User _result = ((User)(base.EndInvoke(global::StringTable.Get(909581812), _args, result)));
                 return _result;
             }
             
@@ -1735,26 +1735,26 @@ namespace TheStockGame.TheStockGameServiceReference {
                 object[] _args = new object[2];
                 _args[0] = userName;
                 _args[1] = passwordMD5Core;
-                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.zg(909588232), _args, callback, asyncState);
+                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.Get(909588232), _args, callback, asyncState);
                 return _result;
             }
             
             public bool EndDeleteUser(System.IAsyncResult result) {
                 object[] _args = new object[0];
-                bool _result = ((bool)(base.EndInvoke(global::StringTable.zg(909588232), _args, result)));
+                bool _result = ((bool)(base.EndInvoke(global::StringTable.Get(909588232), _args, result)));
                 return _result;
             }
             
             public System.IAsyncResult BeginCheckUserNameExists(string userName, System.AsyncCallback callback, object asyncState) {
                 object[] _args = new object[1];
                 _args[0] = userName;
-                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.zg(909581805), _args, callback, asyncState);
+                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.Get(909581805), _args, callback, asyncState);
                 return _result;
             }
             
             public bool EndCheckUserNameExists(System.IAsyncResult result) {
                 object[] _args = new object[0];
-                bool _result = ((bool)(base.EndInvoke(global::StringTable.zg(909581805), _args, result)));
+                bool _result = ((bool)(base.EndInvoke(global::StringTable.Get(909581805), _args, result)));
                 return _result;
             }
             
@@ -1764,77 +1764,77 @@ namespace TheStockGame.TheStockGameServiceReference {
                 _args[1] = passwordMD5Core;
                 _args[2] = channel;
                 _args[3] = language;
-                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.zg(909581707), _args, callback, asyncState);
+                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.Get(909581707), _args, callback, asyncState);
                 return _result;
             }
             
             public User EndCheckUser(System.IAsyncResult result) {
                 object[] _args = new object[0];
-                User _result = ((User)(base.EndInvoke(global::StringTable.zg(909581707), _args, result)));
+                User _result = ((User)(base.EndInvoke(global::StringTable.Get(909581707), _args, result)));
                 return _result;
             }
             
             public System.IAsyncResult BeginPriceAndCurrencyFactor(System.Collections.ObjectModel.ObservableCollection<TinyStock> tinyStocks, System.AsyncCallback callback, object asyncState) {
                 object[] _args = new object[1];
                 _args[0] = tinyStocks;
-                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.zg(909581755), _args, callback, asyncState);
+                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.Get(909581755), _args, callback, asyncState);
                 return _result;
             }
             
             public System.Collections.ObjectModel.ObservableCollection<TinyStock> EndPriceAndCurrencyFactor(System.IAsyncResult result) {
                 object[] _args = new object[0];
-                System.Collections.ObjectModel.ObservableCollection<TinyStock> _result = ((System.Collections.ObjectModel.ObservableCollection<TinyStock>)(base.EndInvoke(global::StringTable.zg(909581755), _args, result)));
+                System.Collections.ObjectModel.ObservableCollection<TinyStock> _result = ((System.Collections.ObjectModel.ObservableCollection<TinyStock>)(base.EndInvoke(global::StringTable.Get(909581755), _args, result)));
                 return _result;
             }
             
             public System.IAsyncResult BeginLeaderBoard(System.AsyncCallback callback, object asyncState) {
                 object[] _args = new object[0];
-                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.zg(909588496), _args, callback, asyncState);
+                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.Get(909588496), _args, callback, asyncState);
                 return _result;
             }
             
             public System.Collections.ObjectModel.ObservableCollection<LeaderBoardData> EndLeaderBoard(System.IAsyncResult result) {
                 object[] _args = new object[0];
-                System.Collections.ObjectModel.ObservableCollection<LeaderBoardData> _result = ((System.Collections.ObjectModel.ObservableCollection<LeaderBoardData>)(base.EndInvoke(global::StringTable.zg(909588496), _args, result)));
+                System.Collections.ObjectModel.ObservableCollection<LeaderBoardData> _result = ((System.Collections.ObjectModel.ObservableCollection<LeaderBoardData>)(base.EndInvoke(global::StringTable.Get(909588496), _args, result)));
                 return _result;
             }
             
             public System.IAsyncResult BeginRank(string userName, System.AsyncCallback callback, object asyncState) {
                 object[] _args = new object[1];
                 _args[0] = userName;
-                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.zg(909581396), _args, callback, asyncState);
+                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.Get(909581396), _args, callback, asyncState);
                 return _result;
             }
             
             public int EndRank(System.IAsyncResult result) {
                 object[] _args = new object[0];
-                int _result = ((int)(base.EndInvoke(global::StringTable.zg(909581396), _args, result)));
+                int _result = ((int)(base.EndInvoke(global::StringTable.Get(909581396), _args, result)));
                 return _result;
             }
             
             public System.IAsyncResult BeginStocks(string userName, System.AsyncCallback callback, object asyncState) {
                 object[] _args = new object[1];
                 _args[0] = userName;
-                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.zg(909590058), _args, callback, asyncState);
+                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.Get(909590058), _args, callback, asyncState);
                 return _result;
             }
             
             public StocksCash EndStocks(System.IAsyncResult result) {
                 object[] _args = new object[0];
-                StocksCash _result = ((StocksCash)(base.EndInvoke(global::StringTable.zg(909590058), _args, result)));
+                StocksCash _result = ((StocksCash)(base.EndInvoke(global::StringTable.Get(909590058), _args, result)));
                 return _result;
             }
             
             public System.IAsyncResult BeginCash(string userName, System.AsyncCallback callback, object asyncState) {
                 object[] _args = new object[1];
                 _args[0] = userName;
-                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.zg(909587750), _args, callback, asyncState);
+                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.Get(909587750), _args, callback, asyncState);
                 return _result;
             }
             
             public double EndCash(System.IAsyncResult result) {
                 object[] _args = new object[0];
-                double _result = ((double)(base.EndInvoke(global::StringTable.zg(909587750), _args, result)));
+                double _result = ((double)(base.EndInvoke(global::StringTable.Get(909587750), _args, result)));
                 return _result;
             }
             
@@ -1844,13 +1844,13 @@ namespace TheStockGame.TheStockGameServiceReference {
                 _args[1] = passwordMD5Core;
                 _args[2] = stock;
                 _args[3] = nrOfTrades4Trial;
-                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.zg(909587837), _args, callback, asyncState);
+                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.Get(909587837), _args, callback, asyncState);
                 return _result;
             }
             
             public double EndBuy(System.IAsyncResult result) {
                 object[] _args = new object[0];
-                double _result = ((double)(base.EndInvoke(global::StringTable.zg(909587837), _args, result)));
+                double _result = ((double)(base.EndInvoke(global::StringTable.Get(909587837), _args, result)));
                 return _result;
             }
             
@@ -1861,13 +1861,13 @@ namespace TheStockGame.TheStockGameServiceReference {
                 _args[2] = stock;
                 _args[3] = nrOfTrades4Trial;
                 _args[4] = number;
-                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.zg(909581379), _args, callback, asyncState);
+                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.Get(909581379), _args, callback, asyncState);
                 return _result;
             }
             
             public double EndBuyLong(System.IAsyncResult result) {
                 object[] _args = new object[0];
-                double _result = ((double)(base.EndInvoke(global::StringTable.zg(909581379), _args, result)));
+                double _result = ((double)(base.EndInvoke(global::StringTable.Get(909581379), _args, result)));
                 return _result;
             }
             
@@ -1878,13 +1878,13 @@ namespace TheStockGame.TheStockGameServiceReference {
                 _args[2] = stock;
                 _args[3] = nrOfTrades4Trial;
                 _args[4] = invest;
-                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.zg(909581389), _args, callback, asyncState);
+                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.Get(909581389), _args, callback, asyncState);
                 return _result;
             }
             
             public double EndBuyCommodity(System.IAsyncResult result) {
                 object[] _args = new object[0];
-                double _result = ((double)(base.EndInvoke(global::StringTable.zg(909581389), _args, result)));
+                double _result = ((double)(base.EndInvoke(global::StringTable.Get(909581389), _args, result)));
                 return _result;
             }
             
@@ -1894,13 +1894,13 @@ namespace TheStockGame.TheStockGameServiceReference {
                 _args[1] = passwordMD5Core;
                 _args[2] = stock;
                 _args[3] = nrOfTrades4Trial;
-                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.zg(909590306), _args, callback, asyncState);
+                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.Get(909590306), _args, callback, asyncState);
                 return _result;
             }
             
             public double EndSell(System.IAsyncResult result) {
                 object[] _args = new object[0];
-                double _result = ((double)(base.EndInvoke(global::StringTable.zg(909590306), _args, result)));
+                double _result = ((double)(base.EndInvoke(global::StringTable.Get(909590306), _args, result)));
                 return _result;
             }
             
@@ -1911,26 +1911,26 @@ namespace TheStockGame.TheStockGameServiceReference {
                 _args[2] = stock;
                 _args[3] = nrOfTrades4Trial;
                 _args[4] = invest;
-                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.zg(909581408), _args, callback, asyncState);
+                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.Get(909581408), _args, callback, asyncState);
                 return _result;
             }
             
             public double EndSellCommodity(System.IAsyncResult result) {
                 object[] _args = new object[0];
-                double _result = ((double)(base.EndInvoke(global::StringTable.zg(909581408), _args, result)));
+                double _result = ((double)(base.EndInvoke(global::StringTable.Get(909581408), _args, result)));
                 return _result;
             }
             
             public System.IAsyncResult BeginHistory(string userName, System.AsyncCallback callback, object asyncState) {
                 object[] _args = new object[1];
                 _args[0] = userName;
-                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.zg(909581332), _args, callback, asyncState);
+                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.Get(909581332), _args, callback, asyncState);
                 return _result;
             }
             
             public System.Collections.ObjectModel.ObservableCollection<DateSum> EndHistory(System.IAsyncResult result) {
                 object[] _args = new object[0];
-                System.Collections.ObjectModel.ObservableCollection<DateSum> _result = ((System.Collections.ObjectModel.ObservableCollection<DateSum>)(base.EndInvoke(global::StringTable.zg(909581332), _args, result)));
+                System.Collections.ObjectModel.ObservableCollection<DateSum> _result = ((System.Collections.ObjectModel.ObservableCollection<DateSum>)(base.EndInvoke(global::StringTable.Get(909581332), _args, result)));
                 return _result;
             }
             
@@ -1938,26 +1938,26 @@ namespace TheStockGame.TheStockGameServiceReference {
                 object[] _args = new object[2];
                 _args[0] = language;
                 _args[1] = userName;
-                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.zg(909588969), _args, callback, asyncState);
+                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.Get(909588969), _args, callback, asyncState);
                 return _result;
             }
             
             public System.Collections.ObjectModel.ObservableCollection<string> EndInfo(System.IAsyncResult result) {
                 object[] _args = new object[0];
-                System.Collections.ObjectModel.ObservableCollection<string> _result = ((System.Collections.ObjectModel.ObservableCollection<string>)(base.EndInvoke(global::StringTable.zg(909588969), _args, result)));
+                System.Collections.ObjectModel.ObservableCollection<string> _result = ((System.Collections.ObjectModel.ObservableCollection<string>)(base.EndInvoke(global::StringTable.Get(909588969), _args, result)));
                 return _result;
             }
             
             public System.IAsyncResult BeginPasswortRecovery(string eMail, System.AsyncCallback callback, object asyncState) {
                 object[] _args = new object[1];
                 _args[0] = eMail;
-                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.zg(909581318), _args, callback, asyncState);
+                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.Get(909581318), _args, callback, asyncState);
                 return _result;
             }
             
             public bool EndPasswortRecovery(System.IAsyncResult result) {
                 object[] _args = new object[0];
-                bool _result = ((bool)(base.EndInvoke(global::StringTable.zg(909581318), _args, result)));
+                bool _result = ((bool)(base.EndInvoke(global::StringTable.Get(909581318), _args, result)));
                 return _result;
             }
             
@@ -1966,13 +1966,13 @@ namespace TheStockGame.TheStockGameServiceReference {
                 _args[0] = userName;
                 _args[1] = passwordMD5Core;
                 _args[2] = eMail;
-                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.zg(909590503), _args, callback, asyncState);
+                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.Get(909590503), _args, callback, asyncState);
                 return _result;
             }
             
             public bool EndSetEMail(System.IAsyncResult result) {
                 object[] _args = new object[0];
-                bool _result = ((bool)(base.EndInvoke(global::StringTable.zg(909590503), _args, result)));
+                bool _result = ((bool)(base.EndInvoke(global::StringTable.Get(909590503), _args, result)));
                 return _result;
             }
             
@@ -1980,50 +1980,50 @@ namespace TheStockGame.TheStockGameServiceReference {
                 object[] _args = new object[2];
                 _args[0] = userName;
                 _args[1] = passwordMD5Core;
-                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.zg(909581369), _args, callback, asyncState);
+                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.Get(909581369), _args, callback, asyncState);
                 return _result;
             }
             
             public string EndGetEMail(System.IAsyncResult result) {
                 object[] _args = new object[0];
-                string _result = ((string)(base.EndInvoke(global::StringTable.zg(909581369), _args, result)));
+                string _result = ((string)(base.EndInvoke(global::StringTable.Get(909581369), _args, result)));
                 return _result;
             }
             
             public System.IAsyncResult BeginStocks4Index(string index, System.AsyncCallback callback, object asyncState) {
                 object[] _args = new object[1];
                 _args[0] = index;
-                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.zg(909581352), _args, callback, asyncState);
+                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.Get(909581352), _args, callback, asyncState);
                 return _result;
             }
             
             public System.Collections.ObjectModel.ObservableCollection<string> EndStocks4Index(System.IAsyncResult result) {
                 object[] _args = new object[0];
-                System.Collections.ObjectModel.ObservableCollection<string> _result = ((System.Collections.ObjectModel.ObservableCollection<string>)(base.EndInvoke(global::StringTable.zg(909581352), _args, result)));
+                System.Collections.ObjectModel.ObservableCollection<string> _result = ((System.Collections.ObjectModel.ObservableCollection<string>)(base.EndInvoke(global::StringTable.Get(909581352), _args, result)));
                 return _result;
             }
             
             public System.IAsyncResult BeginIndexList(System.AsyncCallback callback, object asyncState) {
                 object[] _args = new object[0];
-                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.zg(909581535), _args, callback, asyncState);
+                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.Get(909581535), _args, callback, asyncState);
                 return _result;
             }
             
             public System.Collections.ObjectModel.ObservableCollection<string> EndIndexList(System.IAsyncResult result) {
                 object[] _args = new object[0];
-                System.Collections.ObjectModel.ObservableCollection<string> _result = ((System.Collections.ObjectModel.ObservableCollection<string>)(base.EndInvoke(global::StringTable.zg(909581535), _args, result)));
+                System.Collections.ObjectModel.ObservableCollection<string> _result = ((System.Collections.ObjectModel.ObservableCollection<string>)(base.EndInvoke(global::StringTable.Get(909581535), _args, result)));
                 return _result;
             }
             
             public System.IAsyncResult BeginCommodities(System.AsyncCallback callback, object asyncState) {
                 object[] _args = new object[0];
-                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.zg(909587472), _args, callback, asyncState);
+                System.IAsyncResult _result = base.BeginInvoke(global::StringTable.Get(909587472), _args, callback, asyncState);
                 return _result;
             }
             
             public System.Collections.ObjectModel.ObservableCollection<string> EndCommodities(System.IAsyncResult result) {
                 object[] _args = new object[0];
-                System.Collections.ObjectModel.ObservableCollection<string> _result = ((System.Collections.ObjectModel.ObservableCollection<string>)(base.EndInvoke(global::StringTable.zg(909587472), _args, result)));
+                System.Collections.ObjectModel.ObservableCollection<string> _result = ((System.Collections.ObjectModel.ObservableCollection<string>)(base.EndInvoke(global::StringTable.Get(909587472), _args, result)));
                 return _result;
             }
         }

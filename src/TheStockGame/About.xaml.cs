@@ -33,8 +33,8 @@ namespace TheStockGame
 
         private void UpdateTexts()
         {
-            this.VersionText.Text = LocalizedStrings.mi() + LocalizedStrings.ey() + LocalizedStrings.ls() + LocalizedStrings.ne() + LocalizedStrings.ex() + LocalizedStrings.ls() + AppSettings.GetCurrentUser().Name;
-            this.DescriptionText.Text = LocalizedStrings.ds();
+            this.VersionText.Text = LocalizedStrings.AppName() + LocalizedStrings.Dash() + LocalizedStrings.Space() + LocalizedStrings.Player() + LocalizedStrings.Colon() + LocalizedStrings.Space() + AppSettings.GetCurrentUser().Name;
+            this.DescriptionText.Text = LocalizedStrings.SettingsAndFeedback();
         }
 
         protected override void OnNavigatedTo(NavigationEventArgs e)
@@ -51,11 +51,11 @@ namespace TheStockGame
             if (this.contentLoaded)
                 return;
             this.contentLoaded = true;
-            Application.LoadComponent((object)this, new Uri(StringTable.zg(909586335), UriKind.Relative));
-            this.LayoutGrid = (Grid)this.FindName(StringTable.zg(909586662));
-            this.VersionText = (TextBlock)this.FindName(StringTable.zg(909586564));
-            this.DescriptionText = (TextBlock)this.FindName(StringTable.zg(909586623));
-            this.InfoList = (ListBox)this.FindName(StringTable.zg(909586340));
+            Application.LoadComponent((object)this, new Uri(StringTable.Get(909586335), UriKind.Relative));
+            this.LayoutGrid = (Grid)this.FindName(StringTable.Get(909586662));
+            this.VersionText = (TextBlock)this.FindName(StringTable.Get(909586564));
+            this.DescriptionText = (TextBlock)this.FindName(StringTable.Get(909586623));
+            this.InfoList = (ListBox)this.FindName(StringTable.Get(909586340));
         }
     }
 }

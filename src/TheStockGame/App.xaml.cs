@@ -102,7 +102,7 @@ namespace TheStockGame
             if (this.contentLoaded)
                 return;
             this.contentLoaded = true;
-            Application.LoadComponent((object)this, new Uri(StringTable.zg(909575751), UriKind.Relative));
+            Application.LoadComponent((object)this, new Uri(StringTable.Get(909575751), UriKind.Relative));
         }
     }
 }

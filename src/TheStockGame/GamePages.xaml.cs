@@ -101,7 +101,7 @@ namespace TheStockGame
             m_CommoditiesCollection = this.commoditiesList.ItemsSource as CommoditiesCollection;
             GetAccountStocksSource().SetCashBlock(this.cashTitleText);
             GetAccountStocksSource().SetStockValueBlock(this.cashValueText);
-            ColorTheme theme = AppUtilities.sc();
+            ColorTheme theme = AppUtilities.GetColorTheme();
             this.balanceText.DataContext = (theme == ColorTheme.Dark) ? Palette.warningRedBrush : Palette.alertRedBrush;
             this.profitText.DataContext = this.balanceText.DataContext;
             this.costText.DataContext = this.balanceText.DataContext;
@@ -179,7 +179,7 @@ namespace TheStockGame
 
             try
             {
-                mainPivot.Title = LocalizedStrings.mi() + StringTable.zg(909582986) + LocalizedStrings.ne() + LocalizedStrings.ex() + LocalizedStrings.ls() + AppSettings.GetCurrentUser().Name;
+                mainPivot.Title = LocalizedStrings.AppName() + StringTable.Get(909582986) + LocalizedStrings.Player() + LocalizedStrings.Colon() + LocalizedStrings.Space() + AppSettings.GetCurrentUser().Name;
                 this.searchBox.IsEnabled = true;
                 if (GetAccountPending())
                 {
@@ -194,7 +194,7 @@ namespace TheStockGame
                 SetAccountPending(false);
 
                 string isLogin;
-                NavigationContext.QueryString.TryGetValue(StringTable.zg(909585697), out isLogin);
+                NavigationContext.QueryString.TryGetValue(StringTable.Get(909585697), out isLogin);
                 if (isLogin != null && !this.IsLoginDone)
                 {
                     mainPivot.SelectedIndex = System.Convert.ToInt32(isLogin, 10);
@@ -263,22 +263,22 @@ namespace TheStockGame
 
         public void NavigateToOverview(object sender, EventArgs e)
         {
-            this.NavigationService.Navigate(new Uri(StringTable.zg(909583704), UriKind.Relative));
+            this.NavigationService.Navigate(new Uri(StringTable.Get(909583704), UriKind.Relative));
         }
 
         public void NavigateToAlerts(object sender, EventArgs e)
         {
-            this.NavigationService.Navigate(new Uri(StringTable.zg(909585873), UriKind.Relative));
+            this.NavigationService.Navigate(new Uri(StringTable.Get(909585873), UriKind.Relative));
         }
 
         public void NavigateToTrade(object sender, EventArgs e)
         {
-            this.NavigationService.Navigate(new Uri(StringTable.zg(909585298), UriKind.Relative));
+            this.NavigationService.Navigate(new Uri(StringTable.Get(909585298), UriKind.Relative));
         }
 
         private void clearLocalData_ClickTrial(object sender, EventArgs e)
         {
-            this.NavigationService.Navigate(new Uri(StringTable.zg(909585867), UriKind.Relative));
+            this.NavigationService.Navigate(new Uri(StringTable.Get(909585867), UriKind.Relative));
         }
 
         private void IconButtonTrial_Click(object sender, EventArgs e)
@@ -316,7 +316,7 @@ namespace TheStockGame
 
         private void InfoButton_Click(object sender, EventArgs e)
         {
-            this.NavigationService.Navigate(new Uri(StringTable.zg(909585917), UriKind.Relative));
+            this.NavigationService.Navigate(new Uri(StringTable.Get(909585917), UriKind.Relative));
         }
 
         /// <summary>
@@ -386,7 +386,7 @@ namespace TheStockGame
             {
                 return;
             }
-            NavigationService.Navigate(new Uri(StringTable.zg(909585811), UriKind.Relative));
+            NavigationService.Navigate(new Uri(StringTable.Get(909585811), UriKind.Relative));
         }
 
         private void WantInfo_Tap(object sender, System.Windows.Input.GestureEventArgs args)
@@ -398,7 +398,7 @@ namespace TheStockGame
                 return;
             }
             LookAt.SetTitle(stockIn.Name);
-            NavigationService.Navigate(new Uri(StringTable.zg(909586483), UriKind.Relative));
+            NavigationService.Navigate(new Uri(StringTable.Get(909586483), UriKind.Relative));
         }
 
         private void InfoCurrency_Tap(object sender, System.Windows.Input.GestureEventArgs e)
@@ -443,14 +443,14 @@ namespace TheStockGame
             Buy.GetSelectedStock().Name = exchange.Currency;
             Buy.GetSelectedStock().Symbol = exchange.Symbol;
             Buy.GetSelectedStock().Market = string.Empty;
-            this.NavigationService.Navigate(new Uri(StringTable.zg(909583637), UriKind.Relative));
+            this.NavigationService.Navigate(new Uri(StringTable.Get(909583637), UriKind.Relative));
         }
         private void trade2Buy(CurrencyItem exchange, bool isBuy)
         {
             if (exchange == null || string.IsNullOrEmpty(exchange.Currency)) return;
 
-            double inDollar = NumberParser.ye(exchange.InDollar, StringTable.zg(909586859), null);
-            string name = LocalizedStrings.dq().GetString(exchange.Currency, cultureEnUs);
+            double inDollar = NumberParser.ParseDouble(exchange.InDollar, StringTable.Get(909586859), null);
+            string name = LocalizedStrings.GetResourceManager().GetString(exchange.Currency, cultureEnUs);
             string symbol = exchange.Symbol;
             int holdings = 0;
 
@@ -462,7 +462,7 @@ namespace TheStockGame
             }
 
             SetSelectedStock(new StockItem(name, symbol, inDollar, string.Empty, holdings, 1, inDollar, 1, false));
-            NavigationService.Navigate(new Uri(StringTable.zg(909583695) + (isBuy ? StringTable.zg(909583724) : StringTable.zg(909583719)), UriKind.Relative));
+            NavigationService.Navigate(new Uri(StringTable.Get(909583695) + (isBuy ? StringTable.Get(909583724) : StringTable.Get(909583719)), UriKind.Relative));
         }
 
         private void selectTradeStock(CurrencyItem exchange)
@@ -473,7 +473,7 @@ namespace TheStockGame
             stock.Market = string.Empty;
 
             Buy.SetSelectedStock(stock);
-            NavigationService.Navigate(new Uri(StringTable.zg(909586504) + exchange.GetSelectedRate().Key + StringTable.zg(909586900), UriKind.Relative));
+            NavigationService.Navigate(new Uri(StringTable.Get(909586504) + exchange.GetSelectedRate().Key + StringTable.Get(909586900), UriKind.Relative));
         }
 
         private void SelectStock(object sender, System.Windows.Input.GestureEventArgs e)
@@ -499,22 +499,22 @@ namespace TheStockGame
                 Buy.SetSelectedStock(recommendStock);
             }
 
-            SymbolKind result = NumberParser.yf(GetSelectedStock().Symbol);
+            SymbolKind result = NumberParser.GetSymbolKind(GetSelectedStock().Symbol);
             if (point.X < ActualWidth / 4)
             {
-                NavigationService.Navigate(new Uri(StringTable.zg(909585811), UriKind.Relative));
+                NavigationService.Navigate(new Uri(StringTable.Get(909585811), UriKind.Relative));
             }
             else if (point.X < ActualWidth / 2)
             {
-                NavigationService.Navigate(new Uri(StringTable.zg(909585801), UriKind.Relative));
+                NavigationService.Navigate(new Uri(StringTable.Get(909585801), UriKind.Relative));
             }
             else if (point.X < 3 * ActualWidth / 4)
             {
-                NavigationService.Navigate(new Uri(StringTable.zg(909583637), UriKind.Relative));
+                NavigationService.Navigate(new Uri(StringTable.Get(909583637), UriKind.Relative));
             }
             else if (result != SymbolKind.None)
             {
-                NavigationService.Navigate(new Uri(StringTable.zg(909586504) + GetSelectedStock().Symbol, UriKind.Relative));
+                NavigationService.Navigate(new Uri(StringTable.Get(909586504) + GetSelectedStock().Symbol, UriKind.Relative));
             }
         }
 
@@ -540,7 +540,7 @@ namespace TheStockGame
                 stock.Name = indicie.Index;
                 Buy.SetSelectedStock(stock);
 
-                NavigationService.Navigate(new Uri(StringTable.zg(909586504) + indicie.Symbol, UriKind.Relative));
+                NavigationService.Navigate(new Uri(StringTable.Get(909586504) + indicie.Symbol, UriKind.Relative));
             }
         }
 
@@ -557,17 +557,17 @@ namespace TheStockGame
             }
             if (commodity == null) return;
 
-            if (commodity.cg() != null)
+            if (commodity.GetStock() != null)
             {
                 m_CommoditiesCollection_ShowCommoditiesData(list, commodity);
             }
-            else if (acommodity != null && acommodity.cg() != null)
+            else if (acommodity != null && acommodity.GetStock() != null)
             {
                 GetCommoditiesSource().RemoveGroup(commodity.Name);
             }
-            else if (commodity.cg() == null)
+            else if (commodity.GetStock() == null)
             {
-                m_CommoditiesCollection_ShowCommoditiesData(list, commodity.ch());
+                m_CommoditiesCollection_ShowCommoditiesData(list, commodity.GetSymbol());
             }
         }
 
@@ -603,14 +603,14 @@ namespace TheStockGame
         /// <param name="commodity">One piece of commodity</param>
         private void m_CommoditiesCollection_ShowCommoditiesData(ListBox list, IndexEntryModel commodity)
         {
-            TinyStock stock = commodity.cg();
+            TinyStock stock = commodity.GetStock();
             string source = string.Empty;
             for (int i = list.SelectedIndex - 1; i >= 0; i--)
             {
                 IndexEntryModel commodity1 = list.Items[i] as IndexEntryModel;
-                if (commodity1.cg() == null)
+                if (commodity1.GetStock() == null)
                 {
-                    source = commodity1.ch();
+                    source = commodity1.GetSymbol();
                     break;
                 }
             }
@@ -618,8 +618,8 @@ namespace TheStockGame
             {
                 stock.Symbol = '|' + stock.Symbol;
             }
-            SetSelectedStock(new StockItem(commodity.ch(), stock.Symbol, stock.Price, source, 0, 1, stock.Price, 1, false));
-            NavigationService.Navigate(new Uri(StringTable.zg(909585811), UriKind.Relative));
+            SetSelectedStock(new StockItem(commodity.GetSymbol(), stock.Symbol, stock.Price, source, 0, 1, stock.Price, 1, false));
+            NavigationService.Navigate(new Uri(StringTable.Get(909585811), UriKind.Relative));
         }
 
         public HistoryGraph GetHistoryGraph()
@@ -770,15 +770,15 @@ namespace TheStockGame
         private void InitializeLocalResources()
         {
             SetAccountPending(false);
-            mainPivot.Title = LocalizedStrings.mi() + StringTable.zg(909582986) + LocalizedStrings.ne() + LocalizedStrings.ex() + LocalizedStrings.ls() + AppSettings.GetCurrentUser().Name;
+            mainPivot.Title = LocalizedStrings.AppName() + StringTable.Get(909582986) + LocalizedStrings.Player() + LocalizedStrings.Colon() + LocalizedStrings.Space() + AppSettings.GetCurrentUser().Name;
             ItemCollection items = mainPivot.Items;
             PivotItem accountItem = items[0] as PivotItem;
-            accountItem.Header = LocalizedStrings.js();
+            accountItem.Header = LocalizedStrings.PortfolioHeader();
             PivotItem searchItem = items[1] as PivotItem;
-            searchItem.Header = LocalizedStrings.lc();
-            summaryText.Text = LocalizedStrings.lz() + LocalizedStrings.ex();
+            searchItem.Header = LocalizedStrings.SearchHeader();
+            summaryText.Text = LocalizedStrings.SearchResults() + LocalizedStrings.Colon();
             searchResultText.Text = string.Empty;
-            if (AppUtilities.sc() == ColorTheme.Light)
+            if (AppUtilities.GetColorTheme() == ColorTheme.Light)
             {
                 firstFlagImage.Visibility = Visibility.Collapsed;
             }
@@ -787,34 +787,34 @@ namespace TheStockGame
                 secondFlagImage.Visibility = Visibility.Collapsed;
             }
             PivotItem historyItem = items[2] as PivotItem;
-            historyItem.Header = LocalizedStrings.nr();
+            historyItem.Header = LocalizedStrings.HistoryHeader();
             PivotItem leaderBoardItem = items[3] as PivotItem;
-            leaderBoardItem.Header = LocalizedStrings.hs();
-            accountValueText.Text = LocalizedStrings.ke() + LocalizedStrings.ex();
-            accountTotalText.Text = LocalizedStrings.em() + LocalizedStrings.ex();
-            priceTitleText.Text = LocalizedStrings.fm();
-            priceValueText.Text = LocalizedStrings.ke() + LocalizedStrings.kd() + LocalizedStrings.el();
-            System.Windows.Media.Brush labelColor = AppUtilities.sc() == ColorTheme.Dark ? Palette.tealAccentBrush : Palette.blueAccentBrush;
+            leaderBoardItem.Header = LocalizedStrings.LeaderBoardHeader();
+            accountValueText.Text = LocalizedStrings.StocksValue() + LocalizedStrings.Colon();
+            accountTotalText.Text = LocalizedStrings.AvailableCash() + LocalizedStrings.Colon();
+            priceTitleText.Text = LocalizedStrings.HistoryTitle();
+            priceValueText.Text = LocalizedStrings.StocksValue() + LocalizedStrings.Plus() + LocalizedStrings.Cash();
+            System.Windows.Media.Brush labelColor = AppUtilities.GetColorTheme() == ColorTheme.Dark ? Palette.tealAccentBrush : Palette.blueAccentBrush;
             priceTitleText.Foreground = labelColor;
             priceValueText.Foreground = labelColor;
-            cashValueText.Text = LocalizedStrings.gd();
-            cashTitleText.Text = LocalizedStrings.gd();
-            balanceText.Text = LocalizedStrings.el();
+            cashValueText.Text = LocalizedStrings.GetDefaultValue();
+            cashTitleText.Text = LocalizedStrings.GetDefaultValue();
+            balanceText.Text = LocalizedStrings.Cash();
             PivotItem indexItem = items[4] as PivotItem;
-            indexItem.Header = LocalizedStrings.lw();
-            profitText.Text = LocalizedStrings.ke();
-            costText.Text = LocalizedStrings.me();
+            indexItem.Header = LocalizedStrings.IndicesHeader();
+            profitText.Text = LocalizedStrings.StocksValue();
+            costText.Text = LocalizedStrings.PurchaseCost();
             PivotItem currencyItem = items[5] as PivotItem;
-            currencyItem.Header = LocalizedStrings.fj();
-            changeText.Text = LocalizedStrings.fh();
+            currencyItem.Header = LocalizedStrings.CurrenciesHeader();
+            changeText.Text = LocalizedStrings.IndexChange();
             PivotItem commodityItem = items[6] as PivotItem;
-            commodityItem.Header = LocalizedStrings.fa();
+            commodityItem.Header = LocalizedStrings.CommoditiesHeader();
             AppUtilities.AddProgressBar((Panel)rootGrid, -510);
         }
 
         public static void RegisterNotifications()
         {
-            string channelName = StringTable.zg(909585831);
+            string channelName = StringTable.Get(909585831);
             HttpNotificationChannel channel = null;
             try
             {
@@ -861,79 +861,79 @@ namespace TheStockGame
             ApplicationBar.Opacity = 1;
             ApplicationBar.Buttons.Clear();
 
-            string infoIcon = AppSettings.GetPendingWatchers().Count > 0 ? StringTable.zg(909585515) : StringTable.zg(909585485);
+            string infoIcon = AppSettings.GetPendingWatchers().Count > 0 ? StringTable.Get(909585515) : StringTable.Get(909585485);
             infoButton = new ApplicationBarIconButton(new Uri(infoIcon, UriKind.Relative));
-            infoButton.Text = LocalizedStrings.hh();
+            infoButton.Text = LocalizedStrings.InfoButton();
             infoButton.Click += new EventHandler(InfoButton_Click);
             ApplicationBar.Buttons.Add(infoButton);
 
-            refreshButton = new ApplicationBarIconButton(new Uri(StringTable.zg(909583027), UriKind.Relative));
-            refreshButton.Text = LocalizedStrings.ku();
+            refreshButton = new ApplicationBarIconButton(new Uri(StringTable.Get(909583027), UriKind.Relative));
+            refreshButton.Text = LocalizedStrings.Refresh();
             refreshButton.Click += new EventHandler(IconButtonTrial_Click);
             ApplicationBar.Buttons.Add(refreshButton);
 
-            shareButton = new ApplicationBarIconButton(new Uri(StringTable.zg(909585412), UriKind.Relative));
-            shareButton.Text = LocalizedStrings.lj();
+            shareButton = new ApplicationBarIconButton(new Uri(StringTable.Get(909585412), UriKind.Relative));
+            shareButton.Text = LocalizedStrings.ShareButton();
             shareButton.Click += new EventHandler(SendToFriend_Click);
             ApplicationBar.Buttons.Add(shareButton);
 
-            tradeButton = new ApplicationBarIconButton(new Uri(StringTable.zg(909585372), UriKind.Relative));
-            tradeButton.Text = LocalizedStrings.lm();
+            tradeButton = new ApplicationBarIconButton(new Uri(StringTable.Get(909585372), UriKind.Relative));
+            tradeButton.Text = LocalizedStrings.TradeButton();
             tradeButton.Click += new EventHandler(NavigateToTrade);
             ApplicationBar.Buttons.Add(tradeButton);
 
             if (mainPivot.SelectedIndex != 0)
             {
-                ApplicationBarMenuItem accountMenu = new ApplicationBarMenuItem(LocalizedStrings.js());
+                ApplicationBarMenuItem accountMenu = new ApplicationBarMenuItem(LocalizedStrings.PortfolioHeader());
                 ApplicationBar.MenuItems.Add(accountMenu);
                 accountMenu.Click += new EventHandler(SelectFirstTab);
             }
             if (mainPivot.SelectedIndex != 1)
             {
-                ApplicationBarMenuItem searchMenu = new ApplicationBarMenuItem(LocalizedStrings.lc());
+                ApplicationBarMenuItem searchMenu = new ApplicationBarMenuItem(LocalizedStrings.SearchHeader());
                 ApplicationBar.MenuItems.Add(searchMenu);
                 searchMenu.Click += new EventHandler(SelectSecondTab);
             }
             if (mainPivot.SelectedIndex != 2)
             {
-                ApplicationBarMenuItem historyMenu = new ApplicationBarMenuItem(LocalizedStrings.nr());
+                ApplicationBarMenuItem historyMenu = new ApplicationBarMenuItem(LocalizedStrings.HistoryHeader());
                 ApplicationBar.MenuItems.Add(historyMenu);
                 historyMenu.Click += new EventHandler(SelectThirdTab);
             }
             if (mainPivot.SelectedIndex != 3)
             {
-                ApplicationBarMenuItem leaderBoardMenu = new ApplicationBarMenuItem(LocalizedStrings.hs());
+                ApplicationBarMenuItem leaderBoardMenu = new ApplicationBarMenuItem(LocalizedStrings.LeaderBoardHeader());
                 ApplicationBar.MenuItems.Add(leaderBoardMenu);
                 leaderBoardMenu.Click += new EventHandler(SelectFourthTab);
             }
             if (mainPivot.SelectedIndex != 4)
             {
-                ApplicationBarMenuItem indexMenu = new ApplicationBarMenuItem(LocalizedStrings.he());
+                ApplicationBarMenuItem indexMenu = new ApplicationBarMenuItem(LocalizedStrings.IndicesHeader());
                 ApplicationBar.MenuItems.Add(indexMenu);
                 indexMenu.Click += new EventHandler(SelectFifthTab);
             }
             if (mainPivot.SelectedIndex != 5)
             {
-                ApplicationBarMenuItem currencyMenu = new ApplicationBarMenuItem(LocalizedStrings.fj());
+                ApplicationBarMenuItem currencyMenu = new ApplicationBarMenuItem(LocalizedStrings.CurrenciesHeader());
                 ApplicationBar.MenuItems.Add(currencyMenu);
                 currencyMenu.Click += new EventHandler(SelectSixthTab);
             }
             if (mainPivot.SelectedIndex != 6)
             {
-                ApplicationBarMenuItem commodityMenu = new ApplicationBarMenuItem(LocalizedStrings.fa());
+                ApplicationBarMenuItem commodityMenu = new ApplicationBarMenuItem(LocalizedStrings.CommoditiesHeader());
                 ApplicationBar.MenuItems.Add(commodityMenu);
                 commodityMenu.Click += new EventHandler(SelectSeventhTab);
             }
             if (!FeatureFlags.yn())
             {
-                ApplicationBarMenuItem loginMenu = new ApplicationBarMenuItem(LocalizedStrings.ep());
+                ApplicationBarMenuItem loginMenu = new ApplicationBarMenuItem(LocalizedStrings.LogIn());
                 ApplicationBar.MenuItems.Add(loginMenu);
                 loginMenu.Click += new EventHandler(clearLocalData_ClickTrial);
             }
-            ApplicationBarMenuItem alertsMenu = new ApplicationBarMenuItem(LocalizedStrings.ll());
+            ApplicationBarMenuItem alertsMenu = new ApplicationBarMenuItem(LocalizedStrings.AlertsMenu());
             ApplicationBar.MenuItems.Add(alertsMenu);
             alertsMenu.Click += new EventHandler(NavigateToAlerts);
-            ApplicationBarMenuItem overviewMenu = new ApplicationBarMenuItem(LocalizedStrings.ds());
+            ApplicationBarMenuItem overviewMenu = new ApplicationBarMenuItem(LocalizedStrings.SettingsAndFeedback());
             ApplicationBar.MenuItems.Add(overviewMenu);
             overviewMenu.Click += new EventHandler(NavigateToOverview);
         }
@@ -988,7 +988,7 @@ namespace TheStockGame
         {
             if (body.Count > 1)
             {
-                MessageBox.Show(LocalizedStrings.il());
+                MessageBox.Show(LocalizedStrings.EmailSplit());
             }
             try
             {
@@ -1018,7 +1018,7 @@ namespace TheStockGame
             if (EmailAlert.Count > 1 || EmailAlertCount > 0)
             {
                 EmailAlertCount += 1;
-                subject = subject + LocalizedStrings.ls() + LocalizedStrings.ik() + LocalizedStrings.ls() + EmailAlertCount.ToString(CultureInfo.InvariantCulture);
+                subject = subject + LocalizedStrings.Space() + LocalizedStrings.EmailPart() + LocalizedStrings.Space() + EmailAlertCount.ToString(CultureInfo.InvariantCulture);
             }
             task.Subject = subject;
             if (EmailAlert.Count == 0 || EmailAlert[0] == null)
@@ -1041,13 +1041,13 @@ namespace TheStockGame
 
         private void GetCurrentEmailSender(out string subject, out string body)
         {
-            subject = LocalizedStrings.mi() + StringTable.zg(909582986) + AppSettings.GetCurrentUser().Name;
+            subject = LocalizedStrings.AppName() + StringTable.Get(909582986) + AppSettings.GetCurrentUser().Name;
             body = GetHistorySource().BuildSummary();
         }
         private void GetTopFiveEmailSender(out string subject, out List<string> body)
         {
-            subject = LocalizedStrings.mi() + StringTable.zg(909582986) + AppSettings.GetCurrentUser().Name;
-            string tempEmailString = LocalizedStrings.lu() + StringTable.zg(909586735) + System.DateTime.Now.ToString(StringTable.zg(909583487), Palette.currentNumberFormat) + StringTable.zg(909587376);
+            subject = LocalizedStrings.AppName() + StringTable.Get(909582986) + AppSettings.GetCurrentUser().Name;
+            string tempEmailString = LocalizedStrings.EmailDate() + StringTable.Get(909586735) + System.DateTime.Now.ToString(StringTable.Get(909583487), Palette.currentNumberFormat) + StringTable.Get(909587376);
             body = GetAccountStocksSource().BuildQuoteRequests();
             if (body.Count > 0)
             {
@@ -1060,8 +1060,8 @@ namespace TheStockGame
         }
         private void GetLeaderBoardEmailSender(out string subject, out string body)
         {
-            subject = LocalizedStrings.mi() + StringTable.zg(909582986) + LocalizedStrings.hs();
-            string tempEmailString = LocalizedStrings.lu() + StringTable.zg(909586735) + System.DateTime.Now.ToString(StringTable.zg(909583487), Palette.currentNumberFormat) + StringTable.zg(909587376);
+            subject = LocalizedStrings.AppName() + StringTable.Get(909582986) + LocalizedStrings.LeaderBoardHeader();
+            string tempEmailString = LocalizedStrings.EmailDate() + StringTable.Get(909586735) + System.DateTime.Now.ToString(StringTable.Get(909583487), Palette.currentNumberFormat) + StringTable.Get(909587376);
             body = tempEmailString;
             body += GetLeaderBoardSource().ToLeaderBoardText();
         }
@@ -1082,7 +1082,7 @@ namespace TheStockGame
             ApplicationBar.IsVisible = true;
             if (!NetworkInterface.GetIsNetworkAvailable())
             {
-                MessageBox.Show(LocalizedStrings.jb());
+                MessageBox.Show(LocalizedStrings.NoNetwork());
             }
             else if (mode == NavigationMode.New)
             {
@@ -1120,7 +1120,7 @@ namespace TheStockGame
             {
                 AppUtilities.HideBusyIndicator();
                 SetAccountPending(true);
-                this.NavigationService.Navigate(new Uri(StringTable.zg(909585867), UriKind.Relative));
+                this.NavigationService.Navigate(new Uri(StringTable.Get(909585867), UriKind.Relative));
             }
         }
 
@@ -1132,9 +1132,9 @@ namespace TheStockGame
             {
                 AppSettings.GetCurrentUser().Name = string.Empty;
                 AppSettings.GetCurrentUser().PasswordMD5Core = string.Empty;
-                mainPivot.Title = LocalizedStrings.mi() + StringTable.zg(909582986) + LocalizedStrings.ne() + LocalizedStrings.ex();
+                mainPivot.Title = LocalizedStrings.AppName() + StringTable.Get(909582986) + LocalizedStrings.Player() + LocalizedStrings.Colon();
                 SetAccountPending(true);
-                this.NavigationService.Navigate(new Uri(StringTable.zg(909585867), UriKind.Relative));
+                this.NavigationService.Navigate(new Uri(StringTable.Get(909585867), UriKind.Relative));
             }
             else
             {

@@ -363,8 +363,6 @@ public static class AppUtilities
 
     public static ColorTheme CurrentTheme() { return GetColorTheme(); }
 
-    public static ColorTheme sc() { return GetColorTheme(); }
-
     /// <summary>
     /// Gets the probably english version of a translated string.
     /// </summary>

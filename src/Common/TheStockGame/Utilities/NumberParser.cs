@@ -42,8 +42,6 @@ public static class NumberParser
         return ParsePrice(value.Replace(currencySymbol, string.Empty), provider);
     }
 
-    public static double ye(string value, string currencySymbol, IFormatProvider provider) { return ParseDouble(value, currencySymbol, provider); }
-
     public static double ParseDouble(string value, IFormatProvider provider)
     {
         return ParseDouble(value, StringTable.Get(909586859), provider);
@@ -73,8 +71,6 @@ public static class NumberParser
 
         return symbol.EndsWith(StringTable.Get(909586900), StringComparison.OrdinalIgnoreCase) ? SymbolKind.Currency : SymbolKind.Stock;
     }
-
-    public static SymbolKind yf(string symbol) { return GetSymbolKind(symbol); }
 
     /// <summary>
     /// Gets SymbolKind.Forex for a stock listed on a foreign exchange (a symbol with a market suffix), the symbol's kind otherwise.

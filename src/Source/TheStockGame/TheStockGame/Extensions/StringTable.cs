@@ -444,9 +444,5 @@ public static class StringTable
         return Table[id];
     }
 
-    public static string GetString(int id) => Get(id);
-
-    public static string zg(int id) => Get(id);
-
     #endregion
 }

@@ -48,7 +48,7 @@ namespace TheStockGame.Utilities
             {
                 return;
             }
-            int position = this.IndexOf(this.First(item => item.cg() == null && item.ch() == group)) + 1;
+            int position = this.IndexOf(this.First(item => item.GetStock() == null && item.GetSymbol() == group)) + 1;
             for (int i = 0; i < stocks.Count && i < names.Count; i++)
             {
                 this.Insert(position + i, new IndexEntryModel(stocks[i], names[i].GetSecond()));
@@ -60,8 +60,8 @@ namespace TheStockGame.Utilities
         /// </summary>
         public void RemoveGroup(string name)
         {
-            int position = this.IndexOf(this.First(item => item.cg() == null && item.Name == name)) + 1;
-            while (position < this.Count && this[position].cg() != null)
+            int position = this.IndexOf(this.First(item => item.GetStock() == null && item.Name == name)) + 1;
+            while (position < this.Count && this[position].GetStock() != null)
             {
                 this.RemoveAt(position);
             }
@@ -72,7 +72,7 @@ namespace TheStockGame.Utilities
         /// </summary>
         public void SubscribeStocks()
         {
-            List<TinyStock> stocks = this.Where(item => item.cg() != null).Select(item => item.cg()).ToList();
+            List<TinyStock> stocks = this.Where(item => item.GetStock() != null).Select(item => item.GetStock()).ToList();
             if (stocks.Count == 0)
             {
                 StockServiceProxy.GetInstance().FetchCommodities(new NestedTableCallback(this.Reload));
@@ -88,9 +88,9 @@ namespace TheStockGame.Utilities
         {
             for (int i = 0; i < this.Count; i++)
             {
-                if (this[i].cg() != null)
+                if (this[i].GetStock() != null)
                 {
-                    this[i] = new IndexEntryModel(this[i].cg(), this[i].ch());
+                    this[i] = new IndexEntryModel(this[i].GetStock(), this[i].GetSymbol());
                 }
             }
         }

@@ -32,7 +32,7 @@ namespace TheStockGame.Utilities
         /// </summary>
         public string BuildSummary()
         {
-            string output = "<br />" + LocalizedStrings.nr() + "<br />";
+            string output = "<br />" + LocalizedStrings.HistoryHeader() + "<br />";
             foreach (DailySum item in this.Items)
             {
                 output += item.DateAsString + LocalizedStrings.GetSeparator() + item.SumAsString + "<br />";

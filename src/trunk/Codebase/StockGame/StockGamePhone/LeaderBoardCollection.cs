@@ -168,10 +168,10 @@ namespace TheStockGame.Utilities
         {
             string output = String.Empty;
             int position = 1;
-            string lineFormat = StringTable.GetString(909575548);
+            string lineFormat = StringTable.Get(909575548);
 
             // Title
-            string writeLine = String.Format(lineFormat, StringTable.GetString(909575506)
+            string writeLine = String.Format(lineFormat, StringTable.Get(909575506)
                                                        , LocalizedStrings.DateString()
                                                        , LocalizedStrings.GetDateCourtesy()
                                                        , LocalizedStrings.GetDecorationSign()
@@ -185,12 +185,12 @@ namespace TheStockGame.Utilities
                 {
                     continue;
                 }
-                string index = position++.ToString(StringTable.GetString(909583487), Palette.currentNumberFormat);
+                string index = position++.ToString(StringTable.Get(909583487), Palette.currentNumberFormat);
                 string totalPortfolio = AppUtilities.FormatPriceText(item.GetPortfolio() + item.GetCash());
                 string portfolio = AppUtilities.FormatPriceText(item.GetPortfolio());
                 string cash = AppUtilities.FormatPriceText(item.GetCash());
 
-                writeLine = String.Format(lineFormat, index, item.Name, portfolio, cash, totalPortfolio, StringTable.GetString(909575512));
+                writeLine = String.Format(lineFormat, index, item.Name, portfolio, cash, totalPortfolio, StringTable.Get(909575512));
                 output += writeLine + "<br />";
             }
             return output;

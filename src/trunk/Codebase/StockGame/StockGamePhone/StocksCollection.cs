@@ -82,7 +82,7 @@ namespace TheStockGame.Utilities
         {
             if (stocks == null)
             {
-                throw new ArgumentNullException("stocks", StringTable.GetString(909581244));
+                throw new ArgumentNullException("stocks", StringTable.Get(909581244));
             }
             GamePages.Instance().searchResultText.Text = GetStocks().Count > 0 ? LocalizedStrings.GetNoResultsForSearchText() : LocalizedStrings.GetNoSearchResultsText();
             this.Clear();
@@ -124,7 +124,7 @@ namespace TheStockGame.Utilities
 
                 if (parser.ParseJson(input))
                 {
-                    List<string> results = parser.GetTextList(StringTable.GetString(909574760));
+                    List<string> results = parser.GetTextList(StringTable.Get(909574760));
 
                     foreach (string stockresult in results)
                     {
@@ -156,15 +156,15 @@ namespace TheStockGame.Utilities
 
             if (parser.ParseJson(result))
             {
-                string symbol = parser.GetText(StringTable.GetString(909585093));
-                if ((!string.IsNullOrEmpty(symbol) && symbol[0] != '^' && !symbol.EndsWith(StringTable.GetString(909583992), StringComparison.CurrentCulture))
+                string symbol = parser.GetText(StringTable.Get(909585093));
+                if ((!string.IsNullOrEmpty(symbol) && symbol[0] != '^' && !symbol.EndsWith(StringTable.Get(909583992), StringComparison.CurrentCulture))
                     || (!string.IsNullOrEmpty(symbol) && symbol[0] != '^' && NumberParser.ContainsOnlyDigits(symbol)))
                 {
                     Stock resultForSearch = new Stock
                                             {
-                                                Symbol = parser.GetText(StringTable.GetString(909585093)),
-                                                Name = parser.GetText(StringTable.GetString(909574659)),
-                                                Market = parser.GetText(StringTable.GetString(909574670)),
+                                                Symbol = parser.GetText(StringTable.Get(909585093)),
+                                                Name = parser.GetText(StringTable.Get(909574659)),
+                                                Market = parser.GetText(StringTable.Get(909574670)),
                                                 Number = 0
                                             };
                     GetStocks().Add(resultForSearch);
@@ -194,7 +194,7 @@ namespace TheStockGame.Utilities
             {
                 Clear();
                 string query = GetCompanyIdentifier();
-                string searchString = StringTable.GetString(909574713) + Uri.EscapeDataString(query) + StringTable.GetString(909574863);
+                string searchString = StringTable.Get(909574713) + Uri.EscapeDataString(query) + StringTable.Get(909574863);
                 _serviceCall = new SymbolCallback(RealSearchResults_DownloadStringCompleted);
                 GetWebClient().DownloadStringAsync(new Uri(searchString));
                 AppUtilities.ShowBusyIndicator();
@@ -209,18 +209,18 @@ namespace TheStockGame.Utilities
         private string GetCompanyIdentifier()
         {
             string query = GamePages.Instance().searchBox.Text;
-            if (query == StringTable.GetString(909586859))
+            if (query == StringTable.Get(909586859))
             {
                 return query;
             }
-            if (query.Contains(StringTable.GetString(909586859)) || query.Contains(StringTable.GetString(909580516)) ||
-                query.Contains(StringTable.GetString(909580525)) || query.Contains(StringTable.GetString(909580427)))
+            if (query.Contains(StringTable.Get(909586859)) || query.Contains(StringTable.Get(909580516)) ||
+                query.Contains(StringTable.Get(909580525)) || query.Contains(StringTable.Get(909580427)))
             {
                 foreach(var kv in CurrencyRegistry.currencyNames)
                    {
                     if (kv.Value.ToUpper() == query.Trim().ToUpper()) 
                         {
-                        return kv.Key + StringTable.GetString(909586900); 
+                        return kv.Key + StringTable.Get(909586900); 
                     }
                 }
             }
@@ -234,10 +234,10 @@ namespace TheStockGame.Utilities
         {
             string output = String.Empty;
             int position = 1;
-            string lineFormat = StringTable.GetString(909574790);
+            string lineFormat = StringTable.Get(909574790);
 
             // Title
-            string writeLine = String.Format(lineFormat, StringTable.GetString(909575506)
+            string writeLine = String.Format(lineFormat, StringTable.Get(909575506)
                                                        , LocalizedStrings.DateString()
                                                        , LocalizedStrings.GetDateCourtesy()
                                                        , LocalizedStrings.GetDecorationSign()
@@ -249,13 +249,13 @@ namespace TheStockGame.Utilities
             foreach (StockItem item in this.Items)
             {
 
-                string index = position++.ToString(StringTable.GetString(909583487), Palette.currentNumberFormat);
+                string index = position++.ToString(StringTable.Get(909583487), Palette.currentNumberFormat);
 
                 writeLine = String.Format(lineFormat, index, item.StockName,
                                                       item.ActualPrice,
                                                       item.NumberOfStock,
-                                                      item.GetLots().ToString(StringTable.GetString(909583487), Palette.currentNumberFormat),
-                                                      StringTable.GetString(909575512));
+                                                      item.GetLots().ToString(StringTable.Get(909583487), Palette.currentNumberFormat),
+                                                      StringTable.Get(909575512));
 
                 output += writeLine + "<br />";
             }

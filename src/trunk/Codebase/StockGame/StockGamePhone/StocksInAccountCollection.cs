@@ -185,17 +185,17 @@ namespace TheStockGame.Utilities
         {
 			if (stocks == null)
 			{
-				throw new ArgumentNullException("stocks", StringTable.GetString(909581244));
+				throw new ArgumentNullException("stocks", StringTable.Get(909581244));
 			}
             if (_stocksList.Count != stocks.Count)
             {
-                throw new InvalidPageException(StringTable.GetString(909580889));
+                throw new InvalidPageException(StringTable.Get(909580889));
             }
             for (int i = 0; i < _stocksList.Count && i < stocks.Count; i++)
             {
                 if (_stocksList[i].Symbol != stocks[i].Symbol)
                 {
-                    throw new InvalidPageException(StringTable.GetString(909580818));
+                    throw new InvalidPageException(StringTable.Get(909580818));
                 }
                 _stocksList[i].Price = stocks[i].Price;
                 _stocksList[i].CurrencyConversion = stocks[i].CurrencyConversion;
@@ -221,7 +221,7 @@ namespace TheStockGame.Utilities
 		{
 			if (stock == null)
 			{
-				throw new ArgumentNullException("stock", StringTable.GetString(909581244));
+				throw new ArgumentNullException("stock", StringTable.Get(909581244));
 			}
             for (int i = 0; i < this.Items.Count; i++)
             {
@@ -259,7 +259,7 @@ namespace TheStockGame.Utilities
         {
 			if (stock == null)
 			{
-				throw new ArgumentNullException("stock", StringTable.GetString(909581244));
+				throw new ArgumentNullException("stock", StringTable.Get(909581244));
 			}
             for (int i = 0; i < this.Items.Count; i++)
             {
@@ -289,7 +289,7 @@ namespace TheStockGame.Utilities
                             oldStock.SetLots(oldStock.GetLots() - stock.Number);
                             if (oldStock.GetLots() < 0)
                             {
-                                throw new InvalidPageException(StringTable.GetString(909580844));
+                                throw new InvalidPageException(StringTable.Get(909580844));
                             }
                             if (oldStock.GetLots() == 0)
                             {
@@ -325,7 +325,7 @@ namespace TheStockGame.Utilities
                         continue;
                     }
 
-                    string writeLine = (j + 1).ToString(StringTable.GetString(909583487), Palette.currentNumberFormat)
+                    string writeLine = (j + 1).ToString(StringTable.Get(909583487), Palette.currentNumberFormat)
                                        + LocalizedStrings.GetPositionSuffix()
                                        + LocalizedStrings.GetSeparator()
                                        + item.StockName + "<br />";

@@ -10,12 +10,10 @@ public sealed partial class IndexEntryModel
         return this.stock;
     }
 
-    public TinyStock cg() { return GetStock(); }
-
     /// <summary>
     /// The entry's symbol or title as given, not localized.
     /// </summary>
-    public string ch()
+    public string GetSymbol()
     {
         return this.symbol;
     }
