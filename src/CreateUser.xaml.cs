@@ -101,7 +101,7 @@ namespace TheStockGame
             GamePages.Instance().SetShowIndices(true);
             GamePages.Instance().SetShowStocks(true);
             
-            NavigationService.Navigate(new Uri("/TheStockGame/GamePages.xaml?returnindex=" + 0, UriKind.Relative));
+            NavigationService.Navigate(new Uri("/GamePages.xaml?returnindex=" + 0, UriKind.Relative));
 
         }
     }

@@ -111,7 +111,7 @@ namespace TheStockGame.Tests
             Assert.IsType<GamePages>(Phone.Page);
             Assert.Equal(100000 - 79.05, new StockGameServer.TheStockGameService().Stocks(name).Cash, 2);
             TapRow("currencyList", rows.IndexOf(gbp), 300);
-            Assert.EndsWith("/Code/Base/Watch.xaml", Device.Navigations.Last());
+            Assert.EndsWith("/Watch.xaml", Device.Navigations.Last());
         }
     }
 }

@@ -63,7 +63,7 @@ namespace TheStockGame.Tests
             Device.StorageFolder = storage;
             App app = new App();
             Device.Launch();
-            app.GetRootFrame().Navigate(new Uri("/TheStockGame/GamePages.xaml", UriKind.Relative));
+            app.GetRootFrame().Navigate(new Uri("/GamePages.xaml", UriKind.Relative));
             Idle();
             return storage;
         }

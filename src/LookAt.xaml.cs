@@ -109,7 +109,7 @@ namespace TheStockGame
                 return;
             }
             _contentLoaded = true;
-            Application.LoadComponent(this, new Uri("/TheStockGame;component/TheStockGame/LookAt.xaml", UriKind.Relative));
+            Application.LoadComponent(this, new Uri("/TheStockGame;component/LookAt.xaml", UriKind.Relative));
             this.ContentGrid = (Grid)this.FindName("ContentGrid");
             this.TitleText = (TextBlock)this.FindName("TitleText");
             this.CashText = (TextBlock)this.FindName("CashText");

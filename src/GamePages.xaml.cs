@@ -1149,7 +1149,7 @@ namespace TheStockGame
 
         private void ServerInfo(object sender, System.Windows.Input.GestureEventArgs e)
         {
-            this.NavigationService.Navigate(new Uri("/TheStockGameGame/Game/SilverlightGame/GamePages/PasswordRecovery.xaml", UriKind.Relative));
+            this.NavigationService.Navigate(new Uri("/PasswordRecovery.xaml", UriKind.Relative));
         }
 
         private void MessageOut(string message)

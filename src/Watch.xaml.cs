@@ -383,7 +383,7 @@ namespace TheStockGame
             {
                 symbol = symbol.Replace("=X", string.Empty);
             }
-            base.NavigationService.Navigate(new Uri("/Bricks/TheStockGame/TheStockGame/TheStockGame/IndexStocks.xaml?StockSymbol=" + symbol + "&FromWatch=true", UriKind.Relative));
+            base.NavigationService.Navigate(new Uri("/IndexStocks.xaml?StockSymbol=" + symbol + "&FromWatch=true", UriKind.Relative));
 		}
 		
         private void InfoWatch_Tap(object sender, System.Windows.Input.GestureEventArgs e)
@@ -436,19 +436,19 @@ namespace TheStockGame
 			if (e.NavigationMode == NavigationMode.Back)
 			{
 				string goBackTo = e.Uri.OriginalString;
-				if (goBackTo == "/TheStockGame/GamePages.xaml")
+				if (goBackTo == "/GamePages.xaml")
 				{
 					GamePages.Instance().GetAccountStocksSource().Clear();
 					GamePages.Instance().GetCurrencyExchangeSource().Refresh();
 					
 					return;
 				}
-				if (goBackTo == "/TheStockGame/LookAt.xaml")
+				if (goBackTo == "/LookAt.xaml")
 				{
 					LookAt.GetInstance().GetStocksInAccount().Clear();
 					return;
 				}
-                if (goBackTo.StartsWith("/Bricks/TheStockGame/TheStockGame/TheStockGame/IndexStocks.xaml"))
+                if (goBackTo.StartsWith("/IndexStocks.xaml"))
 				{
 					IndexStocks.GetInstance().GetIndexCollection().Clear();
 					IndexStocks.GetInstance().SetNeedsStockData(true);

@@ -5,15 +5,16 @@ using System.Windows.Controls;
 
 namespace TheStockGame
 {
-    public partial class PasswordRecovery
+    public partial class SetEMail
     {
         internal Grid ContentGrid;
         internal StackPanel InfoPanel;
         internal TextBlock TitleText;
         internal TextBlock InstructionText;
         internal Grid FooterGrid;
-        internal TextBox UsernameBox;
-        internal TextBlock StatusText;
+        internal TextBox EmailBox;
+        internal TextBlock SubtitleText;
+        internal TextBlock HintText;
         private bool _contentLoaded;
 
         [DebuggerNonUserCode]
@@ -24,14 +25,15 @@ namespace TheStockGame
                 return;
             }
             _contentLoaded = true;
-            Application.LoadComponent(this, new Uri("/TheStockGame;component/TheStockGameGame/Game/SilverlightGame/GamePages/PasswordRecovery.xaml", UriKind.Relative));
+            Application.LoadComponent(this, new Uri("/TheStockGame;component/SetEMail.xaml", UriKind.Relative));
             this.ContentGrid = (Grid)this.FindName("ContentGrid");
             this.InfoPanel = (StackPanel)this.FindName("InfoPanel");
             this.TitleText = (TextBlock)this.FindName("TitleText");
             this.InstructionText = (TextBlock)this.FindName("InstructionText");
             this.FooterGrid = (Grid)this.FindName("FooterGrid");
-            this.UsernameBox = (TextBox)this.FindName("UsernameBox");
-            this.StatusText = (TextBlock)this.FindName("StatusText");
+            this.EmailBox = (TextBox)this.FindName("EmailBox");
+            this.SubtitleText = (TextBlock)this.FindName("SubtitleText");
+            this.HintText = (TextBlock)this.FindName("HintText");
         }
     }
 }

@@ -48,7 +48,7 @@ namespace TheStockGame
                 return;
             }
             _contentLoaded = true;
-            Application.LoadComponent(this, new Uri("/TheStockGame;component/TheStockGame/GamePages.xaml", UriKind.Relative));
+            Application.LoadComponent(this, new Uri("/TheStockGame;component/GamePages.xaml", UriKind.Relative));
             this.rootGrid = (Grid)this.FindName("ContentGrid");
             this.mainPivot = (Pivot)this.FindName("mainPivot");
             this.accountTotalText = (TextBlock)this.FindName("accountTotalText");

@@ -34,7 +34,7 @@ namespace TheStockGame
                 return;
             }
             _contentLoaded = true;
-            Application.LoadComponent(this, new Uri("/TheStockGame;component/Code/Base/Watch.xaml", UriKind.Relative));
+            Application.LoadComponent(this, new Uri("/TheStockGame;component/Watch.xaml", UriKind.Relative));
             this.contentPanel = (Grid)this.FindName("ContentGrid");
             this.infoPanel = (StackPanel)this.FindName("infoPanel");
             this.titleText = (TextBlock)this.FindName("titleText");

@@ -107,7 +107,7 @@ namespace TheStockGame
                 return;
             }
             _contentLoaded = true;
-            Application.LoadComponent(this, new Uri("/TheStockGame;component/TheStockGame/Info.xaml", UriKind.Relative));
+            Application.LoadComponent(this, new Uri("/TheStockGame;component/Info.xaml", UriKind.Relative));
             this.ContentGrid = (Grid)this.FindName("ContentGrid");
             this.InfoList = (ListBox)this.FindName("InfoList");
         }

@@ -26,7 +26,7 @@ namespace TheStockGame
                 return;
             }
             _contentLoaded = true;
-            Application.LoadComponent(this, new Uri("/TheStockGame;component/TheStockGameGame/Game/SilverlightGame/GamePages/Settings.xaml", UriKind.Relative));
+            Application.LoadComponent(this, new Uri("/TheStockGame;component/Settings.xaml", UriKind.Relative));
             this.ContentGrid = (Grid)this.FindName("ContentGrid");
             this.TitleText = (TextBlock)this.FindName("TitleText");
             this.SubtitleText = (TextBlock)this.FindName("SubtitleText");

@@ -53,12 +53,12 @@ public static class StringTable
     private static readonly Dictionary<int, string> Table = new Dictionary<int, string>
     {
         // views loaded by LoadComponent
-        { 909575751, "/TheStockGame;component/TheStockGame/App.xaml" },
-        { 909586335, "/TheStockGame;component/TheStockGame/About.xaml" },
-        { 909584763, "/TheStockGame;component/Bricks/TheStockGame/TheStockGame/TheStockGame/IndexStocks.xaml" },
+        { 909575751, "/TheStockGame;component/App.xaml" },
+        { 909586335, "/TheStockGame;component/About.xaml" },
+        { 909584763, "/TheStockGame;component/IndexStocks.xaml" },
 
         // page uris and their query-string keys and values
-        { 909586457, "/TheStockGame/GamePages.xaml" },
+        { 909586457, "/GamePages.xaml" },
         { 909585697, "returnindex" },
         { 909585811, "/Buy.xaml?Sell=false" },
         { 909585801, "/Buy.xaml?Sell=true" },
@@ -67,18 +67,18 @@ public static class StringTable
         { 909583719, "true" },
         { 909583463, "Sell" },
         { 909583377, "true" },
-        { 909586470, "/Bricks/TheStockGame/TheStockGame/TheStockGame/IndexStocks.xaml" },
-        { 909586504, "/Bricks/TheStockGame/TheStockGame/TheStockGame/IndexStocks.xaml?StockSymbol=" },
+        { 909586470, "/IndexStocks.xaml" },
+        { 909586504, "/IndexStocks.xaml?StockSymbol=" },
         { 909587944, "StockSymbol" },
         { 909583944, "FromWatch" },
-        { 909583637, "/Code/Base/Watch.xaml" },
-        { 909586483, "/TheStockGame/LookAt.xaml" },
-        { 909585917, "/TheStockGame/Info.xaml" },
-        { 909583385, "/TheStockGame/Info.xaml" },
+        { 909583637, "/Watch.xaml" },
+        { 909586483, "/LookAt.xaml" },
+        { 909585917, "/Info.xaml" },
+        { 909583385, "/Info.xaml" },
         { 909585867, "/CreateUser.xaml" },
-        { 909583704, "/TheStockGameGame/Game/SilverlightGame/GamePages/Settings.xaml" },
-        { 909585873, "/TheStockGameGame/Game/SilverlightGame/GamePages/SetEMail.xaml" },
-        { 909585298, "/TheStockGame/About.xaml" },
+        { 909583704, "/Settings.xaml" },
+        { 909585873, "/SetEMail.xaml" },
+        { 909585298, "/About.xaml" },
 
         // element names looked up by FindName
         { 909586662, "ContentGrid" },

@@ -5,16 +5,15 @@ using System.Windows.Controls;
 
 namespace TheStockGame
 {
-    public partial class SetEMail
+    public partial class PasswordRecovery
     {
         internal Grid ContentGrid;
         internal StackPanel InfoPanel;
         internal TextBlock TitleText;
         internal TextBlock InstructionText;
         internal Grid FooterGrid;
-        internal TextBox EmailBox;
-        internal TextBlock SubtitleText;
-        internal TextBlock HintText;
+        internal TextBox UsernameBox;
+        internal TextBlock StatusText;
         private bool _contentLoaded;
 
         [DebuggerNonUserCode]
@@ -25,15 +24,14 @@ namespace TheStockGame
                 return;
             }
             _contentLoaded = true;
-            Application.LoadComponent(this, new Uri("/TheStockGame;component/TheStockGameGame/Game/SilverlightGame/GamePages/SetEMail.xaml", UriKind.Relative));
+            Application.LoadComponent(this, new Uri("/TheStockGame;component/PasswordRecovery.xaml", UriKind.Relative));
             this.ContentGrid = (Grid)this.FindName("ContentGrid");
             this.InfoPanel = (StackPanel)this.FindName("InfoPanel");
             this.TitleText = (TextBlock)this.FindName("TitleText");
             this.InstructionText = (TextBlock)this.FindName("InstructionText");
             this.FooterGrid = (Grid)this.FindName("FooterGrid");
-            this.EmailBox = (TextBox)this.FindName("EmailBox");
-            this.SubtitleText = (TextBlock)this.FindName("SubtitleText");
-            this.HintText = (TextBlock)this.FindName("HintText");
+            this.UsernameBox = (TextBox)this.FindName("UsernameBox");
+            this.StatusText = (TextBlock)this.FindName("StatusText");
         }
     }
 }
