@@ -171,15 +171,15 @@ public static class AppUtilities
             return;
         }
 
-        var mystyle = (Style)Application.Current.Resources[StringTable.Get(909574292)];
-        if (mystyle == null)
+        var style = (Style)Application.Current.Resources[StringTable.Get(909574292)];
+        if (style == null)
         {
             throw new InvalidOperationException(StringTable.Get(909574329));
         }
 
         var myProgressBar = new ProgressBar();
         myProgressBar.IsIndeterminate = true;
-        myProgressBar.Style = mystyle;
+        myProgressBar.Style = style;
         myProgressBar.Margin = new Thickness(0, height, 0, 0);
         myProgressBar.Name = StringTable.Get(909574374);
 
@@ -502,12 +502,12 @@ public static class AppUtilities
             floatingPointSymbol = StringTable.Get(909586823);
         }
 
-        SymbolKind cat = NumberParser.GetSymbolKind(watcherData.Symbol);
+        SymbolKind symbolKind = NumberParser.GetSymbolKind(watcherData.Symbol);
         string currencySymbol = CurrencyRegistry.GetPathCurrency(watcherData.Symbol);
 
         string color = AppUtilities.FormatPriceFull(money, currencySymbol, floatingPoint, floatingPointSymbol);
         string strippedSymbol = watcherData.Symbol.Replace(StringTable.Get(909586900), string.Empty);
-        if (cat == SymbolKind.System)
+        if (symbolKind == SymbolKind.System)
         {
             strippedSymbol = LocalizedStrings.GetMarketText() + StringTable.Get(909582986) + ChooseLocalizedText(watcherData.Market).ToLower();
         }
@@ -530,10 +530,10 @@ public static class AppUtilities
     /// <returns>The stock in the account document.</returns>
     public static StockItem FindStockInAccount(string symbol)
     {
-        StocksInAccountCollection coll = GamePages.Instance().GetAccountStocksSource();
-        for (int i = 0; i < coll.Count; i++)
+        StocksInAccountCollection holdings = GamePages.Instance().GetAccountStocksSource();
+        for (int i = 0; i < holdings.Count; i++)
         {
-            StockItem stock = coll[i];
+            StockItem stock = holdings[i];
             if (stock.Symbol == symbol)
             {
                 return stock;

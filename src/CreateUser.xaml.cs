@@ -97,8 +97,8 @@ namespace TheStockGame
             }
 
             GamePages.Instance().mainPivot.SelectedIndex = 0;
-            GamePages.Instance().SetShowCommodities(true);
-            GamePages.Instance().SetShowIndices(true);
+            GamePages.Instance().SetShowHistory(true);
+            GamePages.Instance().SetShowLeaderBoard(true);
             GamePages.Instance().SetShowStocks(true);
             
             NavigationService.Navigate(new Uri("/GamePages.xaml?returnindex=" + 0, UriKind.Relative));

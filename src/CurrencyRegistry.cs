@@ -121,10 +121,10 @@ public sealed class CurrencyRegistry
     {
         string s = StringTable.US;
 
-        SymbolKind et;
+        SymbolKind symbolKind;
 
-        et = NumberParser.IsForex(symbol);
-        if (et != SymbolKind.Forex)
+        symbolKind = NumberParser.IsForex(symbol);
+        if (symbolKind != SymbolKind.Forex)
         {
             return s;
         }

@@ -7,9 +7,9 @@ namespace TheStockGame
             /// <summary>
             /// Keeps the push channel's uri in the settings.
             /// </summary>
-            public void agp()
+            public void SaveChannelUri()
             {
-                AppSettings.SetLastSymbol(this.ago.ChannelUri.ToString());
+                AppSettings.SetLastSymbol(this.args.ChannelUri.ToString());
             }
         }
     }

@@ -62,10 +62,10 @@ namespace TheStockGame
         #endregion
 
         bool isAccount = true;
-        bool isLB = true;
+        bool isLeaderBoard = true;
         bool isIndices = true;
         bool isCommodity = true;
-        bool isRecomend = true;
+        bool isHistory = true;
         bool isCurrency = true;
         bool accountPending;
 
@@ -126,8 +126,8 @@ namespace TheStockGame
         private static void OnChannelUriUpdated(object sender, NotificationChannelUriEventArgs e)
         {
             UriDispatchState state = new UriDispatchState();
-            state.ago = e;
-            Instance().Dispatcher.BeginInvoke(new System.Action(state.agp));
+            state.args = e;
+            Instance().Dispatcher.BeginInvoke(new System.Action(state.SaveChannelUri));
         }
 
         private static void OnChannelError(object sender, NotificationChannelErrorEventArgs e)
@@ -159,10 +159,10 @@ namespace TheStockGame
             {
                 GetCommoditiesData();
             }
-            else if (mainPivot.SelectedIndex == 2 && GetShowCommodities() && (!string.IsNullOrEmpty(AppSettings.GetCurrentUser().Name)))
+            else if (mainPivot.SelectedIndex == 2 && GetShowHistory() && (!string.IsNullOrEmpty(AppSettings.GetCurrentUser().Name)))
             {
                 StockServiceProxy.GetInstance().FetchHistory(AppSettings.GetCurrentUser().Name, new DateSumListCallback(GetHistorySource().LoadHistory));
-                SetShowCommodities(false);
+                SetShowHistory(false);
             }
         }
 
@@ -328,26 +328,26 @@ namespace TheStockGame
         {
             string subject = string.Empty;
             string body = string.Empty;
-            List<string> body2 = new List<string>();
+            List<string> bodies = new List<string>();
             try
             {
                 AppUtilities.ShowBusyIndicator();
                 if (mainPivot.SelectedIndex == 3)
                 {
                     GetLeaderBoardEmailSender(out subject, out body);
-                    body2.Add(body);
+                    bodies.Add(body);
                 }
                 else
                 {
                     GetCurrentEmailSender(out subject, out body);
-                    GetTopFiveEmailSender(out subject, out body2);
-                    if (body2.Count > 0)
+                    GetTopFiveEmailSender(out subject, out bodies);
+                    if (bodies.Count > 0)
                     {
-                        body2[0] = body + body2[0];
+                        bodies[0] = body + bodies[0];
                     }
                     else
                     {
-                        body2.Add(body);
+                        bodies.Add(body);
                     }
                 }
             }
@@ -361,7 +361,7 @@ namespace TheStockGame
                 AppUtilities.HideBusyIndicator();
             }
 
-            EmailSender(subject, body2);
+            EmailSender(subject, bodies);
         }
         protected override void OnNavigatedFrom(NavigationEventArgs e)
         {
@@ -392,12 +392,12 @@ namespace TheStockGame
         private void WantInfo_Tap(object sender, System.Windows.Input.GestureEventArgs args)
         {
             ListBox listOfLeaderBoard = sender as ListBox;
-            LeaderBoardEntry stockIn = listOfLeaderBoard.SelectedItem as LeaderBoardEntry;
-            if (stockIn == null || string.IsNullOrEmpty(stockIn.Name))
+            LeaderBoardEntry leader = listOfLeaderBoard.SelectedItem as LeaderBoardEntry;
+            if (leader == null || string.IsNullOrEmpty(leader.Name))
             {
                 return;
             }
-            LookAt.SetTitle(stockIn.Name);
+            LookAt.SetTitle(leader.Name);
             NavigationService.Navigate(new Uri(StringTable.Get(909586483), UriKind.Relative));
         }
 
@@ -414,13 +414,13 @@ namespace TheStockGame
 
             if (point.X < ActualWidth / 4)
             {
-                trade2Buy(exchange, true);
+                TradeCurrency(exchange, true);
             }
             else if (point.X < ActualWidth / 2)
             {
                 if (exchange.IconSellVisible == Visibility.Visible)
                 {
-                    trade2Buy(exchange, false);
+                    TradeCurrency(exchange, false);
                 }
                 return;
             }
@@ -445,7 +445,7 @@ namespace TheStockGame
             Buy.GetSelectedStock().Market = string.Empty;
             this.NavigationService.Navigate(new Uri(StringTable.Get(909583637), UriKind.Relative));
         }
-        private void trade2Buy(CurrencyItem exchange, bool isBuy)
+        private void TradeCurrency(CurrencyItem exchange, bool isBuy)
         {
             if (exchange == null || string.IsNullOrEmpty(exchange.Currency)) return;
 
@@ -527,20 +527,20 @@ namespace TheStockGame
             int index = indicesList.SelectedIndex;
             if (index >= 0 && index < indicesList.Items.Count)
             {
-                QuoteRow indicie = (QuoteRow)indicesList.Items[index];
-                if (indicie == null || string.IsNullOrEmpty(indicie.Symbol))
+                QuoteRow indexRow = (QuoteRow)indicesList.Items[index];
+                if (indexRow == null || string.IsNullOrEmpty(indexRow.Symbol))
                 {
                     return;
                 }
 
                 Stock stock = new Stock();
                 stock.CurrencyConversion = 0;
-                stock.Price = indicie.Quotation;
-                stock.Symbol = indicie.Symbol;
-                stock.Name = indicie.Index;
+                stock.Price = indexRow.Quotation;
+                stock.Symbol = indexRow.Symbol;
+                stock.Name = indexRow.Index;
                 Buy.SetSelectedStock(stock);
 
-                NavigationService.Navigate(new Uri(StringTable.Get(909586504) + indicie.Symbol, UriKind.Relative));
+                NavigationService.Navigate(new Uri(StringTable.Get(909586504) + indexRow.Symbol, UriKind.Relative));
             }
         }
 
@@ -550,24 +550,24 @@ namespace TheStockGame
 
             ListBox list = sender as ListBox;
             IndexEntryModel commodity = list.SelectedItem as IndexEntryModel;
-            IndexEntryModel acommodity = null;
+            IndexEntryModel nextCommodity = null;
             if ((list.SelectedIndex + 1) < list.Items.Count)
             {
-                acommodity = list.Items[list.SelectedIndex + 1] as IndexEntryModel;
+                nextCommodity = list.Items[list.SelectedIndex + 1] as IndexEntryModel;
             }
             if (commodity == null) return;
 
             if (commodity.GetStock() != null)
             {
-                m_CommoditiesCollection_ShowCommoditiesData(list, commodity);
+                OpenCommodity(list, commodity);
             }
-            else if (acommodity != null && acommodity.GetStock() != null)
+            else if (nextCommodity != null && nextCommodity.GetStock() != null)
             {
                 GetCommoditiesSource().RemoveGroup(commodity.Name);
             }
             else if (commodity.GetStock() == null)
             {
-                m_CommoditiesCollection_ShowCommoditiesData(list, commodity.GetSymbol());
+                LoadCommodityGroup(list, commodity.GetSymbol());
             }
         }
 
@@ -575,22 +575,22 @@ namespace TheStockGame
         /// This function is used to get newest data about commodity and assigned the data to commodity collection.
         /// </summary>
         /// <param name="list">Commodity data list</param>
-        /// <param name="sources">Name of the commodity group</param>
-        private void m_CommoditiesCollection_ShowCommoditiesData(ListBox list, string sources)
+        /// <param name="groupName">Name of the commodity group</param>
+        private void LoadCommodityGroup(ListBox list, string groupName)
         {
-            SetPageTitle(sources);
-            Dictionary<string, List<Pair<string, string>>> touples = GetCommoditiesSource().GetGroups();
+            SetPageTitle(groupName);
+            Dictionary<string, List<Pair<string, string>>> groups = GetCommoditiesSource().GetGroups();
 
-            foreach (KeyValuePair<string, List<Pair<string, string>>> touple in touples)
+            foreach (KeyValuePair<string, List<Pair<string, string>>> group in groups)
             {
-                if (touple.Key == sources)
+                if (group.Key == groupName)
                 {
-                    List<TinyStock> Symbols = new List<TinyStock>();
-                    foreach (Pair<string, string> pair in touple.Value)
+                    List<TinyStock> symbols = new List<TinyStock>();
+                    foreach (Pair<string, string> pair in group.Value)
                     {
-                        Symbols.Add(new TinyStock { Symbol = '|' + pair.GetFirst() });
+                        symbols.Add(new TinyStock { Symbol = '|' + pair.GetFirst() });
                     }
-                    StockServiceProxy.GetInstance().LoadPrices(Symbols, new TinyStockListCallback(GetCommoditiesSource().AddGroupedStocks), null);
+                    StockServiceProxy.GetInstance().LoadPrices(symbols, new TinyStockListCallback(GetCommoditiesSource().AddGroupedStocks), null);
                     break;
                 }
             }
@@ -601,16 +601,16 @@ namespace TheStockGame
         /// </summary>
         /// <param name="list">Commodity data list</param>
         /// <param name="commodity">One piece of commodity</param>
-        private void m_CommoditiesCollection_ShowCommoditiesData(ListBox list, IndexEntryModel commodity)
+        private void OpenCommodity(ListBox list, IndexEntryModel commodity)
         {
             TinyStock stock = commodity.GetStock();
             string source = string.Empty;
             for (int i = list.SelectedIndex - 1; i >= 0; i--)
             {
-                IndexEntryModel commodity1 = list.Items[i] as IndexEntryModel;
-                if (commodity1.GetStock() == null)
+                IndexEntryModel groupEntry = list.Items[i] as IndexEntryModel;
+                if (groupEntry.GetStock() == null)
                 {
-                    source = commodity1.GetSymbol();
+                    source = groupEntry.GetSymbol();
                     break;
                 }
             }
@@ -697,44 +697,44 @@ namespace TheStockGame
             isAccount = value;
         }
 
-        public bool GetShowIndices()
-        {
-            return isLB;
-        }
-
-        public void SetShowIndices(bool value)
-        {
-            isLB = value;
-        }
-
-        public bool GetShowHistory()
-        {
-            return isIndices;
-        }
-
-        public void SetShowHistory(bool value)
-        {
-            isIndices = value;
-        }
-
         public bool GetShowLeaderBoard()
         {
-            return isCommodity;
+            return isLeaderBoard;
         }
 
         public void SetShowLeaderBoard(bool value)
         {
-            isCommodity = value;
+            isLeaderBoard = value;
+        }
+
+        public bool GetShowIndices()
+        {
+            return isIndices;
+        }
+
+        public void SetShowIndices(bool value)
+        {
+            isIndices = value;
         }
 
         public bool GetShowCommodities()
         {
-            return isRecomend;
+            return isCommodity;
         }
 
         public void SetShowCommodities(bool value)
         {
-            isRecomend = value;
+            isCommodity = value;
+        }
+
+        public bool GetShowHistory()
+        {
+            return isHistory;
+        }
+
+        public void SetShowHistory(bool value)
+        {
+            isHistory = value;
         }
 
         public bool GetShowCurrency()
@@ -940,19 +940,19 @@ namespace TheStockGame
 
         private void GetIndicesData()
         {
-            if (GetShowHistory())
+            if (GetShowIndices())
             {
                 StockServiceProxy.GetInstance().FetchIndexList(new NameListCallback(this.OnIndexListReceived));
-                SetShowHistory(false);
+                SetShowIndices(false);
             }
         }
 
         private void GetCommoditiesData()
         {
-            if (GetShowLeaderBoard())
+            if (GetShowCommodities())
             {
                 StockServiceProxy.GetInstance().FetchCommodities(new NestedTableCallback(GetCommoditiesSource().Reload));
-                SetShowLeaderBoard(false);
+                SetShowCommodities(false);
             }
         }
 
@@ -972,10 +972,10 @@ namespace TheStockGame
 
         private void GetLeaderboardData()
         {
-            if (GetShowIndices())
+            if (GetShowLeaderBoard())
             {
                 StockServiceProxy.GetInstance().FetchLeaderBoard(new LeaderBoardCallback(GetLeaderBoardSource().SetAndRefresh));
-                SetShowIndices(false);
+                SetShowLeaderBoard(false);
             }
         }
 
@@ -1159,7 +1159,7 @@ namespace TheStockGame
 
         private sealed partial class UriDispatchState
         {
-            public NotificationChannelUriEventArgs ago;
+            public NotificationChannelUriEventArgs args;
         }
     }
 }

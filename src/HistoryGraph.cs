@@ -24,7 +24,7 @@ namespace TheStockGame
         private DateTime lowDate;
         private DateTime highDate;
         private int lowValue;
-        private int hightValue;
+        private int highValue;
         private Canvas HistoryGraphClient;
         private int beginIndex;
 
@@ -63,8 +63,8 @@ namespace TheStockGame
 
         public void Render(List<DailySum> stocks)
         {
-            var wStockDates = stocks != null && stocks.Count > 100 ? 1 : 0;
-            SetStartIndex(wStockDates);
+            var startIndex = stocks != null && stocks.Count > 100 ? 1 : 0;
+            SetStartIndex(startIndex);
             HistoryGraphClient.Children.Clear();
             if (stocks != null && stocks.Count > 0)
             {
@@ -88,7 +88,7 @@ namespace TheStockGame
 
         private double GetY(double value)
         {
-            double p = (value - lowValue) / (hightValue - lowValue);
+            double p = (value - lowValue) / (highValue - lowValue);
 
             return height - ((height - labelHeight) * p + labelHeight);
         }
@@ -98,7 +98,7 @@ namespace TheStockGame
             // first calculate the data min/max
             lowValue = stock.Count==1 ? 100000 : Int32.MaxValue;
 
-            hightValue = stock.Count == 1 ? 100000 : Int32.MinValue;
+            highValue = stock.Count == 1 ? 100000 : Int32.MinValue;
             highDate = stock[stock.Count - 1].GetDate();
             lowDate = stock[GetStartIndex()].GetDate();
 
@@ -109,9 +109,9 @@ namespace TheStockGame
                 {
                     lowValue = (int)s.GetSum();
                 }
-                if (s.GetSum() > hightValue)
+                if (s.GetSum() > highValue)
                 {
-                    hightValue = (int)s.GetSum();
+                    highValue = (int)s.GetSum();
                 }
 
 
@@ -126,14 +126,14 @@ namespace TheStockGame
             lowValue -= verticalPadding;
             lowValue = lowValue / unit * unit;
 
-            hightValue += unit / 2;
-            hightValue = hightValue / unit * unit + unit;
+            highValue += unit / 2;
+            highValue = highValue / unit * unit + unit;
         }
 
         private void CoordinateSystem()
         {
             // calculate vertical step size horizontal lines
-            int numHorzSteps = (hightValue - lowValue) / 5;
+            int numHorzSteps = (highValue - lowValue) / 5;
             // then round spacing to the nearest multiple of 250 (at least 250), 1000 or 5000
             if (numHorzSteps <= 1000)
             {
@@ -150,29 +150,29 @@ namespace TheStockGame
             // start y coordinate after tip. Find first multiple of step greater than tip value.
             int y = (100000 - (int)Math.Ceiling((100000 - lowValue) / (double)numHorzSteps) * numHorzSteps);
             // do the same for end of graph, as we don't want parts of visible lines off screen
-            int n = 100000 - (int)Math.Ceiling((100000 - hightValue) / (double)numHorzSteps) * numHorzSteps;
+            int n = 100000 - (int)Math.Ceiling((100000 - highValue) / (double)numHorzSteps) * numHorzSteps;
 
             // now draw lines, from y to n
             int value = y;
             while (value <= n)
             {
-                if (value >= lowValue && value <= hightValue)
+                if (value >= lowValue && value <= highValue)
                 {
                     Path p = new Path();
                     p.Stroke = lineBrush;
                     p.StrokeThickness = 2;
 
-                    Point pp1 = new Point(GetX(lowDate), GetY(value));
-                    Point pp2 = new Point(GetX(highDate), GetY(value));
+                    Point lineStart = new Point(GetX(lowDate), GetY(value));
+                    Point lineEnd = new Point(GetX(highDate), GetY(value));
 
                     LineGeometry geom = new LineGeometry();
-                    geom.StartPoint = pp1;
-                    geom.EndPoint = pp2;
+                    geom.StartPoint = lineStart;
+                    geom.EndPoint = lineEnd;
 
                     p.Data = geom;
                     HistoryGraphClient.Children.Add(p);
 
-                    int diff = hightValue - lowValue;
+                    int diff = highValue - lowValue;
 
                     if ((value - lowValue) >= (diff * 0.08))
                     {

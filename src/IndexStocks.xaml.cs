@@ -322,32 +322,32 @@ namespace TheStockGame
             ViewPivot.Title = pivotTitle;
 
             ItemCollection items = ViewPivot.Items;
-            PivotItem bbItem1 = items[0] as PivotItem;
-            bbItem1.Header = LocalizedStrings.OverviewTitle();
-            PivotItem bbItem2 = null;
-            PivotItem bbItem3 = null;
+            PivotItem overviewItem = items[0] as PivotItem;
+            overviewItem.Header = LocalizedStrings.OverviewTitle();
+            PivotItem detailsItem = null;
+            PivotItem componentsItem = null;
             if (items.Count > 1)
             {
-                bbItem2 = items[1] as PivotItem;
-                bbItem2.Header = LocalizedStrings.DetailsTitle();
+                detailsItem = items[1] as PivotItem;
+                detailsItem.Header = LocalizedStrings.DetailsTitle();
             }
             if (items.Count > 2)
             {
-                bbItem3 = items[2] as PivotItem; bbItem3.Header = LocalizedStrings.ComponentsTitle();
+                componentsItem = items[2] as PivotItem; componentsItem.Header = LocalizedStrings.ComponentsTitle();
             }
 
             if (GetStockSymbol()[0] != '^' || GetWatchedSymbols().Count == 0)
             {
-                if (bbItem3 != null)
+                if (componentsItem != null)
                 {
-                    items.Remove(bbItem3);
+                    items.Remove(componentsItem);
                 }
             }
 
             //No details for currencies
-            if (NumberParser.IsCurrency(GetStockSymbol()) && bbItem2 != null)
+            if (NumberParser.IsCurrency(GetStockSymbol()) && detailsItem != null)
             {
-                items.Remove(bbItem2);
+                items.Remove(detailsItem);
             }
             StocksInfo_SelectionChanged(null, null);
         }
@@ -783,48 +783,48 @@ namespace TheStockGame
             YearHighText.Text = extendedResponse.YearHigh != string.Empty ? extendedResponse.YearHigh : StringTable.Get(909586787);
 
             #region Colors
-            Brush brushed = null; Brush brushup = null; Brush brushse = null;
+            Brush downBrush = null; Brush upBrush = null; Brush sameBrush = null;
             if (AppUtilities.GetColorTheme() == ColorTheme.Dark)
             {
-                brushup = Palette.brightGainBrush;
-                brushed = Palette.lossRedBrush;
-                brushse = Palette.deepBlueBrush;
+                upBrush = Palette.brightGainBrush;
+                downBrush = Palette.lossRedBrush;
+                sameBrush = Palette.deepBlueBrush;
             }
             else
             {
-                brushup = Palette.gainGreenBrush;
-                brushed = Palette.lossBrush;
-                brushse = Palette.purpleBrush;
+                upBrush = Palette.gainGreenBrush;
+                downBrush = Palette.lossBrush;
+                sameBrush = Palette.purpleBrush;
             }
-            Brush br;
+            Brush changeBrush;
             if (Math.Abs(localRequest.Change) < 1e-09)
             {
-                br = brushse;
+                changeBrush = sameBrush;
             }
             else if (localRequest.Change > 0)
             {
-                br = brushup;
+                changeBrush = upBrush;
             }
             else
             {
-                br = brushed;
+                changeBrush = downBrush;
             }
 
-            PriceLabel.Foreground = br; ChangeLabel.Foreground = br; OpenLabel.Foreground = br; PreviousCloseLabel.Foreground = br;
-            DayLowLabel.Foreground = br; DayHighLabel.Foreground = br; AverageVolumeLabel.Foreground = br; YearLowLabel.Foreground = br;
-            YearHighLabel.Foreground = br; MarketLabel.Foreground = br; MarketText.Foreground = br;
-            IndexNameText.Foreground = br;
-            PriceText.Foreground = br;
-            ConvertedPriceText.Foreground = br;
-            ChangeText.Foreground = br;
-            PercentChangeText.Foreground = br;
-            OpenText.Foreground = br;
-            PreviousCloseText.Foreground = br;
-            AverageVolumeText.Foreground = br;
-            DayLowText.Foreground = br;
-            DayHighText.Foreground = br;
-            YearLowText.Foreground = br;
-            YearHighText.Foreground = br;
+            PriceLabel.Foreground = changeBrush; ChangeLabel.Foreground = changeBrush; OpenLabel.Foreground = changeBrush; PreviousCloseLabel.Foreground = changeBrush;
+            DayLowLabel.Foreground = changeBrush; DayHighLabel.Foreground = changeBrush; AverageVolumeLabel.Foreground = changeBrush; YearLowLabel.Foreground = changeBrush;
+            YearHighLabel.Foreground = changeBrush; MarketLabel.Foreground = changeBrush; MarketText.Foreground = changeBrush;
+            IndexNameText.Foreground = changeBrush;
+            PriceText.Foreground = changeBrush;
+            ConvertedPriceText.Foreground = changeBrush;
+            ChangeText.Foreground = changeBrush;
+            PercentChangeText.Foreground = changeBrush;
+            OpenText.Foreground = changeBrush;
+            PreviousCloseText.Foreground = changeBrush;
+            AverageVolumeText.Foreground = changeBrush;
+            DayLowText.Foreground = changeBrush;
+            DayHighText.Foreground = changeBrush;
+            YearLowText.Foreground = changeBrush;
+            YearHighText.Foreground = changeBrush;
             #endregion
         }
         #endregion
@@ -851,37 +851,37 @@ namespace TheStockGame
         #region Portfolio
         private void Stock4IndexTap(object sender, System.Windows.Input.GestureEventArgs args)
         {
-            System.Windows.Point p = args.GetPosition(this); ListBox lst = (sender as ListBox); QuoteRow rw = (lst.SelectedItem as QuoteRow);
-            if (rw == null)
+            System.Windows.Point p = args.GetPosition(this); ListBox list = (sender as ListBox); QuoteRow row = (list.SelectedItem as QuoteRow);
+            if (row == null)
             {
                 return;
             }
             if (p.X < (this.ActualWidth / 4.0))
             {
-                GamePages.SetSelectedStock(new StockItem(rw.Index, rw.Symbol, rw.Quotation, rw.GetExtraNote(), 0, rw.GetRatio(), rw.Quotation, rw.GetRatio(), false));
-                GoToTransactionPage(rw, true);
+                GamePages.SetSelectedStock(new StockItem(row.Index, row.Symbol, row.Quotation, row.GetExtraNote(), 0, row.GetRatio(), row.Quotation, row.GetRatio(), false));
+                GoToTransactionPage(row, true);
             }
             else if (p.X < (this.ActualWidth / 2.0))
             {
-                if (rw.IconSellVisible == Visibility.Visible)
+                if (row.IconSellVisible == Visibility.Visible)
                 {
-                    GamePages.SetSelectedStock(AppUtilities.FindStockInAccount(rw.Symbol));
-                    GoToTransactionPage(rw, false);
+                    GamePages.SetSelectedStock(AppUtilities.FindStockInAccount(row.Symbol));
+                    GoToTransactionPage(row, false);
                 }
             }
             else if (p.X < (((3.0 * this.ActualWidth) / 4.0)))
             {
-                GoToBuyPage(rw);
+                GoToBuyPage(row);
             }
             else
             {
-                GoToProPage(rw);
+                GoToProPage(row);
             }
         }
 
-        private void GoToTransactionPage(QuoteRow rw, bool isBuy)
+        private void GoToTransactionPage(QuoteRow row, bool isBuy)
         {
-            if (rw == null || string.IsNullOrEmpty(rw.Index))
+            if (row == null || string.IsNullOrEmpty(row.Index))
             {
                 return;
             }

@@ -310,12 +310,12 @@ public sealed class StockItem : NotifyingModel
             if (System.Math.Abs(totalBought - GetTotalCost()) > 0.01 && GetTotalCost() > 1e-9)
             {
                 double currentTotalBoughtChanged = (100 * ((totalBought - GetTotalCost()) / GetTotalCost()));
-                string cuttentTotalBoughtStr = Math.Abs(currentTotalBoughtChanged).ToString("#,##0.00", Palette.currentCulture).Trim();
+                string currentTotalBoughtStr = Math.Abs(currentTotalBoughtChanged).ToString("#,##0.00", Palette.currentCulture).Trim();
                 if (currentTotalBoughtChanged < 0)
                 {
-                    cuttentTotalBoughtStr = Properties.Resources.MinusSign + cuttentTotalBoughtStr;
+                    currentTotalBoughtStr = Properties.Resources.MinusSign + currentTotalBoughtStr;
                 }
-                strNumberOfStocks += Properties.Resources.BufferSpacesAroundMinus + cuttentTotalBoughtStr +  Properties.Resources.PercentSign;
+                strNumberOfStocks += Properties.Resources.BufferSpacesAroundMinus + currentTotalBoughtStr +  Properties.Resources.PercentSign;
             }
             
             

@@ -144,31 +144,31 @@ internal sealed class StockQuoteFetcher
             int currentIndex = GetIndex();
             SetIndex(currentIndex + 1);
             string symbol = stockList[currentIndex].Symbol.Replace(Properties.Resources.CurrencyNameStartsWith, string.Empty).Trim();
-            string PriceRow = string.Format(Properties.Resources.SearchingForPriceColumn, Regex.Escape(symbol));
+            string priceRow = string.Format(Properties.Resources.SearchingForPriceColumn, Regex.Escape(symbol));
 
-            Regex regExPrice = new Regex(PriceRow + Properties.Resources.PatternForSearchingPrice, RegexOptions.IgnoreCase);
+            Regex regExPrice = new Regex(priceRow + Properties.Resources.PatternForSearchingPrice, RegexOptions.IgnoreCase);
             MatchCollection matchCollection = regExPrice.Matches(result);
 
-            string temp = String.Empty;
-            string temp2 = String.Empty;
+            string priceText = String.Empty;
+            string changeText = String.Empty;
             if (matchCollection.Count > 0)
             {
-                temp = matchCollection[0].Groups[1].ToString();
-                stock.Price = NumberParser.ParsePrice(temp, Palette.fixedNumberFormat);
+                priceText = matchCollection[0].Groups[1].ToString();
+                stock.Price = NumberParser.ParsePrice(priceText, Palette.fixedNumberFormat);
             }
 
-            Regex regExPriceAbove = new Regex(PriceRow + Regex.Escape(temp) + Properties.Resources.PatternForSearchingRaiseOrFall, RegexOptions.IgnoreCase);
+            Regex regExPriceAbove = new Regex(priceRow + Regex.Escape(priceText) + Properties.Resources.PatternForSearchingRaiseOrFall, RegexOptions.IgnoreCase);
             matchCollection = regExPriceAbove.Matches(result);
 
             if (matchCollection.Count > 0)
             {
-                temp2 = matchCollection[0].Groups[1].ToString();
-                stock.Change = NumberParser.ParsePrice(temp2, Palette.fixedNumberFormat);
+                changeText = matchCollection[0].Groups[1].ToString();
+                stock.Change = NumberParser.ParsePrice(changeText, Palette.fixedNumberFormat);
             }
 
-            string pattern3 = PriceRow + Regex.Escape(temp) + Properties.Resources.PatternBetweenChangeAndPercentage + Regex.Escape(temp2) + Properties.Resources.PatternForSearchingPercentage;
+            string percentagePattern = priceRow + Regex.Escape(priceText) + Properties.Resources.PatternBetweenChangeAndPercentage + Regex.Escape(changeText) + Properties.Resources.PatternForSearchingPercentage;
 
-            Regex regExPercentage = new Regex(pattern3, RegexOptions.IgnoreCase);
+            Regex regExPercentage = new Regex(percentagePattern, RegexOptions.IgnoreCase);
             matchCollection = regExPercentage.Matches(result);
 
             if (matchCollection.Count > 0)

@@ -548,13 +548,13 @@ public sealed class StockQuoteLoader
     /// <param name="element">The element with all stocks on it.</param>
     /// <param name="stock">The stock to extract.</param>
     /// <param name="culture">The culture to use.</param>
-    /// <param name="otherStuff">The instance of objects to extract.</param>
+    /// <param name="extendedData">The instance of objects to extract.</param>
     /// <returns>the tiny stock.</returns>
-    private TinyStock Extract(XElement element, TinyStock stock, System.Globalization.NumberFormatInfo culture, object otherStuff)
+    private TinyStock Extract(XElement element, TinyStock stock, System.Globalization.NumberFormatInfo culture, object extendedData)
     {
         if (stock.Price < 0.000000001)
         {
-            if (!ExtractValue(element, stock, culture, otherStuff))
+            if (!ExtractValue(element, stock, culture, extendedData))
             {
                 return null;
             }
@@ -584,12 +584,12 @@ public sealed class StockQuoteLoader
             SetConversionCache(new System.Collections.Generic.Dictionary<string, Pair<DateTime, double>>());
         }
 
-        Pair<DateTime, double> gs;
-        if (GetConversionCache().TryGetValue(actualSymbol, out gs))
+        Pair<DateTime, double> cachedRate;
+        if (GetConversionCache().TryGetValue(actualSymbol, out cachedRate))
         {
-            if ((DateTime.Now - gs.GetFirst()).TotalMilliseconds < CurrencyCacheMilliSeconds)
+            if ((DateTime.Now - cachedRate.GetFirst()).TotalMilliseconds < CurrencyCacheMilliSeconds)
             {
-                stock.CurrencyConversion = gs.GetSecond();
+                stock.CurrencyConversion = cachedRate.GetSecond();
                 return stock;
             }
         }
@@ -600,10 +600,10 @@ public sealed class StockQuoteLoader
             XElement elementMatch = element.Elements(StringTable.Get(909585782)).First(match => (match.Attribute(Constants.DetailQuoteAttributeError) == null) && match.Element(Constants.DetailQuoteSymbol).Value == symbolCurrencyQuote);
             string conversion = elementMatch.Element(StringTable.Get(909586089)).Value;
 
-            gs = new Pair<DateTime, double>();
-            gs.SetFirst(DateTime.Now);
-            gs.SetSecond(1 / Convert.ToDouble(conversion, culture));
-            AppSettings.SetSymbolValue(actualSymbol, gs.GetSecond());
+            cachedRate = new Pair<DateTime, double>();
+            cachedRate.SetFirst(DateTime.Now);
+            cachedRate.SetSecond(1 / Convert.ToDouble(conversion, culture));
+            AppSettings.SetSymbolValue(actualSymbol, cachedRate.GetSecond());
         }
         catch (FormatException)
         {
@@ -616,9 +616,9 @@ public sealed class StockQuoteLoader
                 return null;
             }
 
-            gs = new Pair<DateTime, double>();
-            gs.SetFirst(DateTime.Now);
-            gs.SetSecond(stock.CurrencyConversion);
+            cachedRate = new Pair<DateTime, double>();
+            cachedRate.SetFirst(DateTime.Now);
+            cachedRate.SetSecond(stock.CurrencyConversion);
         }
         catch (InvalidOperationException)
         {
@@ -631,9 +631,9 @@ public sealed class StockQuoteLoader
                 return null;
             }
             
-            gs = new Pair<DateTime, double>();
-            gs.SetFirst(DateTime.Now);
-            gs.SetSecond(stock.CurrencyConversion);
+            cachedRate = new Pair<DateTime, double>();
+            cachedRate.SetFirst(DateTime.Now);
+            cachedRate.SetSecond(stock.CurrencyConversion);
         }
         catch (Exception exception)
         {
@@ -642,20 +642,20 @@ public sealed class StockQuoteLoader
             return null;
         }
 
-        if (gs.GetSecond() > PriceLimit)
+        if (cachedRate.GetSecond() > PriceLimit)
         {
             throw new InvalidPageException(StringTable.Get(909585691));
         }
 
-        stock.CurrencyConversion = gs.GetSecond();
+        stock.CurrencyConversion = cachedRate.GetSecond();
 
         if (GetConversionCache().ContainsKey(actualSymbol))
         {
-            GetConversionCache()[actualSymbol] = gs;
+            GetConversionCache()[actualSymbol] = cachedRate;
         }
         else
         {
-            GetConversionCache().Add(actualSymbol, gs);
+            GetConversionCache().Add(actualSymbol, cachedRate);
         }
 
         return stock;
@@ -767,8 +767,8 @@ public sealed class StockQuoteLoader
         string symbol = s.Symbol.Replace(StringTable.Get(909583992), string.Empty);
         if (symbol != StringTable.Get(909586011) && s.Price > 0.000000001)
         {
-            Pair<DateTime, double> gs = new Pair<DateTime, double>(DateTime.Now, 1 / s.Price);
-            GetConversionCache().Add(symbol, gs);
+            Pair<DateTime, double> cachedRate = new Pair<DateTime, double>(DateTime.Now, 1 / s.Price);
+            GetConversionCache().Add(symbol, cachedRate);
         }
     }
 

@@ -666,14 +666,14 @@ public sealed class StockServiceProxy : IDisposable {
         GetCashHandler()(cash);
     }
 
-    public void BuyLong(string msid, string userName, TheStockGameServiceReference.Stock stock, OptionalGoalCallback callback) {
-        BuyLongWithAmount(msid, userName, stock, (long)stock.Number, callback);
+    public void BuyLong(string userName, string passwordMD5Core, TheStockGameServiceReference.Stock stock, OptionalGoalCallback callback) {
+        BuyLongWithAmount(userName, passwordMD5Core, stock, (long)stock.Number, callback);
     }
 
-    public void BuyLongWithAmount(string msid, string userName, TheStockGameServiceReference.Stock stock, long number, OptionalGoalCallback callback) {
+    public void BuyLongWithAmount(string userName, string passwordMD5Core, TheStockGameServiceReference.Stock stock, long number, OptionalGoalCallback callback) {
         AppUtilities.ShowBusyIndicator();
         SetBuyHandler(callback);
-        theStockGameService.BuyLongAsync(msid, userName, stock, AppSettings.GetSelectedTab(), number);
+        theStockGameService.BuyLongAsync(userName, passwordMD5Core, stock, AppSettings.GetSelectedTab(), number);
     }
 
     private void BuyLongCompleted(object sender, TheStockGameServiceReference.BuyLongCompletedEventArgs e) {
@@ -687,10 +687,10 @@ public sealed class StockServiceProxy : IDisposable {
         GetBuyHandler()(cash);
     }
 
-    public void BuyCommodity(string msid, string userName, TheStockGameServiceReference.Stock commodity, double number, OptionalGoalCallback callback) {
+    public void BuyCommodity(string userName, string passwordMD5Core, TheStockGameServiceReference.Stock commodity, double number, OptionalGoalCallback callback) {
         AppUtilities.ShowBusyIndicator();
         SetBuyHandler(callback);
-        theStockGameService.BuyCommodityAsync(msid, userName, commodity, AppSettings.GetSelectedTab(), number);
+        theStockGameService.BuyCommodityAsync(userName, passwordMD5Core, commodity, AppSettings.GetSelectedTab(), number);
     }
 
     private void BuyCommodityCompleted(object sender, TheStockGameServiceReference.BuyCommodityCompletedEventArgs e) {
@@ -704,10 +704,10 @@ public sealed class StockServiceProxy : IDisposable {
         GetBuyHandler()(cash);
     }
 
-    public void Sell(string msid, string userName, TheStockGameServiceReference.Stock stock, OptionalValueCallback callback) {
+    public void Sell(string userName, string passwordMD5Core, TheStockGameServiceReference.Stock stock, OptionalValueCallback callback) {
         AppUtilities.ShowBusyIndicator();
         SetSellHandler(callback);
-        theStockGameService.SellAsync(msid, userName, stock, AppSettings.GetSelectedTab());
+        theStockGameService.SellAsync(userName, passwordMD5Core, stock, AppSettings.GetSelectedTab());
     }
 
     private void SellCompleted(object sender, TheStockGameServiceReference.SellCompletedEventArgs e) {
@@ -721,10 +721,10 @@ public sealed class StockServiceProxy : IDisposable {
         GetSellHandler()(cash);
     }
 
-    public void SellCommodity(string msid, string userName, TheStockGameServiceReference.Stock commodity, double number, OptionalValueCallback callback) {
+    public void SellCommodity(string userName, string passwordMD5Core, TheStockGameServiceReference.Stock commodity, double number, OptionalValueCallback callback) {
         AppUtilities.ShowBusyIndicator();
         SetSellHandler(callback);
-        theStockGameService.SellCommodityAsync(msid, userName, commodity, AppSettings.GetSelectedTab(), number);
+        theStockGameService.SellCommodityAsync(userName, passwordMD5Core, commodity, AppSettings.GetSelectedTab(), number);
     }
 
     private void SellCommodityCompleted(object sender, TheStockGameServiceReference.SellCommodityCompletedEventArgs e) {

@@ -1,1 +1,1 @@
-public delegate void SymbolCallback(string p0);
+public delegate void SymbolCallback(string result);

@@ -93,8 +93,8 @@ namespace TheStockGame
             }            
 
             var val = GamePages.GetSelectedStock() != null ? GamePages.GetSelectedStock().Symbol : Buy.GetSelectedStock().Symbol;
-		    SymbolKind objMarket = NumberParser.GetSymbolKind(val);
-            if (objMarket == SymbolKind.Currency)
+		    SymbolKind symbolKind = NumberParser.GetSymbolKind(val);
+            if (symbolKind == SymbolKind.Currency)
             {
                 upArrowImage.Visibility = Visibility.Collapsed;
                 downArrowImage.Visibility = Visibility.Collapsed;
@@ -114,11 +114,11 @@ namespace TheStockGame
                 GetSelectedStock().Name = nameText.Text;
             }
             
-            List<TheStockGameServiceReference.TinyStock> listoed = new List<TheStockGameServiceReference.TinyStock>();
-            listoed.Add(GetSelectedStock());
+            List<TheStockGameServiceReference.TinyStock> stocks = new List<TheStockGameServiceReference.TinyStock>();
+            stocks.Add(GetSelectedStock());
 
-            SymbolKind objMarket = NumberParser.GetSymbolKind(GetSelectedStock().Symbol);
-            if (objMarket == SymbolKind.Currency)
+            SymbolKind symbolKind = NumberParser.GetSymbolKind(GetSelectedStock().Symbol);
+            if (symbolKind == SymbolKind.Currency)
             {
                 upArrowImage.Visibility = Visibility.Collapsed;
                 downArrowImage.Visibility = Visibility.Collapsed;
@@ -131,12 +131,12 @@ namespace TheStockGame
 
             if (navigationMode == NavigationMode.Back)
             {
-                this.ApplyPriceUpdates(listoed);
+                this.ApplyPriceUpdates(stocks);
                 return;
             }
 
             TinyStockListCallback pDownloadFinished = new TinyStockListCallback(this.ApplyPriceUpdates);
-            StockServiceProxy.GetInstance().LoadPrices(listoed, pDownloadFinished, null);
+            StockServiceProxy.GetInstance().LoadPrices(stocks, pDownloadFinished, null);
         }
 		
 		public void ApplyPriceUpdates(List<TheStockGameServiceReference.TinyStock> listStocks)
@@ -390,8 +390,8 @@ namespace TheStockGame
         {
             Point position = e.GetPosition(this);
 
-            ListBox lbInfoWatch = sender as ListBox;
-            WatchedStockModel watcherType = lbInfoWatch.SelectedItem as WatchedStockModel;
+            ListBox watchList = sender as ListBox;
+            WatchedStockModel watcherType = watchList.SelectedItem as WatchedStockModel;
 
             if (watcherType == null || watcherType.Index < 0 )
             {

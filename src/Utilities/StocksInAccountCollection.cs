@@ -308,7 +308,7 @@ namespace TheStockGame.Utilities
         /// <returns></returns>
         public List<string> BuildQuoteRequests()
         {
-            List<string> outputToretun = new List<string>();
+            List<string> outputs = new List<string>();
 
             for (int i = 0; i < this.Items.Count; i += 200)
             {
@@ -334,9 +334,9 @@ namespace TheStockGame.Utilities
                     writeLine = writeLine + item.Bought4Price + "<br />";
                     output += writeLine + "<br />";
                 }
-                outputToretun.Add(output);
+                outputs.Add(output);
             }
-            return outputToretun;
+            return outputs;
         }
     }
 }
