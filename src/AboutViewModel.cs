@@ -25,7 +25,7 @@ public sealed class AboutViewModel
     {
         get
         {
-            ColorTheme theme = AppUtilities.CurrentTheme();
+            ColorTheme theme = AppUtilities.GetColorTheme();
 
             Brush background = theme == ColorTheme.Light ? new SolidColorBrush(Color.FromArgb(255, 0, 0, 0)) : ((Control)TheStockGame.About.GetInstance().InfoList).Foreground;
             return background;

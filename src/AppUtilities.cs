@@ -31,8 +31,8 @@ public static class AppUtilities
                 EmailComposeTask task = new EmailComposeTask();
                 task.To = StringTable.Get(909574254);
                 task.Subject = StringTable.Get(909574177);
-                string body = LocalizedStrings.GetVersionText() + StringTable.Get(909584289) + AppSettings.GetCurrentUser().Name + StringTable.Get(909587376);
-                body += LocalizedStrings.GetExceptionSubtitle() + LocalizedStrings.GetSpace() + GetAppVersion() + StringTable.Get(909587376);
+                string body = LocalizedStrings.Player() + StringTable.Get(909584289) + AppSettings.GetCurrentUser().Name + StringTable.Get(909587376);
+                body += LocalizedStrings.GetExceptionSubtitle() + LocalizedStrings.Space() + GetAppVersion() + StringTable.Get(909587376);
                 body += exception.ToString() + StringTable.Get(909587376);
                 task.Body = body;
                 task.Show();
@@ -222,14 +222,14 @@ public static class AppUtilities
             }
         }
 
-        string title = AppSettings.GetNotificationsEnabled() ? FormatPriceText(firstRow) : LocalizedStrings.GetAppTitle();
+        string title = AppSettings.GetNotificationsEnabled() ? FormatPriceText(firstRow) : LocalizedStrings.AppName();
 
         StandardTileData pageData = new StandardTileData()
         {
             Title = title,
             Count = AppSettings.GetPendingWatchers().Count,
             BackTitle = AppSettings.GetNotificationsEnabled() ? title : string.Empty,
-            BackContent = AppSettings.GetNotificationsEnabled() ? LocalizedStrings.GetAppTitle() + StringTable.Get(909587376) + LocalizedStrings.GetVersionText() + StringTable.Get(909575000) + AppSettings.GetCurrentUser().Name : string.Empty
+            BackContent = AppSettings.GetNotificationsEnabled() ? LocalizedStrings.AppName() + StringTable.Get(909587376) + LocalizedStrings.Player() + StringTable.Get(909575000) + AppSettings.GetCurrentUser().Name : string.Empty
         };
 
         tile.Update(pageData);
@@ -317,10 +317,10 @@ public static class AppUtilities
                     moneyString = moneyString + symbol;
                     break;
                 case 2:
-                    moneyString = symbol + LocalizedStrings.GetSpace() + moneyString;
+                    moneyString = symbol + LocalizedStrings.Space() + moneyString;
                     break;
                 case 3:
-                    moneyString = moneyString + LocalizedStrings.GetSpace() + symbol;
+                    moneyString = moneyString + LocalizedStrings.Space() + symbol;
                     break;
                 default:
                     throw new InvalidPageException(StringTable.Get(909575036));
@@ -347,21 +347,17 @@ public static class AppUtilities
         ////White
         if (lightTheme.Color == Palette.whiteColor)
         {
-            return ColorTheme.LightTheme;
+            return ColorTheme.Light;
         }
         
         ////Black
         if (lightTheme.Color == Palette.blackColor)
         {
-            return ColorTheme.DarkTheme;
+            return ColorTheme.Dark;
         }
 
-        return ColorTheme.DarkTheme;
+        return ColorTheme.Dark;
     }
-
-    public static ColorTheme GetTheme() { return GetColorTheme(); }
-
-    public static ColorTheme CurrentTheme() { return GetColorTheme(); }
 
     /// <summary>
     /// Gets the probably english version of a translated string.
@@ -509,7 +505,7 @@ public static class AppUtilities
         string strippedSymbol = watcherData.Symbol.Replace(StringTable.Get(909586900), string.Empty);
         if (symbolKind == SymbolKind.System)
         {
-            strippedSymbol = LocalizedStrings.GetMarketText() + StringTable.Get(909582986) + ChooseLocalizedText(watcherData.Market).ToLower();
+            strippedSymbol = LocalizedStrings.Market() + StringTable.Get(909582986) + ChooseLocalizedText(watcherData.Market).ToLower();
         }
 
         string assetString = string.Empty;

@@ -173,7 +173,7 @@ namespace TheStockGame
                 AppSettings.GetCurrentUser().Name;
 
             this.subtitleText.Text = this.IsBuying() ?
-                LocalizedStrings.BuyTitle() :
+                LocalizedStrings.BuyWord() :
                 LocalizedStrings.SellWord();
 
             this.confirmButton.Content = this.IsBuying() ?
@@ -256,7 +256,7 @@ namespace TheStockGame
 
             ApplicationBarMenuItem appBarMenuItem =
                 new ApplicationBarMenuItem(
-                LocalizedStrings.Menu()
+                LocalizedStrings.Settings()
             );
 
             this.ApplicationBar.MenuItems.Add(appBarMenuItem);

@@ -1,11 +1,8 @@
 /// <summary>
-/// The phone's color theme; the other names are the same values.
+/// The phone's color theme.
 /// </summary>
 public enum ColorTheme
 {
     Light,
-    Dark,
-    LightTheme = Light,
-    DarkTheme = Dark,
-    CedarBlue = Light
+    Dark
 }

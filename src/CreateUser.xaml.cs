@@ -21,10 +21,10 @@ namespace TheStockGame
         private void SetupText()
         {
             TitleText.Text = LocalizedStrings.CreateUserTitle();
-            UsernameLabel.Text = LocalizedStrings.CreateUserUsername() + LocalizedStrings.Contstraint();
-            PasswordLabel.Text= LocalizedStrings.CreateUserPassword()+ LocalizedStrings.Contstraint();
-            ConfirmPasswordLabel.Text= LocalizedStrings.CreateUserPasswordRepeat() + LocalizedStrings.Contstraint();
-            EmailLabel.Text= LocalizedStrings.CreateUserEmailLabel() + LocalizedStrings.Contstraint();
+            UsernameLabel.Text = LocalizedStrings.CreateUserUsername() + LocalizedStrings.Colon();
+            PasswordLabel.Text= LocalizedStrings.CreateUserPassword()+ LocalizedStrings.Colon();
+            ConfirmPasswordLabel.Text= LocalizedStrings.CreateUserPasswordRepeat() + LocalizedStrings.Colon();
+            EmailLabel.Text= LocalizedStrings.CreateUserEmailLabel() + LocalizedStrings.Colon();
             HintText.Text= LocalizedStrings.CreateUserInformation();
             HeaderText.Text=LocalizedStrings.RecoverPasswordEmailMessage();
             ((Button)SubmitButton).Content = LocalizedStrings.CreateUserTitle();

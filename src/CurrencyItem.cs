@@ -36,7 +36,7 @@ public sealed class CurrencyItem : NotifyingModel
         this.index = i;
 
         // colors 
-        ColorTheme theme = AppUtilities.CurrentTheme();
+        ColorTheme theme = AppUtilities.GetColorTheme();
 
         this.countryColor = theme == ColorTheme.Dark ? Palette.lossRedBrush : Palette.lossBrush;
         this.indexColor = theme == ColorTheme.Dark ? Palette.brightGainBrush : Palette.gainGreenBrush;
@@ -110,7 +110,7 @@ public sealed class CurrencyItem : NotifyingModel
     {
         get
         {
-            return LocalizedStrings.GetDictionary().GetString(this.GetSelectedRate().Key, CurrencyItem.DateCultureInfo);
+            return LocalizedStrings.GetResourceManager().GetString(this.GetSelectedRate().Key, CurrencyItem.DateCultureInfo);
         }
     }
 
@@ -305,7 +305,7 @@ public sealed class CurrencyItem : NotifyingModel
 
     public void UpdateWatchIcon()
     {
-        ColorTheme theme = AppUtilities.CurrentTheme();
+        ColorTheme theme = AppUtilities.GetColorTheme();
         bool watched = false;
 
         foreach (WatcherData data in AppSettings.GetWatchers())

@@ -83,7 +83,7 @@ public sealed partial class IndexEntryModel : NotifyingModel
         this.symbol = symbol;
 
 
-        var theme = AppUtilities.GetTheme();
+        var theme = AppUtilities.GetColorTheme();
         var upROI = theme == ColorTheme.Light ? Palette.brightGainBrush : Palette.gainGreenBrush;
         var downROI = theme == ColorTheme.Light ? Palette.lossRedBrush : Palette.lossBrush;
         var unchangedROI = theme == ColorTheme.Light ? Palette.deepBlueBrush : Palette.purpleBrush;
@@ -218,7 +218,7 @@ public sealed partial class WatchedStockModel
 
 
 
-    static string TimeLoaded;
+    static string highlightedWatcherName;
 
 
 
@@ -252,14 +252,14 @@ public sealed partial class WatchedStockModel
     {
         index = i;
 
-        var theme = AppUtilities.GetTheme();
+        var theme = AppUtilities.GetColorTheme();
         nameColor = theme == ColorTheme.Light ? Palette.crimsonBrush : Palette.negativeRedBrush;
         stockColor = theme == ColorTheme.Light ? Palette.tealAccentBrush : Palette.blueAccentBrush;
         priceColor = theme == ColorTheme.Light ? Palette.tealAccentBrush : Palette.blueAccentBrush;
         lowColor = theme == ColorTheme.Light ? Palette.lossRedBrush : Palette.lossBrush;
         highColor = theme == ColorTheme.Light ? Palette.brightGainBrush : Palette.gainGreenBrush;
 
-        if (AppUtilities.GetTheme() != ColorTheme.Dark)
+        if (AppUtilities.GetColorTheme() != ColorTheme.Dark)
             deleteIconLightVisible = Visibility.Collapsed;
         else
             deleteIconDarkVisible = Visibility.Collapsed;
@@ -328,10 +328,10 @@ public sealed partial class WatchedStockModel
         {
             if (!DesignerProperties.IsInDesignTool)
             {
-                if (AppSettings.GetWatchers()[Index].Name != GetAnimationTarget())
+                if (AppSettings.GetWatchers()[Index].Name != GetHighlightedWatcherName())
                     return stockColor;
                 else
-                    return GetGoColor();
+                    return GetHighlightColor();
             }
             else
                 return stockColor;
@@ -476,9 +476,9 @@ public sealed partial class StockActionRow : NotifyingModel
 
 
 
-    Brush backgroundTextColor;
+    Brush alertTextColor;
 
-    Brush stepBackTextColor;
+    Brush hintTextColor;
 
     Brush infoColor;
 
@@ -528,13 +528,13 @@ public sealed partial class StockActionRow : NotifyingModel
 
 
 
-        var theme = AppUtilities.GetTheme();
-        backgroundTextColor = theme == ColorTheme.Light ? Palette.lossRedBrush : Palette.lossBrush;
+        var theme = AppUtilities.GetColorTheme();
+        alertTextColor = theme == ColorTheme.Light ? Palette.lossRedBrush : Palette.lossBrush;
         infoColor = theme == ColorTheme.Light ? Palette.tealAccentBrush : Palette.blueAccentBrush;
-        stepBackTextColor = theme == ColorTheme.Light ? Palette.deepBlueBrush : Palette.purpleBrush;
+        hintTextColor = theme == ColorTheme.Light ? Palette.deepBlueBrush : Palette.purpleBrush;
 
         if (AppSettings.GetPendingWatchers().Count > 0 && Index < AppSettings.GetPendingWatchers().Count + 1)
-            infoColor = GetStockColor();
+            infoColor = GetAlertColor();
 
         if (InfoText.StartsWith(StringTable.Get(909583151)) ||
             InfoText.StartsWith(StringTable.Get(909583321)))
@@ -747,7 +747,7 @@ public sealed class QuoteRow : NotifyingModel
 
 
 
-        var theme = AppUtilities.GetTheme();
+        var theme = AppUtilities.GetColorTheme();
         var upROI = theme == ColorTheme.Light ? Palette.brightGainBrush : Palette.gainGreenBrush;
         var downROI = theme == ColorTheme.Light ? Palette.lossRedBrush : Palette.lossBrush;
         var unchangedROI = theme == ColorTheme.Light ? Palette.deepBlueBrush : Palette.purpleBrush;
@@ -1005,7 +1005,7 @@ public sealed class QuoteRow : NotifyingModel
 
     public void RefreshWatchIcon()
     {
-        var theme = AppUtilities.GetTheme();
+        var theme = AppUtilities.GetColorTheme();
 
         bool found = false;
         foreach (WatcherData w in AppSettings.GetWatchers())
@@ -1090,7 +1090,7 @@ public sealed class DailySum
 
         bool sumBiggerThan100000 = GetSum() >= 100000;
 
-        var theme = AppUtilities.GetTheme();
+        var theme = AppUtilities.GetColorTheme();
         ColorSum = sumBiggerThan100000 ? (theme == ColorTheme.Light ? Palette.brightGainBrush : Palette.gainGreenBrush) : (theme == ColorTheme.Light ? Palette.lossRedBrush : Palette.lossBrush);
         ColorDate = (theme == ColorTheme.Light) ? Palette.tealAccentBrush : Palette.blueAccentBrush;
     }

@@ -318,7 +318,7 @@ namespace TheStockGame
                 SupportedOrientations = SupportedPageOrientation.Portrait;
             }
 
-            string pivotTitle = LocalizedStrings.StocksTitle() + LocalizedStrings.Dash() + LocalizedStrings.Space() + LocalizedStrings.IndicesTitle() + LocalizedStrings.Colon() + LocalizedStrings.Space() + AppSettings.GetCurrentUser().Name;
+            string pivotTitle = LocalizedStrings.AppName() + LocalizedStrings.Dash() + LocalizedStrings.Space() + LocalizedStrings.Player() + LocalizedStrings.Colon() + LocalizedStrings.Space() + AppSettings.GetCurrentUser().Name;
             ViewPivot.Title = pivotTitle;
 
             ItemCollection items = ViewPivot.Items;

@@ -55,7 +55,6 @@ internal sealed partial class LocalizedStrings
     internal static string CurrenciesHeader() { return GetResourceManager().GetString("CurrenciesHeader", resourceCulture); }
     internal static string CurrencySuffix() { return GetResourceManager().GetString("CurrencySuffix", resourceCulture); }
     internal static string Dash() { return GetResourceManager().GetString("Dash", resourceCulture); }
-    internal static string DateString() { return GetResourceManager().GetString("DateString", resourceCulture); }
     internal static string DayHigh() { return GetResourceManager().GetString("DayHigh", resourceCulture); }
     internal static string DayLow() { return GetResourceManager().GetString("DayLow", resourceCulture); }
     internal static string DetailsTitle() { return GetResourceManager().GetString("DetailsTitle", resourceCulture); }
@@ -76,10 +75,7 @@ internal sealed partial class LocalizedStrings
     internal static string GetActualPrice() { return GetResourceManager().GetString("GetActualPrice", resourceCulture); }
     internal static string GetAgentLimitMessage() { return GetResourceManager().GetString("GetAgentLimitMessage", resourceCulture); }
     internal static string GetApply() { return GetResourceManager().GetString("GetApply", resourceCulture); }
-    internal static string GetBetaString() { return GetResourceManager().GetString("GetBetaString", resourceCulture); }
     internal static string GetConfirmCaption() { return GetResourceManager().GetString("GetConfirmCaption", resourceCulture); }
-    internal static string GetDateCourtesy() { return GetResourceManager().GetString("GetDateCourtesy", resourceCulture); }
-    internal static string GetDecorationSign() { return GetResourceManager().GetString("GetDecorationSign", resourceCulture); }
     internal static string GetDefaultValue() { return GetResourceManager().GetString("GetDefaultValue", resourceCulture); }
     internal static string GetDeleteWatchQuestion() { return GetResourceManager().GetString("GetDeleteWatchQuestion", resourceCulture); }
     internal static string GetDownLimit() { return GetResourceManager().GetString("GetDownLimit", resourceCulture); }
@@ -105,6 +101,7 @@ internal sealed partial class LocalizedStrings
     internal static string Help() { return GetResourceManager().GetString("Help", resourceCulture); }
     internal static string HistoryHeader() { return GetResourceManager().GetString("HistoryHeader", resourceCulture); }
     internal static string HistoryTitle() { return GetResourceManager().GetString("HistoryTitle", resourceCulture); }
+    internal static string HoldingsHeader() { return GetResourceManager().GetString("HoldingsHeader", resourceCulture); }
     internal static string IndexChange() { return GetResourceManager().GetString("IndexChange", resourceCulture); }
     internal static string IndexRange() { return GetResourceManager().GetString("IndexRange", resourceCulture); }
     internal static string IndicesHeader() { return GetResourceManager().GetString("IndicesHeader", resourceCulture); }
@@ -128,6 +125,7 @@ internal sealed partial class LocalizedStrings
     internal static string MaxTime() { return GetResourceManager().GetString("MaxTime", resourceCulture); }
     internal static string MinimumTradeAmount() { return GetResourceManager().GetString("MinimumTradeAmount", resourceCulture); }
     internal static string MinimumTradeShares() { return GetResourceManager().GetString("MinimumTradeShares", resourceCulture); }
+    internal static string NameHeader() { return GetResourceManager().GetString("NameHeader", resourceCulture); }
     internal static string NextButton() { return GetResourceManager().GetString("NextButton", resourceCulture); }
     internal static string NoNetwork() { return GetResourceManager().GetString("NoNetwork", resourceCulture); }
     internal static string NotEnoughCash() { return GetResourceManager().GetString("NotEnoughCash", resourceCulture); }
@@ -176,6 +174,7 @@ internal sealed partial class LocalizedStrings
     internal static string Space() { return GetResourceManager().GetString("Space", resourceCulture); }
     internal static string StocksValue() { return GetResourceManager().GetString("StocksValue", resourceCulture); }
     internal static string ThreeMonths() { return GetResourceManager().GetString("ThreeMonths", resourceCulture); }
+    internal static string TotalHeader() { return GetResourceManager().GetString("TotalHeader", resourceCulture); }
     internal static string TotalPriceLabel() { return GetResourceManager().GetString("TotalPriceLabel", resourceCulture); }
     internal static string TradeButton() { return GetResourceManager().GetString("TradeButton", resourceCulture); }
     internal static string TradeFailed() { return GetResourceManager().GetString("TradeFailed", resourceCulture); }
@@ -184,27 +183,7 @@ internal sealed partial class LocalizedStrings
     internal static string TwoYears() { return GetResourceManager().GetString("TwoYears", resourceCulture); }
     internal static string UsercreatePasswordMissmatch() { return GetResourceManager().GetString("UsercreatePasswordMissmatch", resourceCulture); }
     internal static string Value() { return GetResourceManager().GetString("Value", resourceCulture); }
+    internal static string ValueHeader() { return GetResourceManager().GetString("ValueHeader", resourceCulture); }
     internal static string YearHigh() { return GetResourceManager().GetString("YearHigh", resourceCulture); }
     internal static string YearLow() { return GetResourceManager().GetString("YearLow", resourceCulture); }
-    internal static string BuyTitle() { return BuyWord(); }
-    internal static string Contstraint() { return Colon(); }
-    internal static string GetAppTitle() { return AppName(); }
-    internal static ResourceManager GetDictionary() { return GetResourceManager(); }
-    internal static string GetForYourWatch() { return Colon(); }
-    internal static string GetKindOfStock() { return Dash(); }
-    internal static string GetLocal() { return AppName(); }
-    internal static string GetMarketText() { return Market(); }
-    internal static string GetNumberOfStocks() { return Player(); }
-    internal static string GetSeparator() { return Space(); }
-    internal static string GetSpace() { return Space(); }
-    internal static string GetVersionText() { return Player(); }
-    internal static string IndicesTitle() { return Player(); }
-    internal static string LabelSeparator() { return Colon(); }
-    internal static string Menu() { return Settings(); }
-    internal static string Separator() { return Player(); }
-    internal static string SeparatorTail() { return Colon(); }
-    internal static string SettingsSubtitle() { return Settings(); }
-    internal static string Spacer() { return Space(); }
-    internal static string StocksTitle() { return AppName(); }
-    internal static string TitleMark() { return Dash(); }
 }

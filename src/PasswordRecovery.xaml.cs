@@ -11,7 +11,7 @@ namespace TheStockGame
         public PasswordRecovery()
         {
             InitializeComponent();
-            TitleText.Text = LocalizedStrings.AppName() + LocalizedStrings.TitleMark() + LocalizedStrings.Space() + LocalizedStrings.Separator() + LocalizedStrings.SeparatorTail() + LocalizedStrings.Space() + AppSettings.GetCurrentUser().Name;
+            TitleText.Text = LocalizedStrings.AppName() + LocalizedStrings.Dash() + LocalizedStrings.Space() + LocalizedStrings.Player() + LocalizedStrings.Colon() + LocalizedStrings.Space() + AppSettings.GetCurrentUser().Name;
             InstructionText.Text = LocalizedStrings.RecoveryInstructions();
             StatusText.Text = LocalizedStrings.EmailNotice();
             ApplicationBar = new ApplicationBar();

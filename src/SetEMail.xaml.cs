@@ -10,7 +10,7 @@ namespace TheStockGame
         public SetEMail()
         {
             InitializeComponent();
-            TitleText.Text = LocalizedStrings.AppName() + LocalizedStrings.TitleMark() + LocalizedStrings.Space() + LocalizedStrings.Separator() + LocalizedStrings.SeparatorTail() + LocalizedStrings.Space() + AppSettings.GetCurrentUser().Name;
+            TitleText.Text = LocalizedStrings.AppName() + LocalizedStrings.Dash() + LocalizedStrings.Space() + LocalizedStrings.Player() + LocalizedStrings.Colon() + LocalizedStrings.Space() + AppSettings.GetCurrentUser().Name;
             InstructionText.Text = LocalizedStrings.EmailNotice();
             SubtitleText.Text = LocalizedStrings.EmailNotice();
             HintText.Text = LocalizedStrings.EmailHint();                        

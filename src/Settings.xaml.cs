@@ -7,7 +7,7 @@ namespace TheStockGame {
     public partial class Settings : PhoneApplicationPage {
         public Settings() { InitializeComponent(); }//end Settings
         void SettingsRender() {
-            TitleText.Text = LocalizedStrings.AppName() + LocalizedStrings.TitleMark() + LocalizedStrings.Space() + LocalizedStrings.Separator() + LocalizedStrings.SeparatorTail() + LocalizedStrings.Space() + AppSettings.GetCurrentUser().Name; SubtitleText.Text = LocalizedStrings.SettingsSubtitle(); FooterText.Text = LocalizedStrings.LikeGameText();
+            TitleText.Text = LocalizedStrings.AppName() + LocalizedStrings.Dash() + LocalizedStrings.Space() + LocalizedStrings.Player() + LocalizedStrings.Colon() + LocalizedStrings.Space() + AppSettings.GetCurrentUser().Name; SubtitleText.Text = LocalizedStrings.Settings(); FooterText.Text = LocalizedStrings.LikeGameText();
             MainToggle.Header = LocalizedStrings.MainToggleHeader(); MainToggle.IsChecked = AppSettings.GetNotificationsEnabled(); MainToggle.Content = AppSettings.GetNotificationsEnabled() ? LocalizedStrings.On() : LocalizedStrings.Off();
             NotificationToggle.Header = LocalizedStrings.NotificationHeader(); NotificationToggle.IsChecked = AppSettings.GetAutoRefresh(); NotificationToggle.Content = AppSettings.GetAutoRefresh() ? LocalizedStrings.On() : LocalizedStrings.Off();
             if (MainToggle.IsChecked == false) { NotificationToggle.IsEnabled = false; }

@@ -5,9 +5,9 @@ public sealed partial class StockActionRow
     /// <summary>
     /// The color of a price alert's text.
     /// </summary>
-    public Brush GetStockColor()
+    public Brush GetAlertColor()
     {
-        return this.backgroundTextColor;
+        return this.alertTextColor;
     }
 
     /// <summary>
@@ -15,7 +15,7 @@ public sealed partial class StockActionRow
     /// </summary>
     public Brush GetHintTextColor()
     {
-        return this.stepBackTextColor;
+        return this.hintTextColor;
     }
 
     /// <summary>

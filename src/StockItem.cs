@@ -47,13 +47,13 @@ public sealed class StockItem : NotifyingModel
         SetBoughtPrice(perviousPrice);
         SetBoughtAmount(changeInPrice);
 
-        var stockColors = AppUtilities.GetColorTheme();
+        var theme = AppUtilities.GetColorTheme();
 
-        var stockGainColor = (stockColors == ColorTheme.CedarBlue) ? Palette.brightGainBrush : Palette.gainGreenBrush;
-        var stockLoseColor = (stockColors == ColorTheme.CedarBlue) ? Palette.lossRedBrush : Palette.lossBrush;
-        var stockEqualColor = (stockColors == ColorTheme.CedarBlue) ? Palette.deepBlueBrush : Palette.purpleBrush;
+        var stockGainColor = (theme == ColorTheme.Light) ? Palette.brightGainBrush : Palette.gainGreenBrush;
+        var stockLoseColor = (theme == ColorTheme.Light) ? Palette.lossRedBrush : Palette.lossBrush;
+        var stockEqualColor = (theme == ColorTheme.Light) ? Palette.deepBlueBrush : Palette.purpleBrush;
         
-        this.TheRestColor = (stockColors == ColorTheme.CedarBlue) ? Palette.tealAccentBrush : Palette.blueAccentBrush;
+        this.TheRestColor = (theme == ColorTheme.Light) ? Palette.tealAccentBrush : Palette.blueAccentBrush;
 
 
         SymbolKind stockType = NumberParser.GetSymbolKind(Symbol);
@@ -75,9 +75,9 @@ public sealed class StockItem : NotifyingModel
         SetCollapsed(isAnItem);
 
 
-        buyIcon = new BitmapImage(new Uri((stockColors == ColorTheme.CedarBlue) ? Properties.Resources.BuyButtonWhiteUri : Properties.Resources.BuyButtonDarkUri, UriKind.Relative));
-        sellIcon = new BitmapImage(new Uri((stockColors == ColorTheme.CedarBlue) ?  Properties.Resources.SellButtonWhiteUri : Properties.Resources.SellButtonDarkUri, UriKind.Relative));
-        chartIcon = new BitmapImage(new Uri((stockColors == ColorTheme.CedarBlue) ?  Properties.Resources.ChartButtonDarkUri : Properties.Resources.ChartButtonWhiteUri, UriKind.Relative));
+        buyIcon = new BitmapImage(new Uri((theme == ColorTheme.Light) ? Properties.Resources.BuyButtonWhiteUri : Properties.Resources.BuyButtonDarkUri, UriKind.Relative));
+        sellIcon = new BitmapImage(new Uri((theme == ColorTheme.Light) ?  Properties.Resources.SellButtonWhiteUri : Properties.Resources.SellButtonDarkUri, UriKind.Relative));
+        chartIcon = new BitmapImage(new Uri((theme == ColorTheme.Light) ?  Properties.Resources.ChartButtonDarkUri : Properties.Resources.ChartButtonWhiteUri, UriKind.Relative));
 
 
         this.IconBuyVisible = Visibility.Visible;
@@ -171,9 +171,9 @@ public sealed class StockItem : NotifyingModel
     /// <summary>
     /// Backing property for the <see cref="StockColor"/>.
     /// </summary>
-    private Brush stockCounColor;
+    private Brush stockColor;
 
-    public Brush StockColor { get { return stockCounColor; } set  { stockCounColor = value; } }
+    public Brush StockColor { get { return stockColor; } set  { stockColor = value; } }
 
 
     /// <summary>
@@ -295,7 +295,7 @@ public sealed class StockItem : NotifyingModel
                 strBoughtCurrency = strBoughtCurrency.Replace (Properties.Resources.Shekel ,String.Empty);
                 double bought = Price * GetUnits().Value ;
                 string strBought = AppUtilities.FormatPriceText(bought);
-                strNumberOfStocks =  LocalizedStrings.AmountLabel() + LocalizedStrings.LabelSeparator() + LocalizedStrings.Spacer() + strBoughtCurrency + Properties.Resources.BufferSpacesAroundMinus + LocalizedStrings.TotalPriceLabel() + LocalizedStrings.LabelSeparator() + LocalizedStrings.Spacer() + strBought;
+                strNumberOfStocks =  LocalizedStrings.AmountLabel() + LocalizedStrings.Colon() + LocalizedStrings.Space() + strBoughtCurrency + Properties.Resources.BufferSpacesAroundMinus + LocalizedStrings.TotalPriceLabel() + LocalizedStrings.Colon() + LocalizedStrings.Space() + strBought;
                 totalBought = bought;
             }
             else
@@ -303,7 +303,7 @@ public sealed class StockItem : NotifyingModel
                 double currentPriceOfOneStockValue = GetUnits().HasValue ? GetUnits().Value : 1 ;
                 double bought = (GetLots() * Price) * currentPriceOfOneStockValue;
                 string strBought = AppUtilities.FormatPriceText(bought);
-                strNumberOfStocks = LocalizedStrings.QuantityLabel() + LocalizedStrings.LabelSeparator() + LocalizedStrings.Spacer() + GetLots().ToString("#,0", Palette.currentNumberFormat) + Properties.Resources.BufferSpacesAroundMinus + LocalizedStrings.TotalPriceLabel() + LocalizedStrings.LabelSeparator() + LocalizedStrings.Spacer() + strBought;
+                strNumberOfStocks = LocalizedStrings.QuantityLabel() + LocalizedStrings.Colon() + LocalizedStrings.Space() + GetLots().ToString("#,0", Palette.currentNumberFormat) + Properties.Resources.BufferSpacesAroundMinus + LocalizedStrings.TotalPriceLabel() + LocalizedStrings.Colon() + LocalizedStrings.Space() + strBought;
                 totalBought = bought;
             }
 
@@ -350,12 +350,12 @@ public sealed class StockItem : NotifyingModel
             
             SymbolKind stockType = NumberParser.GetSymbolKind(Symbol);
 
-            string strActualBought = ((stockType == SymbolKind.Currency) ? LocalizedStrings.BoughtMessageForCurrency() : LocalizedStrings.BoughtMessage()) + LocalizedStrings.LabelSeparator() + LocalizedStrings.Spacer() + AppUtilities.FormatPriceFull(GetBoughtPrice(), CurrencyRegistry.GetPathCurrency(this.Symbol), isCurrency, CurrentCulture);
+            string strActualBought = ((stockType == SymbolKind.Currency) ? LocalizedStrings.BoughtMessageForCurrency() : LocalizedStrings.BoughtMessage()) + LocalizedStrings.Colon() + LocalizedStrings.Space() + AppUtilities.FormatPriceFull(GetBoughtPrice(), CurrencyRegistry.GetPathCurrency(this.Symbol), isCurrency, CurrentCulture);
             if (symbolType != Properties.Resources.Shekel)
             {
                 strActualBought = strActualBought + "  " + AppUtilities.FormatPriceText(GetCostBasis());
             }
-            strActualBought = strActualBought + LocalizedStrings.Spacer() + Properties.Resources.DashSign + LocalizedStrings.Spacer() + AppUtilities.FormatPriceText(GetTotalCost());
+            strActualBought = strActualBought + LocalizedStrings.Space() + Properties.Resources.DashSign + LocalizedStrings.Space() + AppUtilities.FormatPriceText(GetTotalCost());
             RaisePropertyChanged(Properties.Resources.PropertyNameQuantityOfEachStock);
             return strActualBought;
 
@@ -388,7 +388,7 @@ public sealed class StockItem : NotifyingModel
                 break;
             }
         }
-        string uri = colorScheme == ColorTheme.CedarBlue ?
+        string uri = colorScheme == ColorTheme.Light ?
             (isInWatchingList ? Properties.Resources.WatchingButtonWhiteUri : Properties.Resources.StopWatchingButtonWhiteUri) :
             (isInWatchingList ? Properties.Resources.WatchingButtonDarkUri : Properties.Resources.StopWatchingButtonDarkUri);
 

@@ -69,12 +69,12 @@ public sealed class StockQuoteLoader
     /// <summary>
     /// Our Failure Instance.
     /// </summary>
-    private TinyStockListCallback failureInstance;
+    private TinyStockListCallback completedCallback;
 
     /// <summary>
     /// Our Success Instance
     /// </summary>
-    private PriceHistoryCallback successInstance;
+    private PriceHistoryCallback ratesCallback;
 
     /// <summary>
     /// Our ExtractedDatas.
@@ -191,7 +191,7 @@ public sealed class StockQuoteLoader
     /// <returns>our Failure Instance</returns>
     public TinyStockListCallback GetCompletedCallback()
     {
-        return this.failureInstance;
+        return this.completedCallback;
     }
 
     /// <summary>
@@ -200,7 +200,7 @@ public sealed class StockQuoteLoader
     /// <param name="value">our Failure Instance</param>
     public void SetCompletedCallback(TinyStockListCallback value)
     {
-        this.failureInstance = value;
+        this.completedCallback = value;
     }
 
     /// <summary>
@@ -209,7 +209,7 @@ public sealed class StockQuoteLoader
     /// <returns>our Success Instance</returns>
     public PriceHistoryCallback GetRatesCallback()
     {
-        return this.successInstance;
+        return this.ratesCallback;
     }
 
     /// <summary>
@@ -218,7 +218,7 @@ public sealed class StockQuoteLoader
     /// <param name="value">our Success Instance</param>
     public void SetRatesCallback(PriceHistoryCallback value)
     {
-        this.successInstance = value;
+        this.ratesCallback = value;
     }
 
     /// <summary>

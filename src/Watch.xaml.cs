@@ -22,7 +22,7 @@ namespace TheStockGame
         {
             InitializeComponent();
 
-            titleText.Text = LocalizedStrings.GetLocal() + LocalizedStrings.GetKindOfStock() + LocalizedStrings.GetSeparator() + LocalizedStrings.GetNumberOfStocks() + LocalizedStrings.GetForYourWatch() + LocalizedStrings.GetSeparator() + AppSettings.GetCurrentUser().Name;
+            titleText.Text = LocalizedStrings.AppName() + LocalizedStrings.Dash() + LocalizedStrings.Space() + LocalizedStrings.Player() + LocalizedStrings.Colon() + LocalizedStrings.Space() + AppSettings.GetCurrentUser().Name;
 
             watchTitleText.Text = LocalizedStrings.GetStockWatchTitle();
             mWatchItems = watchListBox.ItemsSource as WatchCollection;
@@ -167,7 +167,7 @@ namespace TheStockGame
                 }
             }
 
-            symbolText.Text = CurrencyRegistry.GetPathCurrency(GetSelectedStock().Symbol) + LocalizedStrings.GetForYourWatch();
+            symbolText.Text = CurrencyRegistry.GetPathCurrency(GetSelectedStock().Symbol) + LocalizedStrings.Colon();
 
             // Check check the prices
             for (int i = 0; i < AppSettings.GetWatchers().Count; i++)
@@ -283,10 +283,10 @@ namespace TheStockGame
                 return;
             }
 
-            string source = LocalizedStrings.GetWatchStockLabel() + LocalizedStrings.GetSeparator() + AppUtilities.ChooseLocalizedText(GetSelectedStock().Name);
+            string source = LocalizedStrings.GetWatchStockLabel() + LocalizedStrings.Space() + AppUtilities.ChooseLocalizedText(GetSelectedStock().Name);
             if (newPriceDown > 0 && newPriceDown < GetSelectedStock().Price)
             {
-                source = source + ". " + LocalizedStrings.GetLowerLimitLabel() + LocalizedStrings.GetSeparator() + AppUtilities.FormatPriceWithSymbol(newPriceDown, CurrencyRegistry.GetPathCurrency(GetSelectedStock().Symbol));
+                source = source + ". " + LocalizedStrings.GetLowerLimitLabel() + LocalizedStrings.Space() + AppUtilities.FormatPriceWithSymbol(newPriceDown, CurrencyRegistry.GetPathCurrency(GetSelectedStock().Symbol));
             }
             else
             {
@@ -294,7 +294,7 @@ namespace TheStockGame
             }
             if (newPriceUp > GetSelectedStock().Price)
             {
-                source = source + ". " + LocalizedStrings.GetUpperLimitLabel() + LocalizedStrings.GetSeparator() + AppUtilities.FormatPriceWithSymbol(newPriceUp, CurrencyRegistry.GetPathCurrency(GetSelectedStock().Symbol));
+                source = source + ". " + LocalizedStrings.GetUpperLimitLabel() + LocalizedStrings.Space() + AppUtilities.FormatPriceWithSymbol(newPriceUp, CurrencyRegistry.GetPathCurrency(GetSelectedStock().Symbol));
             }
             else
             {

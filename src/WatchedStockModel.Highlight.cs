@@ -7,18 +7,18 @@ public sealed partial class WatchedStockModel
     /// </summary>
     public static void WriteWatcherName(string name)
     {
-        TimeLoaded = name;
+        highlightedWatcherName = name;
     }
 
-    public static string GetAnimationTarget()
+    public static string GetHighlightedWatcherName()
     {
-        return TimeLoaded;
+        return highlightedWatcherName;
     }
 
     /// <summary>
     /// The color of the highlighted entry.
     /// </summary>
-    public Brush GetGoColor()
+    public Brush GetHighlightColor()
     {
         return this.nameColor;
     }

@@ -35,7 +35,7 @@ namespace TheStockGame.Utilities
             string output = "<br />" + LocalizedStrings.HistoryHeader() + "<br />";
             foreach (DailySum item in this.Items)
             {
-                output += item.DateAsString + LocalizedStrings.GetSeparator() + item.SumAsString + "<br />";
+                output += item.DateAsString + LocalizedStrings.Space() + item.SumAsString + "<br />";
             }
             return output;
         }

@@ -172,11 +172,11 @@ namespace TheStockGame.Utilities
 
             // Title
             string writeLine = String.Format(lineFormat, StringTable.Get(909575506)
-                                                       , LocalizedStrings.DateString()
-                                                       , LocalizedStrings.GetDateCourtesy()
-                                                       , LocalizedStrings.GetDecorationSign()
-                                                       , LocalizedStrings.GetBetaString()
-                                                       , LocalizedStrings.GetSeparator());
+                                                       , LocalizedStrings.NameHeader()
+                                                       , LocalizedStrings.ValueHeader()
+                                                       , LocalizedStrings.HoldingsHeader()
+                                                       , LocalizedStrings.TotalHeader()
+                                                       , LocalizedStrings.Space());
 
             output += writeLine + "<br />";
             foreach (LeaderBoardEntry item in this.Items)

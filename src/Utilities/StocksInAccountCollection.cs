@@ -314,8 +314,8 @@ namespace TheStockGame.Utilities
             {
                 string output = "<br />";
                 // Title
-                output = output + GamePages.Instance().accountTotalText.Text + LocalizedStrings.GetSeparator() + GamePages.Instance().cashTitleText.Text;
-                output = string.Concat(output, "<br />", GamePages.Instance().accountValueText.Text, LocalizedStrings.GetSeparator(), GamePages.Instance().cashValueText.Text, "<br />");
+                output = output + GamePages.Instance().accountTotalText.Text + LocalizedStrings.Space() + GamePages.Instance().cashTitleText.Text;
+                output = string.Concat(output, "<br />", GamePages.Instance().accountValueText.Text, LocalizedStrings.Space(), GamePages.Instance().cashValueText.Text, "<br />");
 
                 for (int j = i; j < i + 200 && j < this.Items.Count; j++)
                 {
@@ -327,7 +327,7 @@ namespace TheStockGame.Utilities
 
                     string writeLine = (j + 1).ToString(StringTable.Get(909583487), Palette.currentNumberFormat)
                                        + LocalizedStrings.GetPositionSuffix()
-                                       + LocalizedStrings.GetSeparator()
+                                       + LocalizedStrings.Space()
                                        + item.StockName + "<br />";
                     writeLine = writeLine + item.ActualPrice + "<br />";
                     writeLine = writeLine + item.NumberOfStock + "<br />";
