@@ -492,7 +492,7 @@ public static class AppUtilities
 
         bool floatingPoint = false;
         string floatingPointSymbol = StringTable.Get(909586869);
-        if (NumberParser.IsLowPriceSymbol(watcherData.Symbol))
+        if (NumberParser.IsCurrency(watcherData.Symbol))
         {
             floatingPoint = true;
             floatingPointSymbol = StringTable.Get(909586823);

@@ -341,7 +341,7 @@ namespace TheStockGame
         {
             long ans = (long)(cash / (Buy.GetSelectedStock().Price * newInformation[0].CurrencyConversion));
 
-            List<object> objectList = StockServiceProxy.GetInstance().GetSessionState().GetPendingResults();
+            List<object> objectList = StockServiceProxy.GetInstance().GetSessionState().GetExtraItems();
             if (this.GetTradeMode() == SymbolKind.Index || objectList == null || objectList.Count != 1)
             {
                 this.sharesText.Text = ans.ToString(StringTable.Get(909583487), Palette.currentNumberFormat);

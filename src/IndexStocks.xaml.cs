@@ -724,7 +724,7 @@ namespace TheStockGame
         {
             TinyStock localRequest = localRequestList[0];
 
-            List<object> localResponseList = StockServiceProxy.GetInstance().GetSessionState().HarvestAllExtendedQuotes();
+            List<object> localResponseList = StockServiceProxy.GetInstance().GetSessionState().GetExtraItems();
             if (localResponseList == null || localResponseList.Count != 1)
             {
                 return;

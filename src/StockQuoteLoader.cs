@@ -239,10 +239,6 @@ public sealed class StockQuoteLoader
         this.storedObjects = value;
     }
 
-    public System.Collections.Generic.List<object> GetPendingResults() { return this.GetExtraItems(); }
-
-    public System.Collections.Generic.List<object> HarvestAllExtendedQuotes() { return this.GetExtraItems(); }
-
     #endregion
 
     #region Public Methods

@@ -107,7 +107,7 @@ namespace TheStockGame
         {
             nameText.Text = AppUtilities.ChooseLocalizedText(GetSelectedStock().Name);
             
-            if (NumberParser.IsCurrencySymbol(GetSelectedStock().Symbol))
+            if (NumberParser.IsCurrency(GetSelectedStock().Symbol))
             {
                 string displayName = GetSelectedStock().Symbol.Replace("=X", string.Empty);
                 nameText.Text = LocalizedStrings.GetResourceManager().GetString(displayName, gCultureInfo);
@@ -152,7 +152,7 @@ namespace TheStockGame
 		    bool isFXStock = false;
             string displayDecimalFormat = "0.########";
 
-            if (NumberParser.IsCurrencySymbol(GetSelectedStock().Symbol))
+            if (NumberParser.IsCurrency(GetSelectedStock().Symbol))
             {
                 isFXStock = true;
             }
@@ -379,7 +379,7 @@ namespace TheStockGame
         private void ChartTap(object sender, System.Windows.Input.GestureEventArgs e)
         {
             var symbol = GetSelectedStock().Symbol;
-            if (NumberParser.IsCurrencySymbol(symbol))
+            if (NumberParser.IsCurrency(symbol))
             {
                 symbol = symbol.Replace("=X", string.Empty);
             }
