@@ -365,8 +365,8 @@ namespace TheStockGame
             try
             {
                 AppUtilities.ShowBusyIndicator();
-                nextPageButton.IsEnabled = AppSettings.GetChartRange() == ChartRange.MaxTime ? false : true;
-                previousPageButton.IsEnabled = (int)AppSettings.GetChartRange() != 0 ? true : false;
+                nextPageButton.IsEnabled = AppSettings.GetChartRange() != ChartRange.MaxTime;
+                previousPageButton.IsEnabled = AppSettings.GetChartRange() != ChartRange.OneDay;
 
                 string requestChoice;
                 string requestMenuChoice = GetRequestString(AppSettings.GetChartRange(), out requestChoice);
@@ -758,7 +758,7 @@ namespace TheStockGame
             if (localRequest.Symbol[0] != '^')
             {
                 PriceText.Text = AppUtilities.FormatPriceFull(localRequest.Price, currency, false, StringTable.Get(909586823));
-                if (PriceText.Text.EndsWith(StringTable.Get(909586828)) == true || PriceText.Text.Contains(StringTable.Get(909583473)) == true)
+                if (PriceText.Text.EndsWith(StringTable.Get(909586828)) || PriceText.Text.Contains(StringTable.Get(909583473)))
                 {
                     PriceText.Text = AppUtilities.FormatPriceFull(localRequest.Price, currency, false, StringTable.Get(909586869));
                 }
@@ -886,7 +886,7 @@ namespace TheStockGame
                 return;
             }
 
-            NavigationService.Navigate(new Uri(StringTable.Get(909583695) + ((isBuy == true) ? StringTable.Get(909583724) : StringTable.Get(909583719)), UriKind.Relative));
+            NavigationService.Navigate(new Uri(StringTable.Get(909583695) + (isBuy ? StringTable.Get(909583724) : StringTable.Get(909583719)), UriKind.Relative));
         }
         private void GoToBuyPage(QuoteRow selectedStock)
         {

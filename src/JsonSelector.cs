@@ -57,19 +57,19 @@ public sealed class JsonSelector
     public List<string> GetTextList(string path)
     {
         List<string> jsonList = new List<string>();
-        JArray bonusArray = this.token.SelectToken(path) as JArray;
+        JArray values = this.token.SelectToken(path) as JArray;
 
-        if (bonusArray == null)
+        if (values == null)
         {
             return jsonList;                
         }
 
-        if (bonusArray.Count <= 0)
+        if (values.Count <= 0)
         {
             return jsonList;
         }
 
-        foreach (JToken jsonToken in bonusArray)
+        foreach (JToken jsonToken in values)
         {
             jsonList.Add(jsonToken.ToString());
         }
