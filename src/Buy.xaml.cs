@@ -339,12 +339,12 @@ namespace TheStockGame
 
         private void ShowMaxShares(List<TinyStock> newInformation, double cash)
         {
-            long ans = (long)(cash / (Buy.GetSelectedStock().Price * newInformation[0].CurrencyConversion));
+            long affordableShares = (long)(cash / (Buy.GetSelectedStock().Price * newInformation[0].CurrencyConversion));
 
             List<object> objectList = StockServiceProxy.GetInstance().GetSessionState().GetExtraItems();
             if (this.GetTradeMode() == SymbolKind.Index || objectList == null || objectList.Count != 1)
             {
-                this.sharesText.Text = ans.ToString(StringTable.Get(909583487), Palette.currentNumberFormat);
+                this.sharesText.Text = affordableShares.ToString(StringTable.Get(909583487), Palette.currentNumberFormat);
                 return;
             }
 
@@ -366,9 +366,9 @@ namespace TheStockGame
                 sharesRemainingToBuy = 0;
             }
 
-            long maxFinalAmmount = Math.Min(ans, sharesRemainingToBuy);
+            long maxShares = Math.Min(affordableShares, sharesRemainingToBuy);
 
-            this.sharesText.Text = maxFinalAmmount.ToString(StringTable.Get(909583487), Palette.currentNumberFormat);
+            this.sharesText.Text = maxShares.ToString(StringTable.Get(909583487), Palette.currentNumberFormat);
 
         }
 

@@ -276,12 +276,12 @@ namespace TheStockGame
             this.NavigationService.Navigate(new Uri(StringTable.Get(909585298), UriKind.Relative));
         }
 
-        private void clearLocalData_ClickTrial(object sender, EventArgs e)
+        private void LogIn_Click(object sender, EventArgs e)
         {
             this.NavigationService.Navigate(new Uri(StringTable.Get(909585867), UriKind.Relative));
         }
 
-        private void IconButtonTrial_Click(object sender, EventArgs e)
+        private void Refresh_Click(object sender, EventArgs e)
         {
             if (mainPivot.SelectedIndex == 0)
             {
@@ -869,7 +869,7 @@ namespace TheStockGame
 
             refreshButton = new ApplicationBarIconButton(new Uri(StringTable.Get(909583027), UriKind.Relative));
             refreshButton.Text = LocalizedStrings.Refresh();
-            refreshButton.Click += new EventHandler(IconButtonTrial_Click);
+            refreshButton.Click += new EventHandler(Refresh_Click);
             ApplicationBar.Buttons.Add(refreshButton);
 
             shareButton = new ApplicationBarIconButton(new Uri(StringTable.Get(909585412), UriKind.Relative));
@@ -928,7 +928,7 @@ namespace TheStockGame
             {
                 ApplicationBarMenuItem loginMenu = new ApplicationBarMenuItem(LocalizedStrings.LogIn());
                 ApplicationBar.MenuItems.Add(loginMenu);
-                loginMenu.Click += new EventHandler(clearLocalData_ClickTrial);
+                loginMenu.Click += new EventHandler(LogIn_Click);
             }
             ApplicationBarMenuItem alertsMenu = new ApplicationBarMenuItem(LocalizedStrings.AlertsMenu());
             ApplicationBar.MenuItems.Add(alertsMenu);

@@ -875,7 +875,7 @@ namespace TheStockGame
             }
             else
             {
-                GoToProPage(row);
+                GoToDetailsPage(row);
             }
         }
 
@@ -896,7 +896,7 @@ namespace TheStockGame
 
             NavigationService.Navigate(new Uri(StringTable.Get(909583637), UriKind.Relative));
         }
-        private void GoToProPage(QuoteRow selectedStock)
+        private void GoToDetailsPage(QuoteRow selectedStock)
         {
             if (selectedStock == null || string.IsNullOrEmpty(selectedStock.Symbol))
             {

@@ -37,16 +37,16 @@ namespace TheStockGame
                     StockServiceProxy.GetInstance().GetEMail(AppSettings.GetCurrentUser().Name, AppSettings.GetCurrentUser().PasswordMD5Core, new StringCallback(asyncClient_GetEmailCompleted));
                 }
         }
-        void asyncClient_GetEmailCompleted(string TheEmail)
+        void asyncClient_GetEmailCompleted(string email)
         {
-            if (TheEmail != null)
-            {EmailBox.Text = TheEmail;
-            AppSettings.SetSessionKey(TheEmail);
+            if (email != null)
+            {EmailBox.Text = email;
+            AppSettings.SetSessionKey(email);
             }
             else
             {
             EmailBox.Text = string.Empty;
-            AppSettings.SetSessionKey(TheEmail);
+            AppSettings.SetSessionKey(email);
             }
         }
         private void submit_Click(object sender, EventArgs e)

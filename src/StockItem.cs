@@ -36,16 +36,16 @@ public sealed class StockItem : NotifyingModel
     private bool isCollapsed;
 
 
-    public StockItem(string stockName, string symbol, double price, string priceType, int quantity, double currentPrice, double perviousPrice, double changeInPrice, bool isAnItem)
+    public StockItem(string stockName, string symbol, double price, string priceType, int quantity, double units, double buyPrice, double buyAmount, bool isAnItem)
     {
         StockName = stockName;
         Symbol = symbol;
         SetLots(quantity);
         Price = price;
         SetNote(priceType);
-        SetUnits(currentPrice);
-        SetBoughtPrice(perviousPrice);
-        SetBoughtAmount(changeInPrice);
+        SetUnits(units);
+        SetBoughtPrice(buyPrice);
+        SetBoughtAmount(buyAmount);
 
         var theme = AppUtilities.GetColorTheme();
 
@@ -285,11 +285,11 @@ public sealed class StockItem : NotifyingModel
     {
         get
         {
-            SymbolKind symnolType = NumberParser.GetSymbolKind(Symbol);
+            SymbolKind symbolKind = NumberParser.GetSymbolKind(Symbol);
             String strNumberOfStocks = String.Empty;
             double totalBought = 0;
 
-            if (symnolType == SymbolKind.Currency)
+            if (symbolKind == SymbolKind.Currency)
             {
                 string strBoughtCurrency = AppUtilities.FormatPriceText(GetBoughtAmount());
                 strBoughtCurrency = strBoughtCurrency.Replace (Properties.Resources.Shekel ,String.Empty);

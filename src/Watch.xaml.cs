@@ -59,7 +59,7 @@ namespace TheStockGame
             }
 	  }
 
-		private static CultureInfo gCultureInfo = null;
+		private static CultureInfo cultureInfo = null;
         
         public static TheStockGameServiceReference.Stock GetSelectedStock()
 		{
@@ -110,7 +110,7 @@ namespace TheStockGame
             if (NumberParser.IsCurrency(GetSelectedStock().Symbol))
             {
                 string displayName = GetSelectedStock().Symbol.Replace("=X", string.Empty);
-                nameText.Text = LocalizedStrings.GetResourceManager().GetString(displayName, gCultureInfo);
+                nameText.Text = LocalizedStrings.GetResourceManager().GetString(displayName, cultureInfo);
                 GetSelectedStock().Name = nameText.Text;
             }
             
