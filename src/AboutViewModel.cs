@@ -1,4 +1,3 @@
-using System.Windows.Controls;
 using System.Windows.Media;
 
 /// <summary>
@@ -27,8 +26,7 @@ public sealed class AboutViewModel
         {
             ColorTheme theme = AppUtilities.GetColorTheme();
 
-            Brush background = theme == ColorTheme.Light ? new SolidColorBrush(Color.FromArgb(255, 0, 0, 0)) : ((Control)TheStockGame.About.GetInstance().InfoList).Foreground;
-            return background;
+            return theme == ColorTheme.Light ? new SolidColorBrush(Color.FromArgb(255, 0, 0, 0)) : TheStockGame.About.GetInstance().InfoList.Foreground;
         }
     }
 

@@ -210,8 +210,7 @@ public static class AppSettings
     {
         string keyName = Properties.Resources.IsolatedStorageNameForUser;
         var tmpTinyUser = new TinyUser() { Name = String.Empty, PasswordMD5Core = String.Empty };
-        var tmp = GetStoredValue<TinyUser>(keyName, tmpTinyUser);
-        return tmp;
+        return GetStoredValue<TinyUser>(keyName, tmpTinyUser);
     }
     /// <summary>
     /// Set the CurrentUser value to isolated storage.

@@ -1061,8 +1061,7 @@ namespace TheStockGame
         private void GetLeaderBoardEmailSender(out string subject, out string body)
         {
             subject = LocalizedStrings.AppName() + StringTable.Get(909582986) + LocalizedStrings.LeaderBoardHeader();
-            string tempEmailString = LocalizedStrings.EmailDate() + StringTable.Get(909586735) + System.DateTime.Now.ToString(StringTable.Get(909583487), Palette.currentNumberFormat) + StringTable.Get(909587376);
-            body = tempEmailString;
+            body = LocalizedStrings.EmailDate() + StringTable.Get(909586735) + System.DateTime.Now.ToString(StringTable.Get(909583487), Palette.currentNumberFormat) + StringTable.Get(909587376);
             body += GetLeaderBoardSource().ToLeaderBoardText();
         }
 
