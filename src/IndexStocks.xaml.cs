@@ -23,7 +23,7 @@ namespace TheStockGame
         private static CultureInfo CI;
         private static IndexStocks instance;
         private string _symbol;
-        private List<string> _portfolio;
+        private List<string> _componentSymbols;
         private ApplicationBarIconButton previousPageButton;
         private ApplicationBarIconButton nextPageButton;
         private Thickness _originalChartMargin;
@@ -157,13 +157,13 @@ namespace TheStockGame
         {
             _symbol = value;
         }
-        public List<string> GetWatchedSymbols()
+        public List<string> GetComponentSymbols()
         {
-            return _portfolio;
+            return _componentSymbols;
         }
-        public void SetWatchedSymbols(List<string> value)
+        public void SetComponentSymbols(List<string> value)
         {
-            _portfolio = value;
+            _componentSymbols = value;
         }
         public ApplicationBarIconButton GetZoomOutButton()
         {
@@ -273,7 +273,7 @@ namespace TheStockGame
             this.TitleText.Text = GetCurrentStock().Name;
 
             SymbolKind kind = NumberParser.GetSymbolKind(GetCurrentStock().Symbol);
-            if (kind == SymbolKind.Index && GetWatchedSymbols() != null)
+            if (kind == SymbolKind.Index && GetComponentSymbols() != null)
             {
                 OnIndexSymbolsLoaded(null);
                 return;
@@ -292,11 +292,11 @@ namespace TheStockGame
                 GamePages.Instance().GetAccountStocksSource().Refresh();
 
         }
-        private void OnIndexSymbolsLoaded(List<string> portfolio)
+        private void OnIndexSymbolsLoaded(List<string> symbols)
         {
-            if (portfolio != null)
+            if (symbols != null)
             {
-                SetWatchedSymbols(portfolio);
+                SetComponentSymbols(symbols);
             }
             if (GetStockSymbol().EndsWith(StringTable.Get(909583992)))
             {
@@ -336,7 +336,7 @@ namespace TheStockGame
                 componentsItem = items[2] as PivotItem; componentsItem.Header = LocalizedStrings.ComponentsTitle();
             }
 
-            if (GetStockSymbol()[0] != '^' || GetWatchedSymbols().Count == 0)
+            if (GetStockSymbol()[0] != '^' || GetComponentSymbols().Count == 0)
             {
                 if (componentsItem != null)
                 {
@@ -834,7 +834,7 @@ namespace TheStockGame
             if (GetNeedsStockData())
             {
                 List<TinyStock> request = new List<TinyStock>();
-                foreach (string symbol in GetWatchedSymbols())
+                foreach (string symbol in GetComponentSymbols())
                 {
                     request.Add(new TinyStock() { Symbol = symbol });
                 }

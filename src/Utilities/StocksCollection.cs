@@ -27,7 +27,7 @@ namespace TheStockGame.Utilities
             _instance = this;
         }
 
-        private WebClient _uploader;
+        private WebClient _webClient;
         private List<Stock> _resultsForSearch;
         private SymbolCallback _serviceCall;
         private static StocksCollection _instance;
@@ -37,15 +37,15 @@ namespace TheStockGame.Utilities
         /// </summary>
         public WebClient GetWebClient()
         {
-            return _uploader;
+            return _webClient;
         }
 
         /// <summary>
         /// Sets the WebClient used for searching for stocks
         /// </summary>
-        public void SetWebClient(WebClient uploader)
+        public void SetWebClient(WebClient webClient)
         {
-            _uploader = uploader;
+            _webClient = webClient;
         }
 
         /// <summary>
