@@ -51,7 +51,7 @@ namespace TheStockGame
             if (this.contentLoaded)
                 return;
             this.contentLoaded = true;
-            Application.LoadComponent((object)this, new Uri(StringTable.Get(909586335), UriKind.Relative));
+            Application.LoadComponent(this, new Uri(StringTable.Get(909586335), UriKind.Relative));
             this.LayoutGrid = (Grid)this.FindName(StringTable.Get(909586662));
             this.VersionText = (TextBlock)this.FindName(StringTable.Get(909586564));
             this.DescriptionText = (TextBlock)this.FindName(StringTable.Get(909586623));

@@ -92,7 +92,7 @@ namespace TheStockGame
         private void CompleteInitializePhoneApplication(object sender, NavigationEventArgs e)
         {
             if (this.RootVisual != this.GetRootFrame())
-                this.RootVisual = (UIElement)this.GetRootFrame();
+                this.RootVisual = this.GetRootFrame();
             this.GetRootFrame().Navigated -= new NavigatedEventHandler(this.CompleteInitializePhoneApplication);
         }
 
@@ -102,7 +102,7 @@ namespace TheStockGame
             if (this.contentLoaded)
                 return;
             this.contentLoaded = true;
-            Application.LoadComponent((object)this, new Uri(StringTable.Get(909575751), UriKind.Relative));
+            Application.LoadComponent(this, new Uri(StringTable.Get(909575751), UriKind.Relative));
         }
     }
 }

@@ -56,41 +56,41 @@ public static class AppSettings
         SaveSettings();
     }
 
-    public static int GetLaunchCount()
+    public static int GetIndexPivot()
     {
         return GetStoredValue<int>(Properties.Resources.IsolatedStorageNameForBoughtListLandscapePortraitEntrySmallestSizeAllowed, 0);
     }
-    public static void SetLaunchCount(int value)
+    public static void SetIndexPivot(int value)
     {
         TrySetValue(Properties.Resources.IsolatedStorageNameForBoughtListLandscapePortraitEntrySmallestSizeAllowed, value);
         SaveSettings();
     }
 
-    public static int GetSortOrder()
+    public static int GetStockPivot()
     {
         return GetStoredValue<int>(Properties.Resources.IsolatedStorageNameForBoughtListEqualBiggerThanLandscapePortraitEntrySmallestSizeAllowed, 0);
     }
-    public static void SetSortOrder(int value)
+    public static void SetStockPivot(int value)
     {
         TrySetValue(Properties.Resources.IsolatedStorageNameForBoughtListEqualBiggerThanLandscapePortraitEntrySmallestSizeAllowed, value);
         SaveSettings();
     }
 
-    public static int GetFilterMode()
+    public static int GetCurrencyPivot()
     {
         return GetStoredValue<int>(Properties.Resources.IsolatedStorageNameForBoughtListSmallerThanLandscapePortraitEntrySmallestSizeAllowed, 0);
     }
-    public static void SetFilterMode(int value)
+    public static void SetCurrencyPivot(int value)
     {
         TrySetValue(Properties.Resources.IsolatedStorageNameForBoughtListSmallerThanLandscapePortraitEntrySmallestSizeAllowed, value);
         SaveSettings();
     }
 
-    public static string GetLastSymbol()
+    public static string GetPushChannelUri()
     {
         return GetStoredValue<string>(Properties.Resources.IsolatedStorageNameForSearchURLToConcat, string.Empty);
     }
-    public static void SetLastSymbol(string value)
+    public static void SetPushChannelUri(string value)
     {
         TrySetValue(Properties.Resources.IsolatedStorageNameForSearchURLToConcat, value);
         SaveSettings();
@@ -117,17 +117,17 @@ public static class AppSettings
 
 
     /// <summary>
-    /// Get the session key value from isolated storage.
+    /// Get the last e-mail address the player entered from isolated storage.
     /// </summary>
-    public static string GetSessionKey()
+    public static string GetLastEMail()
     {
         return GetStoredValue<string>(Properties.Resources.IsolatedStorageNameForSearchURL, string.Empty);
     }
     /// <summary>
-    /// Set the session key value to isolated storage.
+    /// Set the last e-mail address the player entered to isolated storage.
     /// </summary>
     /// <param name="value">Value to store in isolated storage.</param>
-    public static void SetSessionKey(string value)
+    public static void SetLastEMail(string value)
     {
         TrySetValue(Properties.Resources.IsolatedStorageNameForSearchURL, value);
         SaveSettings();

@@ -904,7 +904,7 @@ namespace TheStockGame
                     GamePages.Instance().cashValueText.Text = AppUtilities.FormatPriceText(stockValue);
                     GamePages.Instance().GetAccountStocksSource().AddStock(GetSelectedStock());
                     AppUtilities.UpdateLiveTile(stockValue + newCash.Value);
-                    GamePages.Instance().SetShowLeaderBoard(true);
+                    GamePages.Instance().SetNeedsLeaderBoardData(true);
                     if (this.NavigationService.CanGoBack)
                     {
                         this.NavigationService.GoBack();
@@ -937,7 +937,7 @@ namespace TheStockGame
                     GamePages.Instance().cashValueText.Text = AppUtilities.FormatPriceText(stockValue);
                     GamePages.Instance().GetAccountStocksSource().SellStock(GetSelectedStock());
                     AppUtilities.UpdateLiveTile(stockValue + newCash.Value);
-                    GamePages.Instance().SetShowLeaderBoard(true);
+                    GamePages.Instance().SetNeedsLeaderBoardData(true);
                 }
                 if (this.NavigationService.CanGoBack)
                 {

@@ -58,7 +58,7 @@ namespace TheStockGame
                     return;
                 }
             }
-            AppSettings.SetSessionKey(EmailBox.Text);
+            AppSettings.SetLastEMail(EmailBox.Text);
             StockServiceProxy.GetInstance().CheckUserNameExists(UsernameBox.Text, HandleAccountCheck);
 
         }
@@ -97,9 +97,9 @@ namespace TheStockGame
             }
 
             GamePages.Instance().mainPivot.SelectedIndex = 0;
-            GamePages.Instance().SetShowHistory(true);
-            GamePages.Instance().SetShowLeaderBoard(true);
-            GamePages.Instance().SetShowStocks(true);
+            GamePages.Instance().SetNeedsHistoryData(true);
+            GamePages.Instance().SetNeedsLeaderBoardData(true);
+            GamePages.Instance().SetNeedsAccountData(true);
             
             NavigationService.Navigate(new Uri("/GamePages.xaml?returnindex=" + 0, UriKind.Relative));
 

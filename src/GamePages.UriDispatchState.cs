@@ -9,7 +9,7 @@ namespace TheStockGame
             /// </summary>
             public void SaveChannelUri()
             {
-                AppSettings.SetLastSymbol(this.args.ChannelUri.ToString());
+                AppSettings.SetPushChannelUri(this.args.ChannelUri.ToString());
             }
         }
     }

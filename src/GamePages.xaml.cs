@@ -28,7 +28,7 @@ namespace TheStockGame
 {
     public sealed partial class GamePages : PhoneApplicationPage, IDisposable
     {
-        private static CultureInfo cultureEnUs = null;
+        private static CultureInfo resourceCulture = null;
         private static bool showTrialOnStart = true;
         static int navigationCounter = 0;
         private static GamePages instance = null;
@@ -54,20 +54,20 @@ namespace TheStockGame
         #region IDisposable protected setup
         protected void DisposeCore(bool disposing)
         {
-            if (disposed == false)
+            if (!disposed)
             {
                 disposed = true;
             }
         }
         #endregion
 
-        bool isAccount = true;
-        bool isLeaderBoard = true;
-        bool isIndices = true;
-        bool isCommodity = true;
-        bool isHistory = true;
-        bool isCurrency = true;
-        bool accountPending;
+        bool needsAccountData = true;
+        bool needsLeaderBoardData = true;
+        bool needsIndicesData = true;
+        bool needsCommoditiesData = true;
+        bool needsHistoryData = true;
+        bool needsCurrencyData = true;
+        bool loginPending;
 
         StocksCollection m_StocksCollection;
         StocksInAccountCollection m_StocksInAccountCollection;
@@ -77,11 +77,11 @@ namespace TheStockGame
         CurrencyExchangeCollection m_CurrenciesCollection;
         CommoditiesCollection m_CommoditiesCollection;
 
-        string pageTitle = string.Empty;
-        bool IsLoginDone = false;
-        List<string> EmailAlert = new List<string>();
-        string AlertSubject = string.Empty;
-        int EmailAlertCount = 0;
+        string selectedCommodityGroup = string.Empty;
+        bool hasNavigatedAway = false;
+        List<string> pendingEmails = new List<string>();
+        string emailSubject = string.Empty;
+        int emailPartNumber = 0;
 
         public GamePages()
         {
@@ -105,19 +105,18 @@ namespace TheStockGame
             this.balanceText.DataContext = (theme == ColorTheme.Dark) ? Palette.warningRedBrush : Palette.alertRedBrush;
             this.profitText.DataContext = this.balanceText.DataContext;
             this.costText.DataContext = this.balanceText.DataContext;
-            System.Windows.Media.Brush textColor = (theme == ColorTheme.Dark) ? Palette.brightGainBrush : Palette.gainGreenBrush;
-            this.changeText.DataContext = textColor;
-            System.Windows.Media.Brush originalTextColor = (theme == ColorTheme.Dark) ? Palette.tealAccentBrush : Palette.blueAccentBrush;
-            this.changeLabelText.DataContext = originalTextColor;
-            this.dayText.DataContext = originalTextColor;
-            this.dayLabelText.DataContext = originalTextColor;
+            this.changeText.DataContext = (theme == ColorTheme.Dark) ? Palette.brightGainBrush : Palette.gainGreenBrush;
+            System.Windows.Media.Brush labelBrush = (theme == ColorTheme.Dark) ? Palette.tealAccentBrush : Palette.blueAccentBrush;
+            this.changeLabelText.DataContext = labelBrush;
+            this.dayText.DataContext = labelBrush;
+            this.dayLabelText.DataContext = labelBrush;
             mainPivot.SelectionChanged += new SelectionChangedEventHandler(GamePage_SelectionChanged);
 
-            createActionButton();
+            BuildApplicationBar();
 
             InitializeLocalResources();
 
-            if (AppSettings.GetNotificationsEnabled() && string.IsNullOrEmpty(AppSettings.GetLastSymbol()))
+            if (AppSettings.GetNotificationsEnabled() && string.IsNullOrEmpty(AppSettings.GetPushChannelUri()))
             {
                 RegisterNotifications();
             }
@@ -142,7 +141,7 @@ namespace TheStockGame
             }
             navigationCounter++;
 
-            createActionButton();
+            BuildApplicationBar();
             if (mainPivot.SelectedIndex == 3)
             {
                 GetLeaderboardData();
@@ -159,29 +158,29 @@ namespace TheStockGame
             {
                 GetCommoditiesData();
             }
-            else if (mainPivot.SelectedIndex == 2 && GetShowHistory() && (!string.IsNullOrEmpty(AppSettings.GetCurrentUser().Name)))
+            else if (mainPivot.SelectedIndex == 2 && GetNeedsHistoryData() && (!string.IsNullOrEmpty(AppSettings.GetCurrentUser().Name)))
             {
                 StockServiceProxy.GetInstance().FetchHistory(AppSettings.GetCurrentUser().Name, new DateSumListCallback(GetHistorySource().LoadHistory));
-                SetShowHistory(false);
+                SetNeedsHistoryData(false);
             }
         }
 
         protected override void OnNavigatedTo(NavigationEventArgs e)
         {
             base.OnNavigatedTo(e);
-            if (EmailAlert.Count > 0)
+            if (pendingEmails.Count > 0)
             {
-                EmailAlertPublish();
+                ShowNextEmail();
                 return;
             }
 
-            AppUtilities.AddProgressBar((Panel)rootGrid, -470);
+            AppUtilities.AddProgressBar(rootGrid, -470);
 
             try
             {
                 mainPivot.Title = LocalizedStrings.AppName() + StringTable.Get(909582986) + LocalizedStrings.Player() + LocalizedStrings.Colon() + LocalizedStrings.Space() + AppSettings.GetCurrentUser().Name;
                 this.searchBox.IsEnabled = true;
-                if (GetAccountPending())
+                if (GetLoginPending())
                 {
                     if (string.IsNullOrEmpty(AppSettings.GetCurrentUser().Name)
                         || string.IsNullOrEmpty(AppSettings.GetCurrentUser().PasswordMD5Core))
@@ -191,13 +190,13 @@ namespace TheStockGame
                         throw new LoginRequiredException();
                     }
                 }
-                SetAccountPending(false);
+                SetLoginPending(false);
 
-                string isLogin;
-                NavigationContext.QueryString.TryGetValue(StringTable.Get(909585697), out isLogin);
-                if (isLogin != null && !this.IsLoginDone)
+                string tabIndexText;
+                NavigationContext.QueryString.TryGetValue(StringTable.Get(909585697), out tabIndexText);
+                if (tabIndexText != null && !this.hasNavigatedAway)
                 {
-                    mainPivot.SelectedIndex = System.Convert.ToInt32(isLogin, 10);
+                    mainPivot.SelectedIndex = System.Convert.ToInt32(tabIndexText, 10);
                 }
 
                 if (showTrialOnStart && FeatureFlags.yn())
@@ -226,7 +225,7 @@ namespace TheStockGame
         /// This function is used to redirect pivot item for appbar.
         /// </summary>
         /// <param name="sender">The sender object</param>
-        /// <param name="e">Any load of control event</param>
+        /// <param name="e">The click event</param>
         public void SelectFirstTab(object sender, EventArgs e)
         {
             SelectTab(0);
@@ -256,9 +255,9 @@ namespace TheStockGame
             SelectTab(6);
         }
 
-        public void SelectTab(int forWhichPivotItem)
+        public void SelectTab(int pivotIndex)
         {
-            mainPivot.SelectedIndex = forWhichPivotItem;
+            mainPivot.SelectedIndex = pivotIndex;
         }
 
         public void NavigateToOverview(object sender, EventArgs e)
@@ -323,7 +322,7 @@ namespace TheStockGame
         /// Menu bar operation.
         /// </summary>
         /// <param name="sender">The sender object</param>
-        /// <param name="e">Any navigation event</param>
+        /// <param name="e">The click event</param>
         private void SendToFriend_Click(object sender, EventArgs e)
         {
             string subject = string.Empty;
@@ -334,13 +333,13 @@ namespace TheStockGame
                 AppUtilities.ShowBusyIndicator();
                 if (mainPivot.SelectedIndex == 3)
                 {
-                    GetLeaderBoardEmailSender(out subject, out body);
+                    BuildLeaderBoardEmail(out subject, out body);
                     bodies.Add(body);
                 }
                 else
                 {
-                    GetCurrentEmailSender(out subject, out body);
-                    GetTopFiveEmailSender(out subject, out bodies);
+                    BuildHistoryEmail(out subject, out body);
+                    BuildPortfolioEmail(out subject, out bodies);
                     if (bodies.Count > 0)
                     {
                         bodies[0] = body + bodies[0];
@@ -361,12 +360,12 @@ namespace TheStockGame
                 AppUtilities.HideBusyIndicator();
             }
 
-            EmailSender(subject, bodies);
+            SendEmails(subject, bodies);
         }
         protected override void OnNavigatedFrom(NavigationEventArgs e)
         {
             base.OnNavigatedFrom(e);
-            this.IsLoginDone = true;
+            this.hasNavigatedAway = true;
         }
 
         public void SearchTap(object sender, System.Windows.Input.GestureEventArgs args)
@@ -397,7 +396,7 @@ namespace TheStockGame
             {
                 return;
             }
-            LookAt.SetTitle(leader.Name);
+            LookAt.SetPlayerName(leader.Name);
             NavigationService.Navigate(new Uri(StringTable.Get(909586483), UriKind.Relative));
         }
 
@@ -430,7 +429,7 @@ namespace TheStockGame
             }
             else
             {
-                selectTradeStock(exchange);
+                GoToRateDetails(exchange);
             }
         }
 
@@ -450,7 +449,7 @@ namespace TheStockGame
             if (exchange == null || string.IsNullOrEmpty(exchange.Currency)) return;
 
             double inDollar = NumberParser.ParseDouble(exchange.InDollar, StringTable.Get(909586859), null);
-            string name = LocalizedStrings.GetResourceManager().GetString(exchange.Currency, cultureEnUs);
+            string name = LocalizedStrings.GetResourceManager().GetString(exchange.Currency, resourceCulture);
             string symbol = exchange.Symbol;
             int holdings = 0;
 
@@ -465,7 +464,7 @@ namespace TheStockGame
             NavigationService.Navigate(new Uri(StringTable.Get(909583695) + (isBuy ? StringTable.Get(909583724) : StringTable.Get(909583719)), UriKind.Relative));
         }
 
-        private void selectTradeStock(CurrencyItem exchange)
+        private void GoToRateDetails(CurrencyItem exchange)
         {
             Stock stock = new Stock();
             stock.Symbol = exchange.GetSelectedRate().Key;
@@ -487,19 +486,19 @@ namespace TheStockGame
             }
             else if (point.X >= ActualWidth / 2)
             {
-                Stock recommendStock = new Stock();
+                Stock stock = new Stock();
 
-                recommendStock.Price = GetSelectedStock().Price;
-                recommendStock.BuyPrice = GetSelectedStock().GetBoughtPrice();
-                recommendStock.BuyConversion = GetSelectedStock().GetBoughtAmount();
-                recommendStock.Symbol = GetSelectedStock().Symbol;
-                recommendStock.Name = GetSelectedStock().GetDisplayName();
-                recommendStock.Market = GetSelectedStock().GetNote();
-                recommendStock.CurrencyConversion = GetSelectedStock().GetUnits().Value;
-                Buy.SetSelectedStock(recommendStock);
+                stock.Price = GetSelectedStock().Price;
+                stock.BuyPrice = GetSelectedStock().GetBoughtPrice();
+                stock.BuyConversion = GetSelectedStock().GetBoughtAmount();
+                stock.Symbol = GetSelectedStock().Symbol;
+                stock.Name = GetSelectedStock().GetDisplayName();
+                stock.Market = GetSelectedStock().GetNote();
+                stock.CurrencyConversion = GetSelectedStock().GetUnits().Value;
+                Buy.SetSelectedStock(stock);
             }
 
-            SymbolKind result = NumberParser.GetSymbolKind(GetSelectedStock().Symbol);
+            SymbolKind symbolKind = NumberParser.GetSymbolKind(GetSelectedStock().Symbol);
             if (point.X < ActualWidth / 4)
             {
                 NavigationService.Navigate(new Uri(StringTable.Get(909585811), UriKind.Relative));
@@ -512,7 +511,7 @@ namespace TheStockGame
             {
                 NavigationService.Navigate(new Uri(StringTable.Get(909583637), UriKind.Relative));
             }
-            else if (result != SymbolKind.None)
+            else if (symbolKind != SymbolKind.None)
             {
                 NavigationService.Navigate(new Uri(StringTable.Get(909586504) + GetSelectedStock().Symbol, UriKind.Relative));
             }
@@ -546,7 +545,7 @@ namespace TheStockGame
 
         private void SelectCommodity(object sender, System.Windows.Input.GestureEventArgs e)
         {
-            SetPageTitle(string.Empty);
+            SetSelectedCommodityGroup(string.Empty);
 
             ListBox list = sender as ListBox;
             IndexEntryModel commodity = list.SelectedItem as IndexEntryModel;
@@ -578,7 +577,7 @@ namespace TheStockGame
         /// <param name="groupName">Name of the commodity group</param>
         private void LoadCommodityGroup(ListBox list, string groupName)
         {
-            SetPageTitle(groupName);
+            SetSelectedCommodityGroup(groupName);
             Dictionary<string, List<Pair<string, string>>> groups = GetCommoditiesSource().GetGroups();
 
             foreach (KeyValuePair<string, List<Pair<string, string>>> group in groups)
@@ -597,20 +596,20 @@ namespace TheStockGame
         }
 
         /// <summary>
-        /// This function is used to select one commodity and open its information page.
+        /// This function is used to select one commodity and open its buy page.
         /// </summary>
         /// <param name="list">Commodity data list</param>
         /// <param name="commodity">One piece of commodity</param>
         private void OpenCommodity(ListBox list, IndexEntryModel commodity)
         {
             TinyStock stock = commodity.GetStock();
-            string source = string.Empty;
+            string groupName = string.Empty;
             for (int i = list.SelectedIndex - 1; i >= 0; i--)
             {
                 IndexEntryModel groupEntry = list.Items[i] as IndexEntryModel;
                 if (groupEntry.GetStock() == null)
                 {
-                    source = groupEntry.GetSymbol();
+                    groupName = groupEntry.GetSymbol();
                     break;
                 }
             }
@@ -618,7 +617,7 @@ namespace TheStockGame
             {
                 stock.Symbol = '|' + stock.Symbol;
             }
-            SetSelectedStock(new StockItem(commodity.GetSymbol(), stock.Symbol, stock.Price, source, 0, 1, stock.Price, 1, false));
+            SetSelectedStock(new StockItem(commodity.GetSymbol(), stock.Symbol, stock.Price, groupName, 0, 1, stock.Price, 1, false));
             NavigationService.Navigate(new Uri(StringTable.Get(909585811), UriKind.Relative));
         }
 
@@ -687,89 +686,89 @@ namespace TheStockGame
             m_CommoditiesCollection = collection;
         }
 
-        public bool GetShowStocks()
+        public bool GetNeedsAccountData()
         {
-            return isAccount;
+            return needsAccountData;
         }
 
-        public void SetShowStocks(bool value)
+        public void SetNeedsAccountData(bool value)
         {
-            isAccount = value;
+            needsAccountData = value;
         }
 
-        public bool GetShowLeaderBoard()
+        public bool GetNeedsLeaderBoardData()
         {
-            return isLeaderBoard;
+            return needsLeaderBoardData;
         }
 
-        public void SetShowLeaderBoard(bool value)
+        public void SetNeedsLeaderBoardData(bool value)
         {
-            isLeaderBoard = value;
+            needsLeaderBoardData = value;
         }
 
-        public bool GetShowIndices()
+        public bool GetNeedsIndicesData()
         {
-            return isIndices;
+            return needsIndicesData;
         }
 
-        public void SetShowIndices(bool value)
+        public void SetNeedsIndicesData(bool value)
         {
-            isIndices = value;
+            needsIndicesData = value;
         }
 
-        public bool GetShowCommodities()
+        public bool GetNeedsCommoditiesData()
         {
-            return isCommodity;
+            return needsCommoditiesData;
         }
 
-        public void SetShowCommodities(bool value)
+        public void SetNeedsCommoditiesData(bool value)
         {
-            isCommodity = value;
+            needsCommoditiesData = value;
         }
 
-        public bool GetShowHistory()
+        public bool GetNeedsHistoryData()
         {
-            return isHistory;
+            return needsHistoryData;
         }
 
-        public void SetShowHistory(bool value)
+        public void SetNeedsHistoryData(bool value)
         {
-            isHistory = value;
+            needsHistoryData = value;
         }
 
-        public bool GetShowCurrency()
+        public bool GetNeedsCurrencyData()
         {
-            return isCurrency;
+            return needsCurrencyData;
         }
 
-        public void SetShowCurrency(bool value)
+        public void SetNeedsCurrencyData(bool value)
         {
-            isCurrency = value;
+            needsCurrencyData = value;
         }
 
-        public bool GetAccountPending()
+        public bool GetLoginPending()
         {
-            return accountPending;
+            return loginPending;
         }
 
-        public void SetAccountPending(bool value)
+        public void SetLoginPending(bool value)
         {
-            accountPending = value;
+            loginPending = value;
         }
 
-        public string GetPageTitle()
+        public string GetSelectedCommodityGroup()
         {
-            return pageTitle;
+            return selectedCommodityGroup;
         }
 
-        public void SetPageTitle(string value)
+        public void SetSelectedCommodityGroup(string value)
         {
-            pageTitle = value;
+            selectedCommodityGroup = value;
         }
 
         private void InitializeLocalResources()
         {
-            SetAccountPending(false);
+            SetLoginPending(false);
             mainPivot.Title = LocalizedStrings.AppName() + StringTable.Get(909582986) + LocalizedStrings.Player() + LocalizedStrings.Colon() + LocalizedStrings.Space() + AppSettings.GetCurrentUser().Name;
             ItemCollection items = mainPivot.Items;
             PivotItem accountItem = items[0] as PivotItem;
@@ -809,7 +808,7 @@ namespace TheStockGame
             changeText.Text = LocalizedStrings.IndexChange();
             PivotItem commodityItem = items[6] as PivotItem;
             commodityItem.Header = LocalizedStrings.CommoditiesHeader();
-            AppUtilities.AddProgressBar((Panel)rootGrid, -510);
+            AppUtilities.AddProgressBar(rootGrid, -510);
         }
 
         public static void RegisterNotifications()
@@ -831,17 +830,17 @@ namespace TheStockGame
                 {
                     channel.ChannelUriUpdated += new EventHandler<NotificationChannelUriEventArgs>(OnChannelUriUpdated);
                     channel.ErrorOccurred += new EventHandler<NotificationChannelErrorEventArgs>(OnChannelError);
-                    AppSettings.SetLastSymbol(channel.ChannelUri.ToString());
+                    AppSettings.SetPushChannelUri(channel.ChannelUri.ToString());
                 }
             }
             catch (NullReferenceException)
             {
-                AppSettings.SetLastSymbol(string.Empty);
+                AppSettings.SetPushChannelUri(string.Empty);
             }
             catch (Exception ex)
             {
                 AppUtilities.ShowErrorReport(ex);
-                AppSettings.SetLastSymbol(string.Empty);
+                AppSettings.SetPushChannelUri(string.Empty);
                 throw;
             }
             finally
@@ -853,7 +852,7 @@ namespace TheStockGame
             }
         }
 
-        private void createActionButton()
+        private void BuildApplicationBar()
         {
             ApplicationBar = new ApplicationBar();
             ApplicationBar.IsMenuEnabled = true;
@@ -940,19 +939,19 @@ namespace TheStockGame
 
         private void GetIndicesData()
         {
-            if (GetShowIndices())
+            if (GetNeedsIndicesData())
             {
                 StockServiceProxy.GetInstance().FetchIndexList(new NameListCallback(this.OnIndexListReceived));
-                SetShowIndices(false);
+                SetNeedsIndicesData(false);
             }
         }
 
         private void GetCommoditiesData()
         {
-            if (GetShowCommodities())
+            if (GetNeedsCommoditiesData())
             {
                 StockServiceProxy.GetInstance().FetchCommodities(new NestedTableCallback(GetCommoditiesSource().Reload));
-                SetShowCommodities(false);
+                SetNeedsCommoditiesData(false);
             }
         }
 
@@ -963,19 +962,19 @@ namespace TheStockGame
 
         private void GetCurrenciesData()
         {
-            if (GetShowCurrency())
+            if (GetNeedsCurrencyData())
             {
                 StockServiceProxy.GetInstance().FetchHistoryMap(new PriceHistoryCallback(GetCurrencyExchangeSource().SetRates));
-                SetShowCurrency(false);
+                SetNeedsCurrencyData(false);
             }
         }
 
         private void GetLeaderboardData()
         {
-            if (GetShowLeaderBoard())
+            if (GetNeedsLeaderBoardData())
             {
                 StockServiceProxy.GetInstance().FetchLeaderBoard(new LeaderBoardCallback(GetLeaderBoardSource().SetAndRefresh));
-                SetShowLeaderBoard(false);
+                SetNeedsLeaderBoardData(false);
             }
         }
 
@@ -983,19 +982,19 @@ namespace TheStockGame
         /// The email sender 
         /// </summary>
         /// <param name="subject">The subject of email</param>
-        /// <param name="body">The bodies of the emails</param>
-        private void EmailSender(string subject, List<string> body)
+        /// <param name="bodies">The bodies of the emails</param>
+        private void SendEmails(string subject, List<string> bodies)
         {
-            if (body.Count > 1)
+            if (bodies.Count > 1)
             {
                 MessageBox.Show(LocalizedStrings.EmailSplit());
             }
             try
             {
-                EmailAlertCount = 0;
-                AlertSubject = subject;
-                EmailAlert = body;
-                this.Dispatcher.BeginInvoke(new System.Action(EmailAlertPublish));
+                emailPartNumber = 0;
+                emailSubject = subject;
+                pendingEmails = bodies;
+                this.Dispatcher.BeginInvoke(new System.Action(ShowNextEmail));
             }
             catch (ArgumentOutOfRangeException)
             {
@@ -1011,21 +1010,21 @@ namespace TheStockGame
             }
         }
 
-        private void EmailAlertPublish()
+        private void ShowNextEmail()
         {
             EmailComposeTask task = new EmailComposeTask();
-            string subject = AlertSubject;
-            if (EmailAlert.Count > 1 || EmailAlertCount > 0)
+            string subject = emailSubject;
+            if (pendingEmails.Count > 1 || emailPartNumber > 0)
             {
-                EmailAlertCount += 1;
-                subject = subject + LocalizedStrings.Space() + LocalizedStrings.EmailPart() + LocalizedStrings.Space() + EmailAlertCount.ToString(CultureInfo.InvariantCulture);
+                emailPartNumber += 1;
+                subject = subject + LocalizedStrings.Space() + LocalizedStrings.EmailPart() + LocalizedStrings.Space() + emailPartNumber.ToString(CultureInfo.InvariantCulture);
             }
             task.Subject = subject;
-            if (EmailAlert.Count == 0 || EmailAlert[0] == null)
+            if (pendingEmails.Count == 0 || pendingEmails[0] == null)
             {
                 return;
             }
-            task.Body = EmailAlert[0];
+            task.Body = pendingEmails[0];
             try
             {
                 task.Show();
@@ -1035,30 +1034,30 @@ namespace TheStockGame
             }
             finally
             {
-                EmailAlert.RemoveAt(0);
+                pendingEmails.RemoveAt(0);
             }
         }
 
-        private void GetCurrentEmailSender(out string subject, out string body)
+        private void BuildHistoryEmail(out string subject, out string body)
         {
             subject = LocalizedStrings.AppName() + StringTable.Get(909582986) + AppSettings.GetCurrentUser().Name;
             body = GetHistorySource().BuildSummary();
         }
-        private void GetTopFiveEmailSender(out string subject, out List<string> body)
+        private void BuildPortfolioEmail(out string subject, out List<string> body)
         {
             subject = LocalizedStrings.AppName() + StringTable.Get(909582986) + AppSettings.GetCurrentUser().Name;
-            string tempEmailString = LocalizedStrings.EmailDate() + StringTable.Get(909586735) + System.DateTime.Now.ToString(StringTable.Get(909583487), Palette.currentNumberFormat) + StringTable.Get(909587376);
+            string dateLine = LocalizedStrings.EmailDate() + StringTable.Get(909586735) + System.DateTime.Now.ToString(StringTable.Get(909583487), Palette.currentNumberFormat) + StringTable.Get(909587376);
             body = GetAccountStocksSource().BuildQuoteRequests();
             if (body.Count > 0)
             {
-                body[0] = tempEmailString + body[0];
+                body[0] = dateLine + body[0];
             }
             else
             {
-                body.Add(tempEmailString);
+                body.Add(dateLine);
             }
         }
-        private void GetLeaderBoardEmailSender(out string subject, out string body)
+        private void BuildLeaderBoardEmail(out string subject, out string body)
         {
             subject = LocalizedStrings.AppName() + StringTable.Get(909582986) + LocalizedStrings.LeaderBoardHeader();
             body = LocalizedStrings.EmailDate() + StringTable.Get(909586735) + System.DateTime.Now.ToString(StringTable.Get(909583487), Palette.currentNumberFormat) + StringTable.Get(909587376);
@@ -1085,20 +1084,20 @@ namespace TheStockGame
             }
             else if (mode == NavigationMode.New)
             {
-                StockServiceProxy.GetInstance().FetchAvailable(new PriceCallback(this.SaveBalance));
+                StockServiceProxy.GetInstance().FetchAvailable(new PriceCallback(this.HandleAvailable));
             }
-            else if (mainPivot.SelectedIndex < 2 && GetShowStocks())
+            else if (mainPivot.SelectedIndex < 2 && GetNeedsAccountData())
             {
                 StockServiceProxy.GetInstance().FetchStocks(AppSettings.GetCurrentUser().Name, new StockListTotalCallback(GetAccountStocksSource().ShowStocksOnPage));
-                SetShowStocks(false);
+                SetNeedsAccountData(false);
             }
             AppUtilities.HideBusyIndicator();
         }
 
-        public void SaveBalance(double priceExchangeRate)
+        public void HandleAvailable(double available)
         {
-            if (priceExchangeRate < 0) return;
-            AppSettings.SetRefreshInterval(priceExchangeRate);
+            if (available < 0) return;
+            AppSettings.SetRefreshInterval(available);
             if (!(string.IsNullOrEmpty(AppSettings.GetCurrentUser().Name)) && !string.IsNullOrEmpty(AppSettings.GetCurrentUser().PasswordMD5Core))
             {
                 if (this == (Application.Current as App).GetRootFrame().Content as PhoneApplicationPage)
@@ -1112,27 +1111,27 @@ namespace TheStockGame
                 if (mainPivot.SelectedIndex < 2)
                 {
                     StockServiceProxy.GetInstance().FetchStocks(AppSettings.GetCurrentUser().Name, new StockListTotalCallback(GetAccountStocksSource().ShowStocksOnPage));
-                    SetShowStocks(false);
+                    SetNeedsAccountData(false);
                 }
             }
             else
             {
                 AppUtilities.HideBusyIndicator();
-                SetAccountPending(true);
+                SetLoginPending(true);
                 this.NavigationService.Navigate(new Uri(StringTable.Get(909585867), UriKind.Relative));
             }
         }
 
-        public void HandleLoginResult(TinyUser e)
+        public void HandleLoginResult(TinyUser user)
         {
-            if (e == null) return;
+            if (user == null) return;
 
-            if (string.IsNullOrEmpty(e.PasswordMD5Core))
+            if (string.IsNullOrEmpty(user.PasswordMD5Core))
             {
                 AppSettings.GetCurrentUser().Name = string.Empty;
                 AppSettings.GetCurrentUser().PasswordMD5Core = string.Empty;
                 mainPivot.Title = LocalizedStrings.AppName() + StringTable.Get(909582986) + LocalizedStrings.Player() + LocalizedStrings.Colon();
-                SetAccountPending(true);
+                SetLoginPending(true);
                 this.NavigationService.Navigate(new Uri(StringTable.Get(909585867), UriKind.Relative));
             }
             else
@@ -1141,7 +1140,7 @@ namespace TheStockGame
                 if (mainPivot.SelectedIndex < 2)
                 {
                     StockServiceProxy.GetInstance().FetchStocks(AppSettings.GetCurrentUser().Name, new StockListTotalCallback(GetAccountStocksSource().ShowStocksOnPage));
-                    SetShowStocks(false);
+                    SetNeedsAccountData(false);
                 }
             }
         }

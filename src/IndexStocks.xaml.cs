@@ -20,12 +20,12 @@ namespace TheStockGame
     {
         #region Fields
 
-        private static CultureInfo CI;
+        private static CultureInfo resourceCulture;
         private static IndexStocks instance;
         private string _symbol;
         private List<string> _componentSymbols;
-        private ApplicationBarIconButton previousPageButton;
-        private ApplicationBarIconButton nextPageButton;
+        private ApplicationBarIconButton previousRangeButton;
+        private ApplicationBarIconButton nextRangeButton;
         private Thickness _originalChartMargin;
         private System.Net.WebClient chartClient;
         private Stock _stock;
@@ -120,33 +120,33 @@ namespace TheStockGame
             return instance;
         }
 
-        public int GetChartRange()
+        public int GetSelectedPivot()
         {
-            int index = AppSettings.GetLaunchCount();
+            int index = AppSettings.GetIndexPivot();
             if (NumberParser.IsCurrency(GetStockSymbol()))
             {
-                index = AppSettings.GetFilterMode();
+                index = AppSettings.GetCurrencyPivot();
             }
             else if (GetStockSymbol()[0] != '^') //If not an index
             {
-                index = AppSettings.GetSortOrder();
+                index = AppSettings.GetStockPivot();
             }
             return index;
         }
 
-        public void SetChartRange(int value)
+        public void SetSelectedPivot(int value)
         {
             if (NumberParser.IsCurrency(GetStockSymbol()))
             {
-                AppSettings.SetFilterMode(value);
+                AppSettings.SetCurrencyPivot(value);
                 return;
             }
             if (GetStockSymbol()[0] != '^') //If not an index
             {
-                AppSettings.SetSortOrder(value);
+                AppSettings.SetStockPivot(value);
                 return;
             }
-            AppSettings.SetLaunchCount(value);
+            AppSettings.SetIndexPivot(value);
         }
 
         public string GetStockSymbol()
@@ -165,21 +165,21 @@ namespace TheStockGame
         {
             _componentSymbols = value;
         }
-        public ApplicationBarIconButton GetZoomOutButton()
+        public ApplicationBarIconButton GetPreviousRangeButton()
         {
-            return previousPageButton;
+            return previousRangeButton;
         }
-        public void SetZoomOutButton(ApplicationBarIconButton value)
+        public void SetPreviousRangeButton(ApplicationBarIconButton value)
         {
-            previousPageButton = value;
+            previousRangeButton = value;
         }
-        public ApplicationBarIconButton GetZoomInButton()
+        public ApplicationBarIconButton GetNextRangeButton()
         {
-            return nextPageButton;
+            return nextRangeButton;
         }
-        public void SetZoomInButton(ApplicationBarIconButton value)
+        public void SetNextRangeButton(ApplicationBarIconButton value)
         {
-            nextPageButton = value;
+            nextRangeButton = value;
         }
         public Thickness GetImageMargin()
         {
@@ -251,21 +251,21 @@ namespace TheStockGame
             {
                 if (isFromFindCompanies == StringTable.Get(909583377))
                 {
-                    Stock tmp = new Stock();
-                    tmp.Price = Watch.GetSelectedStock().Price;
-                    tmp.Symbol = Watch.GetSelectedStock().Symbol;
-                    tmp.Name = Watch.GetSelectedStock().Name;
-                    tmp.Market = Watch.GetSelectedStock().Market;
-                    SetCurrentStock(tmp);
+                    Stock stock = new Stock();
+                    stock.Price = Watch.GetSelectedStock().Price;
+                    stock.Symbol = Watch.GetSelectedStock().Symbol;
+                    stock.Name = Watch.GetSelectedStock().Name;
+                    stock.Market = Watch.GetSelectedStock().Market;
+                    SetCurrentStock(stock);
                 }
                 else
                 {
-                    Stock tmp = new Stock();
-                    tmp.Price = Buy.GetSelectedStock().Price;
-                    tmp.Symbol = Buy.GetSelectedStock().Symbol;
-                    tmp.Name = Buy.GetSelectedStock().Name;
-                    tmp.Market = Buy.GetSelectedStock().Market;
-                    SetCurrentStock(tmp);
+                    Stock stock = new Stock();
+                    stock.Price = Buy.GetSelectedStock().Price;
+                    stock.Symbol = Buy.GetSelectedStock().Symbol;
+                    stock.Name = Buy.GetSelectedStock().Name;
+                    stock.Market = Buy.GetSelectedStock().Market;
+                    SetCurrentStock(stock);
                 }
 
             }
@@ -300,7 +300,7 @@ namespace TheStockGame
             }
             if (GetStockSymbol().EndsWith(StringTable.Get(909583992)))
             {
-                HeaderText.Text = LocalizedStrings.GetResourceManager().GetString(GetCurrentStock().Symbol, CI) + LocalizedStrings.Space() + GetCurrentStock().Symbol + StringTable.Get(909583969);
+                HeaderText.Text = LocalizedStrings.GetResourceManager().GetString(GetCurrentStock().Symbol, resourceCulture) + LocalizedStrings.Space() + GetCurrentStock().Symbol + StringTable.Get(909583969);
             }
             else
             {
@@ -308,7 +308,7 @@ namespace TheStockGame
                     + GetCurrentStock().Symbol + LocalizedStrings.Dash() + LocalizedStrings.Space() + GetCurrentStock().Market;
             }
             ChartStatus.Text = LocalizedStrings.ChartHint();
-            ViewPivot.SelectedIndex = GetChartRange();
+            ViewPivot.SelectedIndex = GetSelectedPivot();
             if (ViewPivot.SelectedIndex == 0)
             {
                 SupportedOrientations = SupportedPageOrientation.PortraitOrLandscape;
@@ -360,26 +360,26 @@ namespace TheStockGame
         /// <summary>
         /// Starts loading the chart image for the selected period.
         /// </summary>
-        void ReactivateImageHandler()
+        void LoadChartImage()
         {
             try
             {
                 AppUtilities.ShowBusyIndicator();
-                nextPageButton.IsEnabled = AppSettings.GetChartRange() != ChartRange.MaxTime;
-                previousPageButton.IsEnabled = AppSettings.GetChartRange() != ChartRange.OneDay;
+                nextRangeButton.IsEnabled = AppSettings.GetChartRange() != ChartRange.MaxTime;
+                previousRangeButton.IsEnabled = AppSettings.GetChartRange() != ChartRange.OneDay;
 
-                string requestChoice;
-                string requestMenuChoice = GetRequestString(AppSettings.GetChartRange(), out requestChoice);
-                string request = StringTable.Get(909583980) + requestMenuChoice + GetStockSymbol();
-                System.Net.WebClient wcImage = new System.Net.WebClient();
+                string periodName;
+                string rangeQuery = GetRequestString(AppSettings.GetChartRange(), out periodName);
+                string chartUrl = StringTable.Get(909583980) + rangeQuery + GetStockSymbol();
+                System.Net.WebClient imageClient = new System.Net.WebClient();
                 if (chartClient != null)
                 {
                     chartClient.CancelAsync();
                 }
-                chartClient = wcImage;
-                wcImage.OpenReadCompleted += new System.Net.OpenReadCompletedEventHandler(webClient_OpenReadCompleted);
-                wcImage.OpenReadAsync(new Uri(request), wcImage);
-                PeriodLabel.Text = requestChoice;
+                chartClient = imageClient;
+                imageClient.OpenReadCompleted += new System.Net.OpenReadCompletedEventHandler(webClient_OpenReadCompleted);
+                imageClient.OpenReadAsync(new Uri(chartUrl), imageClient);
+                PeriodLabel.Text = periodName;
             }
             catch (NotSupportedException)
             {
@@ -404,7 +404,7 @@ namespace TheStockGame
                 return;
             }
             AppUtilities.HideBusyIndicator();
-            if (e.Error == null && (e.Cancelled == false))
+            if (e.Error == null && !e.Cancelled)
             {
                 var bi = new BitmapImage();
                 bi.SetSource(e.Result);
@@ -435,18 +435,18 @@ namespace TheStockGame
             ApplicationBar.Buttons.Clear();
 
             #region PreviousButton
-            SetZoomOutButton(new ApplicationBarIconButton(new Uri(StringTable.Get(909583926), UriKind.Relative)));
-            GetZoomOutButton().Text = LocalizedStrings.PreviousButton();
-            GetZoomOutButton().Click += new EventHandler(PreviousButtonClick);
+            SetPreviousRangeButton(new ApplicationBarIconButton(new Uri(StringTable.Get(909583926), UriKind.Relative)));
+            GetPreviousRangeButton().Text = LocalizedStrings.PreviousButton();
+            GetPreviousRangeButton().Click += new EventHandler(PreviousButtonClick);
             // Add the button to the page's ApplicationBar.
-            ApplicationBar.Buttons.Add(GetZoomOutButton());
+            ApplicationBar.Buttons.Add(GetPreviousRangeButton());
             #endregion
 
             #region NextButton
-            SetZoomInButton(new ApplicationBarIconButton(new Uri(StringTable.Get(909584088), UriKind.Relative)));
-            GetZoomInButton().Text = LocalizedStrings.NextButton();
-            GetZoomInButton().Click += new EventHandler(NextButtonClick);
-            ApplicationBar.Buttons.Add(GetZoomInButton());
+            SetNextRangeButton(new ApplicationBarIconButton(new Uri(StringTable.Get(909584088), UriKind.Relative)));
+            GetNextRangeButton().Text = LocalizedStrings.NextButton();
+            GetNextRangeButton().Click += new EventHandler(NextButtonClick);
+            ApplicationBar.Buttons.Add(GetNextRangeButton());
             #endregion
 
             #region DayMenuItem
@@ -498,9 +498,9 @@ namespace TheStockGame
             #endregion
 
             #region  SettingsMenuItem
-            ApplicationBarMenuItem applicationBarSwitchMenuItem = new ApplicationBarMenuItem(LocalizedStrings.Settings());
-            ApplicationBar.MenuItems.Add(applicationBarSwitchMenuItem);
-            applicationBarSwitchMenuItem.Click += new EventHandler(OnNavigateClick);
+            ApplicationBarMenuItem settingsMenuItem = new ApplicationBarMenuItem(LocalizedStrings.Settings());
+            ApplicationBar.MenuItems.Add(settingsMenuItem);
+            settingsMenuItem.Click += new EventHandler(SettingsMenuClick);
             #endregion
 
 
@@ -508,21 +508,21 @@ namespace TheStockGame
         #endregion
 
         #region ClickHandlers
-        public void OnNavigateClick(object sender, EventArgs e)
+        public void SettingsMenuClick(object sender, EventArgs e)
         {
             // Navigate to the page
             NavigationService.Navigate(new Uri(StringTable.Get(909583704), UriKind.Relative));
         }
         private void PreviousButtonClick(object sender, EventArgs e)
         {
-            if ((int)AppSettings.GetChartRange() > 0)
+            if (AppSettings.GetChartRange() != ChartRange.OneDay)
             {
                 int newSelection = (int)AppSettings.GetChartRange();
                 newSelection--;
                 AppSettings.SetChartRange((ChartRange)newSelection);
             }
 
-            ReactivateImageHandler();
+            LoadChartImage();
         }
         private void NextButtonClick(object sender, EventArgs e)
         {
@@ -532,57 +532,56 @@ namespace TheStockGame
                 newSelection++;
                 AppSettings.SetChartRange((ChartRange)newSelection);
             }
-            ReactivateImageHandler();
+            LoadChartImage();
         }
         private void OneDayMenuClick(object sender, EventArgs e)
         {
             AppSettings.SetChartRange(ChartRange.OneDay);
-            ReactivateImageHandler();
+            LoadChartImage();
         }
         private void FiveDaysMenuClick(object sender, EventArgs e)
         {
             AppSettings.SetChartRange(ChartRange.FiveDays);
-            ReactivateImageHandler();
+            LoadChartImage();
         }
         private void ThreeMonthsMenuClick(object sender, EventArgs e)
         {
             AppSettings.SetChartRange(ChartRange.ThreeMonth);
-            ReactivateImageHandler();
+            LoadChartImage();
         }
         private void SixMonthsMenuClick(object sender, EventArgs e)
         {
             AppSettings.SetChartRange(ChartRange.SixMonth);
-            ReactivateImageHandler();
+            LoadChartImage();
         }
         private void OneYearMenuClick(object sender, EventArgs e)
         {
             AppSettings.SetChartRange(ChartRange.OneYear);
-            ReactivateImageHandler();
+            LoadChartImage();
         }
         private void TwoYearsMenuClick(object sender, EventArgs e)
         {
             AppSettings.SetChartRange(ChartRange.TwoYears);
-            ReactivateImageHandler();
+            LoadChartImage();
         }
         private void FiveYearsMenuClick(object sender, EventArgs e)
         {
             AppSettings.SetChartRange(ChartRange.FiveYears);
-            ReactivateImageHandler();
+            LoadChartImage();
         }
         private void MaxTimeMenuClick(object sender, EventArgs e)
         {
             AppSettings.SetChartRange(ChartRange.MaxTime);
-            ReactivateImageHandler();
+            LoadChartImage();
         }
         #endregion
 
         #region GetRequestString
-        private static string GetRequestString(ChartRange pageIndex, out string menuName)
+        private static string GetRequestString(ChartRange range, out string menuName)
         {
             string request = string.Empty;
             menuName = string.Empty;
-            ChartRange menuChoice = pageIndex;
-            switch (menuChoice)
+            switch (range)
             {
                 case ChartRange.OneDay:
                     request = StringTable.Get(909584098);
@@ -671,7 +670,7 @@ namespace TheStockGame
             {
                 AppSettings.SetChartRange(ChartRange.OneDay);
             }
-            ReactivateImageHandler();
+            LoadChartImage();
         }
         #endregion
 
@@ -680,7 +679,7 @@ namespace TheStockGame
             // Remember the tab only when the user actually switched away from another one
             if (e != null && e.RemovedItems != null && e.RemovedItems.Count > 0 && e.RemovedItems[0] != null)
             {
-                SetChartRange(ViewPivot.SelectedIndex);
+                SetSelectedPivot(ViewPivot.SelectedIndex);
             }
             if (ViewPivot.SelectedIndex == 0)
             {
@@ -688,7 +687,7 @@ namespace TheStockGame
                 SupportedOrientations = SupportedPageOrientation.PortraitOrLandscape;
                 if (GetNeedsChartData())
                 {
-                    ReactivateImageHandler();
+                    LoadChartImage();
                     SetNeedsChartData(false);
                     return;
                 }
@@ -720,29 +719,29 @@ namespace TheStockGame
         }
 
         #region Quotes
-        public void OnIndexDataLoaded(List<TinyStock> localRequestList)
+        public void OnIndexDataLoaded(List<TinyStock> quotes)
         {
-            TinyStock localRequest = localRequestList[0];
+            TinyStock quote = quotes[0];
 
-            List<object> localResponseList = StockServiceProxy.GetInstance().GetSessionState().GetExtraItems();
-            if (localResponseList == null || localResponseList.Count != 1)
+            List<object> extraItems = StockServiceProxy.GetInstance().GetSessionState().GetExtraItems();
+            if (extraItems == null || extraItems.Count != 1)
             {
                 return;
             }
-            ExtendedIndexData extendedResponse = localResponseList[0] as ExtendedIndexData;
-            if (extendedResponse == null)
+            ExtendedIndexData details = extraItems[0] as ExtendedIndexData;
+            if (details == null)
             {
                 return;
             }
-            IndexNameText.Text = extendedResponse.Name;
+            IndexNameText.Text = details.Name;
 
-            string currency = CurrencyRegistry.GetPathCurrency(localRequest.Symbol);
-            if (localRequest.Symbol[0] == '^' || currency == StringTable.Get(909586859))
+            string currency = CurrencyRegistry.GetPathCurrency(quote.Symbol);
+            if (quote.Symbol[0] == '^' || currency == StringTable.Get(909586859))
             {
                 ChangeLabel.Visibility = System.Windows.Visibility.Collapsed; ConvertedPriceText.Visibility = System.Windows.Visibility.Collapsed;
             }
 
-            if (localRequest.Symbol[0] != '^' && NumberParser.IsCurrency(localRequest.Symbol) == false)
+            if (quote.Symbol[0] != '^' && !NumberParser.IsCurrency(quote.Symbol))
             {
                 PriceLabel.Text = LocalizedStrings.LastPrice() + StringTable.Get(909583957);
             }
@@ -753,34 +752,34 @@ namespace TheStockGame
                 AverageVolumeText.Visibility = Visibility.Collapsed;
             }
 
-            string price = AppUtilities.FormatPriceWithFlag(localRequest.Price, true);
+            string price = AppUtilities.FormatPriceWithFlag(quote.Price, true);
             PriceText.Text = price.Replace(StringTable.Get(909586859), String.Empty);
-            if (localRequest.Symbol[0] != '^')
+            if (quote.Symbol[0] != '^')
             {
-                PriceText.Text = AppUtilities.FormatPriceFull(localRequest.Price, currency, false, StringTable.Get(909586823));
+                PriceText.Text = AppUtilities.FormatPriceFull(quote.Price, currency, false, StringTable.Get(909586823));
                 if (PriceText.Text.EndsWith(StringTable.Get(909586828)) || PriceText.Text.Contains(StringTable.Get(909583473)))
                 {
-                    PriceText.Text = AppUtilities.FormatPriceFull(localRequest.Price, currency, false, StringTable.Get(909586869));
+                    PriceText.Text = AppUtilities.FormatPriceFull(quote.Price, currency, false, StringTable.Get(909586869));
                 }
-                double value = localRequest.Price * localRequest.CurrencyConversion;
+                double value = quote.Price * quote.CurrencyConversion;
                 ConvertedPriceText.Text = AppUtilities.FormatPriceText(value);
             }
-            string change = AppUtilities.FormatPriceWithFlag(Math.Abs(localRequest.Change), true);
+            string change = AppUtilities.FormatPriceWithFlag(Math.Abs(quote.Change), true);
             ChangeText.Text = change.Replace(StringTable.Get(909586859), String.Empty);
-            if (localRequest.Change < 0)
+            if (quote.Change < 0)
             {
                 ChangeText.Text = StringTable.Get(909586787) + ChangeText.Text;
             }
 
-            PercentChangeText.Text = localRequest.PercentChange != string.Empty ? localRequest.PercentChange : StringTable.Get(909586787);
+            PercentChangeText.Text = quote.PercentChange != string.Empty ? quote.PercentChange : StringTable.Get(909586787);
 
-            OpenText.Text = extendedResponse.Open != string.Empty ? extendedResponse.Open : StringTable.Get(909586787);
-            PreviousCloseText.Text = extendedResponse.PreviousClose != string.Empty ? extendedResponse.PreviousClose : StringTable.Get(909586787);
-            AverageVolumeText.Text = extendedResponse.AverageDailyVolume != string.Empty ? extendedResponse.AverageDailyVolume : StringTable.Get(909586787);
-            DayLowText.Text = extendedResponse.DaysLow != string.Empty ? extendedResponse.DaysLow : StringTable.Get(909586787);
-            DayHighText.Text = extendedResponse.DaysHigh != string.Empty ? extendedResponse.DaysHigh : StringTable.Get(909586787);
-            YearLowText.Text = extendedResponse.YearLow != string.Empty ? extendedResponse.YearLow : StringTable.Get(909586787);
-            YearHighText.Text = extendedResponse.YearHigh != string.Empty ? extendedResponse.YearHigh : StringTable.Get(909586787);
+            OpenText.Text = details.Open != string.Empty ? details.Open : StringTable.Get(909586787);
+            PreviousCloseText.Text = details.PreviousClose != string.Empty ? details.PreviousClose : StringTable.Get(909586787);
+            AverageVolumeText.Text = details.AverageDailyVolume != string.Empty ? details.AverageDailyVolume : StringTable.Get(909586787);
+            DayLowText.Text = details.DaysLow != string.Empty ? details.DaysLow : StringTable.Get(909586787);
+            DayHighText.Text = details.DaysHigh != string.Empty ? details.DaysHigh : StringTable.Get(909586787);
+            YearLowText.Text = details.YearLow != string.Empty ? details.YearLow : StringTable.Get(909586787);
+            YearHighText.Text = details.YearHigh != string.Empty ? details.YearHigh : StringTable.Get(909586787);
 
             #region Colors
             Brush downBrush = null; Brush upBrush = null; Brush sameBrush = null;
@@ -797,11 +796,11 @@ namespace TheStockGame
                 sameBrush = Palette.purpleBrush;
             }
             Brush changeBrush;
-            if (Math.Abs(localRequest.Change) < 1e-09)
+            if (Math.Abs(quote.Change) < 1e-09)
             {
                 changeBrush = sameBrush;
             }
-            else if (localRequest.Change > 0)
+            else if (quote.Change > 0)
             {
                 changeBrush = upBrush;
             }
@@ -848,7 +847,7 @@ namespace TheStockGame
         }
         #endregion
 
-        #region Portfolio
+        #region Index components
         private void Stock4IndexTap(object sender, System.Windows.Input.GestureEventArgs args)
         {
             System.Windows.Point p = args.GetPosition(this); ListBox list = (sender as ListBox); QuoteRow row = (list.SelectedItem as QuoteRow);
@@ -888,24 +887,24 @@ namespace TheStockGame
 
             NavigationService.Navigate(new Uri(StringTable.Get(909583695) + (isBuy ? StringTable.Get(909583724) : StringTable.Get(909583719)), UriKind.Relative));
         }
-        private void GoToBuyPage(QuoteRow selectedStock)
+        private void GoToBuyPage(QuoteRow row)
         {
-            Buy.GetSelectedStock().Name = selectedStock.Index;
-            Buy.GetSelectedStock().Symbol = selectedStock.Symbol;
-            Buy.GetSelectedStock().Market = selectedStock.GetExtraNote();
+            Buy.GetSelectedStock().Name = row.Index;
+            Buy.GetSelectedStock().Symbol = row.Symbol;
+            Buy.GetSelectedStock().Market = row.GetExtraNote();
 
             NavigationService.Navigate(new Uri(StringTable.Get(909583637), UriKind.Relative));
         }
-        private void GoToDetailsPage(QuoteRow selectedStock)
+        private void GoToDetailsPage(QuoteRow row)
         {
-            if (selectedStock == null || string.IsNullOrEmpty(selectedStock.Symbol))
+            if (row == null || string.IsNullOrEmpty(row.Symbol))
             {
                 return;
             }
 
-            Buy.GetSelectedStock().Name = selectedStock.Index;
-            Buy.GetSelectedStock().Symbol = selectedStock.Symbol;
-            Buy.GetSelectedStock().Market = selectedStock.GetExtraNote();
+            Buy.GetSelectedStock().Name = row.Index;
+            Buy.GetSelectedStock().Symbol = row.Symbol;
+            Buy.GetSelectedStock().Market = row.GetExtraNote();
 
             NavigationService.Navigate(new Uri(StringTable.Get(909586504) + Buy.GetSelectedStock().Symbol, UriKind.Relative));
         }

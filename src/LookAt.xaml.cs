@@ -40,7 +40,7 @@ namespace TheStockGame
             return LookAt.instance;
         }
 
-        public static void SetTitle(string name)
+        public static void SetPlayerName(string name)
         {
             LookAt.playerName = name;
         }

@@ -30,7 +30,7 @@ namespace TheStockGame
         protected override void OnNavigatedTo(System.Windows.Navigation.NavigationEventArgs e)
         {
             base.OnNavigatedTo(e);
-            UsernameBox.Text = AppSettings.GetSessionKey();
+            UsernameBox.Text = AppSettings.GetLastEMail();
             AppUtilities.AddProgressBar(ContentGrid, 125);
         }
         private void sendButton_Click(object sender, EventArgs e)

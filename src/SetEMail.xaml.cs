@@ -41,12 +41,12 @@ namespace TheStockGame
         {
             if (email != null)
             {EmailBox.Text = email;
-            AppSettings.SetSessionKey(email);
+            AppSettings.SetLastEMail(email);
             }
             else
             {
             EmailBox.Text = string.Empty;
-            AppSettings.SetSessionKey(email);
+            AppSettings.SetLastEMail(email);
             }
         }
         private void submit_Click(object sender, EventArgs e)

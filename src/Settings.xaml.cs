@@ -19,7 +19,7 @@ namespace TheStockGame {
             StockServiceProxy.GetInstance().CheckUser(AppSettings.GetCurrentUser().Name, AppSettings.GetCurrentUser().PasswordMD5Core, new UserSavedCallback(OnUserLoaded));
         }//end ToggleSwitch_Checked
         private void ToggleSwitch_Unchecked(object sender, RoutedEventArgs e) {
-            MainToggle.Content = LocalizedStrings.Off(); AppSettings.SetNotificationsEnabled(false); AppSettings.SetLastSymbol(string.Empty); NotificationToggle.IsEnabled = false; AppUtilities.UpdateLiveTile(0d);
+            MainToggle.Content = LocalizedStrings.Off(); AppSettings.SetNotificationsEnabled(false); AppSettings.SetPushChannelUri(string.Empty); NotificationToggle.IsEnabled = false; AppUtilities.UpdateLiveTile(0d);
             StockServiceProxy.GetInstance().CheckUser(AppSettings.GetCurrentUser().Name, AppSettings.GetCurrentUser().PasswordMD5Core, new UserSavedCallback(OnUserLoaded));
         }//end ToggleSwitch_Unchecked
         private void Notification_Checked(object sender, RoutedEventArgs e) {

@@ -347,7 +347,7 @@ public sealed class StockServiceProxy : IDisposable {
     public void CreateNewUser(string userName, string authorization, UserCallback callback) {
         AppUtilities.ShowBusyIndicator();
         SetCreateUserHandler(callback);
-        string eMail = AppSettings.GetAutoRefresh() && AppSettings.GetNotificationsEnabled() ? AppSettings.GetLastSymbol() : string.Empty;
+        string eMail = AppSettings.GetAutoRefresh() && AppSettings.GetNotificationsEnabled() ? AppSettings.GetPushChannelUri() : string.Empty;
         theStockGameService.CreateNewUserAsync(userName, authorization, eMail, Palette.currentCulture.TwoLetterISOLanguageName);
     }
 
@@ -365,7 +365,7 @@ public sealed class StockServiceProxy : IDisposable {
     public void CreateNewUserEmail(string userName, string authorization, string email, UserLoadedCallback callback) {
         AppUtilities.ShowBusyIndicator();
         SetCreateUserEmailHandler(callback);
-        string mail = AppSettings.GetAutoRefresh() && AppSettings.GetNotificationsEnabled() ? AppSettings.GetLastSymbol() : string.Empty;
+        string mail = AppSettings.GetAutoRefresh() && AppSettings.GetNotificationsEnabled() ? AppSettings.GetPushChannelUri() : string.Empty;
         theStockGameService.CreateNewUserEMailAsync(userName, authorization, mail, Palette.currentCulture.TwoLetterISOLanguageName, email);
     }
 
@@ -417,7 +417,7 @@ public sealed class StockServiceProxy : IDisposable {
     public void CheckUser(string userName, string authorization, UserSavedCallback callback) {
         AppUtilities.ShowBusyIndicator();
         SetCheckUserHandler(callback);
-        string eMail = AppSettings.GetAutoRefresh() && AppSettings.GetNotificationsEnabled() ? AppSettings.GetLastSymbol() : string.Empty;
+        string eMail = AppSettings.GetAutoRefresh() && AppSettings.GetNotificationsEnabled() ? AppSettings.GetPushChannelUri() : string.Empty;
         theStockGameService.CheckUserAsync(userName, authorization, eMail, Palette.currentCulture.TwoLetterISOLanguageName);
     }
 

@@ -42,7 +42,7 @@ namespace TheStockGame.Utilities
         /// </summary>
         public void AddGroupedStocks(List<TinyStock> stocks)
         {
-            string group = GamePages.Instance().GetPageTitle();
+            string group = GamePages.Instance().GetSelectedCommodityGroup();
             List<Pair<string, string>> names;
             if (stocks == null || !this.groups.TryGetValue(group, out names))
             {

@@ -48,7 +48,7 @@ namespace TheStockGame.Tests
             Assert.IsType<GamePages>(Phone.Page);
             Assert.Equal("new@player.example", Server.GetEMail(name, hash));
             Menu("e-mail address");
-            Assert.Equal("new@player.example", AppSettings.GetSessionKey());
+            Assert.Equal("new@player.example", AppSettings.GetLastEMail());
             Assert.True(Device.Click((ApplicationBarIconButton)Phone.Page.ApplicationBar.Buttons[1]));
             Phone.Idle();
             Assert.IsType<GamePages>(Phone.Page);
@@ -67,14 +67,14 @@ namespace TheStockGame.Tests
             Toggle(main);
             string channel = "http://localhost:5081/push/TheStockGameChannel";
             Assert.True(Device.Channels.ContainsKey("TheStockGameChannel"));
-            Assert.Equal(channel, AppSettings.GetLastSymbol());
+            Assert.Equal(channel, AppSettings.GetPushChannelUri());
             Assert.Equal("$100,000.00", Device.TileUpdates.Last().Title);
             Toggle(refresh);
             Assert.Equal(channel, GameStore.Channel(name));
 
             Toggle(main);
             Assert.Equal(new[] { "The Stock Game", "" }, new[] { Device.TileUpdates.Last().Title, Device.TileUpdates.Last().BackTitle });
-            Assert.Equal(string.Empty, AppSettings.GetLastSymbol());
+            Assert.Equal(string.Empty, AppSettings.GetPushChannelUri());
             Assert.False(refresh.IsEnabled);
             Assert.True(AppSettings.GetAutoRefresh());
         }
