@@ -18,8 +18,8 @@ namespace TheStockGame
     public sealed partial class Buy : PhoneApplicationPage
     {
 
-        #region Properties
-        private ApplicationBarIconButton buyButton;
+        #region Fields
+        private ApplicationBarIconButton refreshButton;
         private ApplicationBarIconButton chartButton;
         private ApplicationBarIconButton helpButton;
 
@@ -34,7 +34,7 @@ namespace TheStockGame
 
         #endregion
 
-        #region BuyOrSell Method
+        #region Construction, accessors and application bar
         public Buy()
         {
             InitializeComponent();
@@ -65,14 +65,14 @@ namespace TheStockGame
             this.InitializeApplicationBar();
         }
 
-        public ApplicationBarIconButton GetBuyButton()
+        public ApplicationBarIconButton GetRefreshButton()
         {
-            return buyButton;
+            return refreshButton;
         }
 
-        public void SetBuyButton(ApplicationBarIconButton button)
+        public void SetRefreshButton(ApplicationBarIconButton button)
         {
-            this.buyButton = button;
+            this.refreshButton = button;
         }
 
         public ApplicationBarIconButton GetChartButton()
@@ -227,13 +227,13 @@ namespace TheStockGame
             this.ApplicationBar.IsVisible = true;
             this.ApplicationBar.Opacity = 1.0;
             this.ApplicationBar.Buttons.Clear();
-            this.SetBuyButton(
+            this.SetRefreshButton(
                 new ApplicationBarIconButton(new Uri(StringTable.Get(909583027), UriKind.Relative))
             );
 
-            this.GetBuyButton().Text = LocalizedStrings.Refresh();
-            this.GetBuyButton().Click += RefreshPrice;
-            this.ApplicationBar.Buttons.Add(this.GetBuyButton());
+            this.GetRefreshButton().Text = LocalizedStrings.Refresh();
+            this.GetRefreshButton().Click += RefreshPrice;
+            this.ApplicationBar.Buttons.Add(this.GetRefreshButton());
 
             this.SetChartButton(
                 new ApplicationBarIconButton(
@@ -261,10 +261,10 @@ namespace TheStockGame
 
             this.ApplicationBar.MenuItems.Add(appBarMenuItem);
 
-            appBarMenuItem.Click += OpenMenuPage;
+            appBarMenuItem.Click += OpenSettingsPage;
         }
 
-        public void OpenMenuPage(object sender, EventArgs e)
+        public void OpenSettingsPage(object sender, EventArgs e)
         {
             this.NavigationService.Navigate(new Uri(
                 StringTable.Get(909583704), UriKind.Relative));
@@ -272,7 +272,7 @@ namespace TheStockGame
 
         #endregion
 
-        #region CommitReceived Method
+        #region Prices and holdings
         public void OnStockPriceReceived(List<TinyStock> newInformation)
         {
             if (newInformation == null || newInformation.Count == 0)
@@ -341,25 +341,25 @@ namespace TheStockGame
         {
             long affordableShares = (long)(cash / (Buy.GetSelectedStock().Price * newInformation[0].CurrencyConversion));
 
-            List<object> objectList = StockServiceProxy.GetInstance().GetSessionState().GetExtraItems();
-            if (this.GetTradeMode() == SymbolKind.Index || objectList == null || objectList.Count != 1)
+            List<object> extraItems = StockServiceProxy.GetInstance().GetQuoteLoader().GetExtraItems();
+            if (this.GetTradeMode() == SymbolKind.Index || extraItems == null || extraItems.Count != 1)
             {
                 this.sharesText.Text = affordableShares.ToString(StringTable.Get(909583487), Palette.currentNumberFormat);
                 return;
             }
 
             ExtendedAverageDailyVolumeData averageDailyVolumeData =
-                objectList[0] as ExtendedAverageDailyVolumeData;
+                extraItems[0] as ExtendedAverageDailyVolumeData;
 
             if (averageDailyVolumeData == null)
             {
                 return;
             }
 
-            int sharesPositioned = GetOwnedSharesCount(GetSelectedStock().Symbol);
-            long valueForTrade = Convert.ToInt64(averageDailyVolumeData.AverageDailyVolume);
+            int ownedShares = GetOwnedSharesCount(GetSelectedStock().Symbol);
+            long averageDailyVolume = Convert.ToInt64(averageDailyVolumeData.AverageDailyVolume);
 
-            long sharesRemainingToBuy = (long)(valueForTrade / (GetSelectedStock().Price * newInformation[0].CurrencyConversion)) - sharesPositioned;
+            long sharesRemainingToBuy = (long)(averageDailyVolume / (GetSelectedStock().Price * newInformation[0].CurrencyConversion)) - ownedShares;
 
             if (sharesRemainingToBuy < 0)
             {
@@ -375,13 +375,13 @@ namespace TheStockGame
         private int GetOwnedSharesCount(String symbol)
         {
             int sharesOwned = 0;
-            StocksInAccountCollection stocksInAccountListBox = GamePages.Instance().GetAccountStocksSource();
-            for(int i = 0; i < stocksInAccountListBox.Count; i++)
+            StocksInAccountCollection accountStocks = GamePages.Instance().GetAccountStocksSource();
+            for(int i = 0; i < accountStocks.Count; i++)
             {
-                StockItem listStock = stocksInAccountListBox[i];
-                if (listStock.Symbol == symbol)
+                StockItem holding = accountStocks[i];
+                if (holding.Symbol == symbol)
                 {
-                    sharesOwned = sharesOwned + listStock.GetLots();
+                    sharesOwned = sharesOwned + holding.GetLots();
                 }
             }
             return sharesOwned;
@@ -394,10 +394,10 @@ namespace TheStockGame
         {
             base.OnNavigatedTo(e);
             AppUtilities.AddProgressBar(this.contentGrid, 100);
-            String BuyOrSell = string.Empty;
-            this.NavigationContext.QueryString.TryGetValue(StringTable.Get(909583463), out BuyOrSell);
+            String tradeAction = string.Empty;
+            this.NavigationContext.QueryString.TryGetValue(StringTable.Get(909583463), out tradeAction);
 
-            if (BuyOrSell != null && BuyOrSell == StringTable.Get(909583377))
+            if (tradeAction != null && tradeAction == StringTable.Get(909583377))
             {
                 this.SetIsBuying(false);
             }
@@ -465,12 +465,12 @@ namespace TheStockGame
                 this.convertedPriceText.Text = this.priceText.Text;
 
                 Double price = GamePages.GetSelectedStock().Price;
-                Double priceInSomethingElse = price * conversion;
+                Double convertedPrice = price * conversion;
 
                 this.convertedPriceText.Text =
                     (this.GetTradeMode() == SymbolKind.Commodity) && this.IsBuying()
                     ? string.Empty
-                    : AppUtilities.FormatPriceText(priceInSomethingElse);
+                    : AppUtilities.FormatPriceText(convertedPrice);
 
                 this.marketText.Text = AppUtilities.ChooseLocalizedText(GamePages.GetSelectedStock().GetNote());
 
@@ -661,7 +661,7 @@ namespace TheStockGame
             {
                 List<TinyStock> myStockList = new List<TinyStock>();
                 myStockList.Add(GetSelectedStock());
-                StockServiceProxy.GetInstance().LoadPrices(myStockList, this.HandlePriceCheckForSale, null);
+                StockServiceProxy.GetInstance().LoadPrices(myStockList, this.HandleAmountPriceCheck, null);
             }
         }
 
@@ -769,7 +769,7 @@ namespace TheStockGame
             {
                 List<TinyStock> myStockList = new List<TinyStock>();
                 myStockList.Add(new TinyStock { Symbol = GetSelectedStock().Symbol, Price = GetSelectedStock().Price, CurrencyConversion = GetSelectedStock().CurrencyConversion });
-                StockServiceProxy.GetInstance().LoadPrices(myStockList, this.HandlePriceCheckForBuy, null);
+                StockServiceProxy.GetInstance().LoadPrices(myStockList, this.HandleSharePriceCheck, null);
             }
         }
 
@@ -782,7 +782,7 @@ namespace TheStockGame
             GetSelectedStock().CurrencyConversion = conversion.Value;
             List<TinyStock> myStockList = new List<TinyStock>();
             myStockList.Add(GetSelectedStock());
-            StockServiceProxy.GetInstance().LoadPrices(myStockList, this.HandlePriceCheckForBuy, null);
+            StockServiceProxy.GetInstance().LoadPrices(myStockList, this.HandleSharePriceCheck, null);
         }
 
         public void ApplyCurrencyConversionAndSave(double? conversion)
@@ -797,7 +797,7 @@ namespace TheStockGame
             StockServiceProxy.GetInstance().LoadPrices(myStockList, this.OnStockPriceReceived, null);
         }
 
-        public void HandlePriceCheckForSale(List<TinyStock> newInformation)
+        public void HandleAmountPriceCheck(List<TinyStock> newInformation)
         {
             if (newInformation == null || newInformation.Count < 1)
             {
@@ -827,7 +827,7 @@ namespace TheStockGame
                 AppSettings.GetCurrentUser().PasswordMD5Core, GetSelectedStock(), this.GetAmount(), this.OnTradeSold);
         }
 
-        public void HandlePriceCheckForBuy(List<TinyStock> newInformation)
+        public void HandleSharePriceCheck(List<TinyStock> newInformation)
         {
             if (newInformation == null || newInformation.Count < 1)
             {

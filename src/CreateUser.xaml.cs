@@ -27,7 +27,7 @@ namespace TheStockGame
             EmailLabel.Text= LocalizedStrings.CreateUserEmailLabel() + LocalizedStrings.Colon();
             HintText.Text= LocalizedStrings.CreateUserInformation();
             HeaderText.Text=LocalizedStrings.RecoverPasswordEmailMessage();
-            ((Button)SubmitButton).Content = LocalizedStrings.CreateUserTitle();
+            SubmitButton.Content = LocalizedStrings.CreateUserTitle();
 
 
          }
@@ -63,13 +63,13 @@ namespace TheStockGame
 
         }
        
-        public void HandleAccountCheck(bool? Existing)
+        public void HandleAccountCheck(bool? exists)
         {
-            if (!Existing.HasValue) { return; }
-            if (Existing.GetValueOrDefault() && Existing.HasValue) { MessageBox.Show(LocalizedStrings.CreateUserNameNotAvailible()); return; }
+            if (!exists.HasValue) { return; }
+            if (exists.Value) { MessageBox.Show(LocalizedStrings.CreateUserNameNotAvailible()); return; }
 
-            string PassWordMD5Core = PasswordHasher.FastHashPassWord(PasswordBox.Password);
-            StockServiceProxy.GetInstance().CreateNewUserEmail(UsernameBox.Text, PassWordMD5Core, EmailBox.Text, HandleUserCreated);
+            string passwordMD5Core = PasswordHasher.FastHashPassWord(PasswordBox.Password);
+            StockServiceProxy.GetInstance().CreateNewUserEmail(UsernameBox.Text, passwordMD5Core, EmailBox.Text, HandleUserCreated);
         }
        
         public void HandleUserCreated(TinyUser newUser)
@@ -87,12 +87,12 @@ namespace TheStockGame
                 return;
               }
             AppSettings.SetCurrentUser(newUser);
-            TinyUser NewTinyUser=new TinyUser();
-            NewTinyUser.Name=AppSettings.GetCurrentUser().Name;
-            NewTinyUser.PasswordMD5Core=AppSettings.GetCurrentUser().PasswordMD5Core;
-            if (!AppSettings.GetUsers().Contains(NewTinyUser))
+            TinyUser savedUser=new TinyUser();
+            savedUser.Name=AppSettings.GetCurrentUser().Name;
+            savedUser.PasswordMD5Core=AppSettings.GetCurrentUser().PasswordMD5Core;
+            if (!AppSettings.GetUsers().Contains(savedUser))
             {
-                AppSettings.GetUsers().Add(NewTinyUser);
+                AppSettings.GetUsers().Add(savedUser);
                 AppSettings.SaveSettings();
             }
 

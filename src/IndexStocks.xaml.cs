@@ -723,7 +723,7 @@ namespace TheStockGame
         {
             TinyStock quote = quotes[0];
 
-            List<object> extraItems = StockServiceProxy.GetInstance().GetSessionState().GetExtraItems();
+            List<object> extraItems = StockServiceProxy.GetInstance().GetQuoteLoader().GetExtraItems();
             if (extraItems == null || extraItems.Count != 1)
             {
                 return;

@@ -35,16 +35,16 @@ namespace TheStockGame
         }
         private void sendButton_Click(object sender, EventArgs e)
         {
-            if (NumberParser.IsValidInput(UsernameBox.Text) == false)
+            if (!NumberParser.IsValidInput(UsernameBox.Text))
             {
                 System.Windows.MessageBox.Show(LocalizedStrings.InvalidInput());
                 return;
             }
-            StockServiceProxy.GetInstance().RecoverPassword(UsernameBox.Text, new BoolCallback(asyncClient_SendPasswordEmailCompleted));
+            StockServiceProxy.GetInstance().RecoverPassword(UsernameBox.Text, new BoolCallback(OnPasswordRecoveryCompleted));
         }
-        void asyncClient_SendPasswordEmailCompleted(bool result)
+        void OnPasswordRecoveryCompleted(bool result)
         {
-            if (result == true)
+            if (result)
             {
                 System.Windows.MessageBox.Show(LocalizedStrings.RecoverySent());
                 AppSettings.GetCurrentUser().Name = string.Empty;

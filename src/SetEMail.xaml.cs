@@ -34,10 +34,10 @@ namespace TheStockGame
             
                 if (e.NavigationMode != System.Windows.Navigation.NavigationMode.Back)
                 {
-                    StockServiceProxy.GetInstance().GetEMail(AppSettings.GetCurrentUser().Name, AppSettings.GetCurrentUser().PasswordMD5Core, new StringCallback(asyncClient_GetEmailCompleted));
+                    StockServiceProxy.GetInstance().GetEMail(AppSettings.GetCurrentUser().Name, AppSettings.GetCurrentUser().PasswordMD5Core, new StringCallback(OnEMailLoaded));
                 }
         }
-        void asyncClient_GetEmailCompleted(string email)
+        void OnEMailLoaded(string email)
         {
             if (email != null)
             {EmailBox.Text = email;
@@ -51,16 +51,16 @@ namespace TheStockGame
         }
         private void submit_Click(object sender, EventArgs e)
         { if (EmailBox.Text != string.Empty)
-            if (NumberParser.IsValidInput(EmailBox.Text) == false)
+            if (!NumberParser.IsValidInput(EmailBox.Text))
             {
                 System.Windows.MessageBox.Show(LocalizedStrings.InvalidInput());
                 return;
             }
-            StockServiceProxy.GetInstance().SetEMail(AppSettings.GetCurrentUser().Name, AppSettings.GetCurrentUser().PasswordMD5Core, EmailBox.Text, new FlagChangedCallback(asyncClient_SetEmailCompleted));
+            StockServiceProxy.GetInstance().SetEMail(AppSettings.GetCurrentUser().Name, AppSettings.GetCurrentUser().PasswordMD5Core, EmailBox.Text, new FlagChangedCallback(OnEMailSaved));
         }
-        void asyncClient_SetEmailCompleted(bool result)
+        void OnEMailSaved(bool result)
         {
-            if (result == true)
+            if (result)
                 if (NavigationService.CanGoBack)
                     NavigationService.GoBack();
         }

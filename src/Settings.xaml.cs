@@ -35,10 +35,10 @@ namespace TheStockGame {
         public void OnUserLoaded(TinyUser profile) { }//end OnUserLoaded
         protected override void OnNavigatedTo(System.Windows.Navigation.NavigationEventArgs e) { base.OnNavigatedTo(e); SettingsRender(); }//end OnNavigatedTo
         private void BugFound_Click(object sender, RoutedEventArgs e) {
-            EmailComposeTask eMail = new EmailComposeTask();
-            eMail.Subject = LocalizedStrings.AppName();
-            eMail.To = "feedback@game-support.example";
-            eMail.Show();
+            EmailComposeTask emailTask = new EmailComposeTask();
+            emailTask.Subject = LocalizedStrings.AppName();
+            emailTask.To = "feedback@game-support.example";
+            emailTask.Show();
         }
         private void LikeIt_Click(object sender, RoutedEventArgs e) {
             MarketplaceReviewTask marketplaceReviewTask = new MarketplaceReviewTask();

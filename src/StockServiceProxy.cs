@@ -63,9 +63,9 @@ public sealed class StockServiceProxy : IDisposable {
     /// </summary>
     private readonly TheStockGameServiceReference.TheStockGameServiceClient theStockGameService;
 
-    private StockQuoteLoader sessionState = null;
+    private StockQuoteLoader quoteLoader = null;
 
-    private StockQuoteFetcher priceLoader = null;
+    private StockQuoteFetcher commodityFetcher = null;
 
     private PriceCallback availableHandler = null;
 
@@ -115,20 +115,20 @@ public sealed class StockServiceProxy : IDisposable {
 
     private TextCallback serverInfoHandler = null;
 
-    public StockQuoteLoader GetSessionState() {
-        return sessionState;
+    public StockQuoteLoader GetQuoteLoader() {
+        return quoteLoader;
     }
 
-    public void SetSessionState(StockQuoteLoader value) {
-        sessionState = value;
+    public void SetQuoteLoader(StockQuoteLoader value) {
+        quoteLoader = value;
     }
 
-    internal StockQuoteFetcher GetPriceLoader() {
-        return priceLoader;
+    internal StockQuoteFetcher GetCommodityFetcher() {
+        return commodityFetcher;
     }
 
-    internal void SetPriceLoader(StockQuoteFetcher value) {
-        priceLoader = value;
+    internal void SetCommodityFetcher(StockQuoteFetcher value) {
+        commodityFetcher = value;
     }
 
     public PriceCallback GetAvailableHandler() {
@@ -344,11 +344,11 @@ public sealed class StockServiceProxy : IDisposable {
         GetAvailableHandler()(available);
     }
 
-    public void CreateNewUser(string userName, string authorization, UserCallback callback) {
+    public void CreateNewUser(string userName, string passwordMD5Core, UserCallback callback) {
         AppUtilities.ShowBusyIndicator();
         SetCreateUserHandler(callback);
-        string eMail = AppSettings.GetAutoRefresh() && AppSettings.GetNotificationsEnabled() ? AppSettings.GetPushChannelUri() : string.Empty;
-        theStockGameService.CreateNewUserAsync(userName, authorization, eMail, Palette.currentCulture.TwoLetterISOLanguageName);
+        string channelUri = AppSettings.GetAutoRefresh() && AppSettings.GetNotificationsEnabled() ? AppSettings.GetPushChannelUri() : string.Empty;
+        theStockGameService.CreateNewUserAsync(userName, passwordMD5Core, channelUri, Palette.currentCulture.TwoLetterISOLanguageName);
     }
 
     private void CreateNewUserCompleted(object sender, TheStockGameServiceReference.CreateNewUserCompletedEventArgs e) {
@@ -362,11 +362,11 @@ public sealed class StockServiceProxy : IDisposable {
         GetCreateUserHandler()(user);
     }
 
-    public void CreateNewUserEmail(string userName, string authorization, string email, UserLoadedCallback callback) {
+    public void CreateNewUserEmail(string userName, string passwordMD5Core, string email, UserLoadedCallback callback) {
         AppUtilities.ShowBusyIndicator();
         SetCreateUserEmailHandler(callback);
-        string mail = AppSettings.GetAutoRefresh() && AppSettings.GetNotificationsEnabled() ? AppSettings.GetPushChannelUri() : string.Empty;
-        theStockGameService.CreateNewUserEMailAsync(userName, authorization, mail, Palette.currentCulture.TwoLetterISOLanguageName, email);
+        string channelUri = AppSettings.GetAutoRefresh() && AppSettings.GetNotificationsEnabled() ? AppSettings.GetPushChannelUri() : string.Empty;
+        theStockGameService.CreateNewUserEMailAsync(userName, passwordMD5Core, channelUri, Palette.currentCulture.TwoLetterISOLanguageName, email);
     }
 
     private void CreateNewUserEMailCompleted(object sender, TheStockGameServiceReference.CreateNewUserEMailCompletedEventArgs e) {
@@ -380,10 +380,10 @@ public sealed class StockServiceProxy : IDisposable {
         GetCreateUserEmailHandler()(user);
     }
 
-    public void DeleteUser(string userName, string authorization, BoolResultCallback callback) {
+    public void DeleteUser(string userName, string passwordMD5Core, BoolResultCallback callback) {
         AppUtilities.ShowBusyIndicator();
         SetDeleteUserHandler(callback);
-        theStockGameService.DeleteUserAsync(userName, authorization);
+        theStockGameService.DeleteUserAsync(userName, passwordMD5Core);
     }
 
     private void DeleteUserCompleted(object sender, TheStockGameServiceReference.DeleteUserCompletedEventArgs e) {
@@ -414,11 +414,11 @@ public sealed class StockServiceProxy : IDisposable {
         GetCheckNameHandler()(exists);
     }
 
-    public void CheckUser(string userName, string authorization, UserSavedCallback callback) {
+    public void CheckUser(string userName, string passwordMD5Core, UserSavedCallback callback) {
         AppUtilities.ShowBusyIndicator();
         SetCheckUserHandler(callback);
-        string eMail = AppSettings.GetAutoRefresh() && AppSettings.GetNotificationsEnabled() ? AppSettings.GetPushChannelUri() : string.Empty;
-        theStockGameService.CheckUserAsync(userName, authorization, eMail, Palette.currentCulture.TwoLetterISOLanguageName);
+        string channelUri = AppSettings.GetAutoRefresh() && AppSettings.GetNotificationsEnabled() ? AppSettings.GetPushChannelUri() : string.Empty;
+        theStockGameService.CheckUserAsync(userName, passwordMD5Core, channelUri, Palette.currentCulture.TwoLetterISOLanguageName);
     }
 
     private void CheckUserCompleted(object sender, TheStockGameServiceReference.CheckUserCompletedEventArgs e) {
@@ -494,9 +494,9 @@ public sealed class StockServiceProxy : IDisposable {
     /// </summary>
     public void LoadPrices(List<TheStockGameServiceReference.TinyStock> stocks, TinyStockListCallback callback, Type listDataType) {
         AppUtilities.ShowBusyIndicator();
-        SetSessionState(new StockQuoteLoader());
+        SetQuoteLoader(new StockQuoteLoader());
         if(listDataType != null) {
-            GetSessionState().SetExtraItems(new List<object>());
+            GetQuoteLoader().SetExtraItems(new List<object>());
         }
         //stocks to be retrieved
         SetStockResults(stocks);
@@ -517,11 +517,11 @@ public sealed class StockServiceProxy : IDisposable {
             GetLastPrices().Add(GetStocksToPrice()[i].Price);
             GetStocksToPrice()[i].Price = 0; //set so it can be tested whether the price is for a close
             if(listDataType != null) {
-                GetSessionState().GetExtraItems().Add(Activator.CreateInstance(listDataType));
+                GetQuoteLoader().GetExtraItems().Add(Activator.CreateInstance(listDataType));
             }
         }
         SetPriceHandler(callback);
-        GetSessionState().RefreshQuotes(GetStocksToPrice(), PricesReceived);
+        GetQuoteLoader().RefreshQuotes(GetStocksToPrice(), PricesReceived);
     }
 
     private void PricesReceived(List<TheStockGameServiceReference.TinyStock> tinyStocks) {
@@ -536,11 +536,11 @@ public sealed class StockServiceProxy : IDisposable {
                     tinyStocks[i].Price = GetLastPrices()[i];
                 }
             }
-            //call it again for the indices, forget about the stocks
+            //call it again for the commodities, the stocks are priced
             if(GetCommodities().Count > 0) {
                 AppUtilities.ShowBusyIndicator();
-                SetPriceLoader(new StockQuoteFetcher());
-                GetPriceLoader().Begin(GetCommodities(), IndexPricesReceived);
+                SetCommodityFetcher(new StockQuoteFetcher());
+                GetCommodityFetcher().Begin(GetCommodities(), CommodityPricesReceived);
             } else {
                 GetPriceHandler()(tinyStocks);
             }
@@ -554,7 +554,7 @@ public sealed class StockServiceProxy : IDisposable {
         SetLastPrices(null); //free up memory
     }
 
-    private void IndexPricesReceived(List<TheStockGameServiceReference.TinyStock> tinyStocks) {
+    private void CommodityPricesReceived(List<TheStockGameServiceReference.TinyStock> tinyStocks) {
         if(tinyStocks != null) {
             AppUtilities.HideBusyIndicator();
             GetPriceHandler()(GetStockResults());
@@ -640,8 +640,8 @@ public sealed class StockServiceProxy : IDisposable {
     public void FetchHistoryMap(PriceHistoryCallback callback) {
         AppUtilities.ShowBusyIndicator();
         SetHistoryMapHandler(callback);
-        SetSessionState(new StockQuoteLoader());
-        GetSessionState().InitializeWithCallback(HistoryMapReceived);
+        SetQuoteLoader(new StockQuoteLoader());
+        GetQuoteLoader().InitializeWithCallback(HistoryMapReceived);
     }
 
     private void HistoryMapReceived(Dictionary<string, Pair<DateTime, double>> lastClose) {
@@ -667,7 +667,7 @@ public sealed class StockServiceProxy : IDisposable {
     }
 
     public void BuyLong(string userName, string passwordMD5Core, TheStockGameServiceReference.Stock stock, OptionalGoalCallback callback) {
-        BuyLongWithAmount(userName, passwordMD5Core, stock, (long)stock.Number, callback);
+        BuyLongWithAmount(userName, passwordMD5Core, stock, stock.Number, callback);
     }
 
     public void BuyLongWithAmount(string userName, string passwordMD5Core, TheStockGameServiceReference.Stock stock, long number, OptionalGoalCallback callback) {
@@ -763,14 +763,13 @@ public sealed class StockServiceProxy : IDisposable {
     public void FetchIndices(List<string> symbols, TinyStockBatchCallback callback) {
         AppUtilities.ShowBusyIndicator();
         SetIndicesHandler(callback);
-        var tinyStock = TheStockGame.Utilities.IndicesCollection.EnsureIndices(symbols);
-        if(tinyStock == null) {
+        var indices = TheStockGame.Utilities.IndicesCollection.EnsureIndices(symbols);
+        if(indices == null) {
             this.IndicesReceived(null);
             return;
         }
-        List<TheStockGameServiceReference.TinyStock> tinyStocks = tinyStock;
-        tinyStocks.ForEach(ts => ts.Price = 0);
-        GetInstance().LoadPrices(tinyStock, IndicesReceived, typeof(TheStockGameServices.Utilities.ExtendedNameData));
+        indices.ForEach(ts => ts.Price = 0);
+        GetInstance().LoadPrices(indices, IndicesReceived, typeof(TheStockGameServices.Utilities.ExtendedNameData));
     }
 
     private void IndicesReceived(List<TheStockGameServiceReference.TinyStock> tinyStocks) {
@@ -815,10 +814,10 @@ public sealed class StockServiceProxy : IDisposable {
         GetPasswordRecoveryHandler()(e.Result);
     }
 
-    public void SetEMail(string userName, string authorization, string eMail, FlagChangedCallback callback) {
+    public void SetEMail(string userName, string passwordMD5Core, string eMail, FlagChangedCallback callback) {
         AppUtilities.ShowBusyIndicator();
         SetSetEMailHandler(callback);
-        theStockGameService.SetEMailAsync(userName, authorization, eMail);
+        theStockGameService.SetEMailAsync(userName, passwordMD5Core, eMail);
     }
 
     private void SetEMailCompleted(object sender, TheStockGameServiceReference.SetEMailCompletedEventArgs e) {
@@ -830,10 +829,10 @@ public sealed class StockServiceProxy : IDisposable {
         GetSetEMailHandler()(e.Result);
     }
 
-    public void GetEMail(string userName, string authorization, StringCallback callback) {
+    public void GetEMail(string userName, string passwordMD5Core, StringCallback callback) {
         AppUtilities.ShowBusyIndicator();
         SetGetEMailHandler(callback);
-        theStockGameService.GetEMailAsync(userName, authorization);
+        theStockGameService.GetEMailAsync(userName, passwordMD5Core);
     }
 
     private void GetEMailCompleted(object sender, TheStockGameServiceReference.GetEMailCompletedEventArgs e) {

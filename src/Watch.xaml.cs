@@ -27,20 +27,20 @@ namespace TheStockGame
             watchTitleText.Text = LocalizedStrings.GetStockWatchTitle();
             mWatchItems = watchListBox.ItemsSource as WatchCollection;
 
-            Brush lightColor, darkColor, greenColor, blueColor, redColor;
+            Brush nameBrush, textBrush, upLimitBrush, actualPriceBrush, downLimitBrush;
             switch (AppUtilities.GetColorTheme())
             {
-                case ColorTheme.Dark: lightColor = Palette.crimsonBrush; darkColor = Palette.tealBrush; greenColor = Palette.brightGainBrush; blueColor = Palette.tealAccentBrush; redColor = Palette.lossRedBrush; break;
-                default: lightColor = Palette.negativeRedBrush; darkColor = Palette.blueBrush; greenColor = Palette.gainGreenBrush; blueColor = Palette.blueAccentBrush; redColor = Palette.lossBrush; break;
+                case ColorTheme.Dark: nameBrush = Palette.crimsonBrush; textBrush = Palette.tealBrush; upLimitBrush = Palette.brightGainBrush; actualPriceBrush = Palette.tealAccentBrush; downLimitBrush = Palette.lossRedBrush; break;
+                default: nameBrush = Palette.negativeRedBrush; textBrush = Palette.blueBrush; upLimitBrush = Palette.gainGreenBrush; actualPriceBrush = Palette.blueAccentBrush; downLimitBrush = Palette.lossBrush; break;
             }
-            secondStatText.Foreground = redColor;
-            thirdStatText.Foreground = greenColor;
-            firstStatText.Foreground = blueColor;
+            secondStatText.Foreground = downLimitBrush;
+            thirdStatText.Foreground = upLimitBrush;
+            firstStatText.Foreground = actualPriceBrush;
 
-            nameText.Foreground = lightColor;
-            priceText.Foreground = darkColor;
-            priceText.Foreground = darkColor;
-            symbolText.Foreground = darkColor;
+            nameText.Foreground = nameBrush;
+            priceText.Foreground = textBrush;
+            priceText.Foreground = textBrush;
+            symbolText.Foreground = textBrush;
 
             symbolText.Text = string.Empty;
             secondStatText.Text = LocalizedStrings.GetDownLimit();
@@ -92,8 +92,8 @@ namespace TheStockGame
                 SetSelectedStock(stock);
             }            
 
-            var val = GamePages.GetSelectedStock() != null ? GamePages.GetSelectedStock().Symbol : Buy.GetSelectedStock().Symbol;
-		    SymbolKind symbolKind = NumberParser.GetSymbolKind(val);
+            var symbol = GamePages.GetSelectedStock() != null ? GamePages.GetSelectedStock().Symbol : Buy.GetSelectedStock().Symbol;
+		    SymbolKind symbolKind = NumberParser.GetSymbolKind(symbol);
             if (symbolKind == SymbolKind.Currency)
             {
                 upArrowImage.Visibility = Visibility.Collapsed;
@@ -149,21 +149,21 @@ namespace TheStockGame
 		    GetSelectedStock().Price = listStocks[0].Price;
             priceText.Text = LocalizedStrings.GetPriceNow() + StringTable.Get(909586735);
 
-		    bool isFXStock = false;
+		    bool isCurrency = false;
             string displayDecimalFormat = "0.########";
 
             if (NumberParser.IsCurrency(GetSelectedStock().Symbol))
             {
-                isFXStock = true;
+                isCurrency = true;
             }
             if (GetSelectedStock().Price > 0)
             {
-                string name = CurrencyRegistry.GetPathCurrency(GetSelectedStock().Symbol);                       
-                priceText.Text += AppUtilities.FormatPriceFull(GetSelectedStock().Price, CurrencyRegistry.GetPathCurrency(GetSelectedStock().Symbol), isFXStock, displayDecimalFormat);
-                string price = priceText.Text.Replace(name, string.Empty).Trim();
+                string currency = CurrencyRegistry.GetPathCurrency(GetSelectedStock().Symbol);                       
+                priceText.Text += AppUtilities.FormatPriceFull(GetSelectedStock().Price, CurrencyRegistry.GetPathCurrency(GetSelectedStock().Symbol), isCurrency, displayDecimalFormat);
+                string price = priceText.Text.Replace(currency, string.Empty).Trim();
                 if (price.EndsWith("0"))
                 {
-                    priceText.Text = LocalizedStrings.GetPriceNow() + StringTable.Get(909586735) + AppUtilities.FormatPriceFull(GetSelectedStock().Price, CurrencyRegistry.GetPathCurrency(GetSelectedStock().Symbol), isFXStock, "0.##" );
+                    priceText.Text = LocalizedStrings.GetPriceNow() + StringTable.Get(909586735) + AppUtilities.FormatPriceFull(GetSelectedStock().Price, CurrencyRegistry.GetPathCurrency(GetSelectedStock().Symbol), isCurrency, "0.##" );
                 }
             }
 
@@ -172,39 +172,39 @@ namespace TheStockGame
             // Check check the prices
             for (int i = 0; i < AppSettings.GetWatchers().Count; i++)
             {
-                StockWatch.WatcherData localWatchItem = AppSettings.GetWatchers()[i];
+                StockWatch.WatcherData watcher = AppSettings.GetWatchers()[i];
 
                 foreach (TheStockGameServiceReference.TinyStock stock in listStocks)
                 {
-                    if (stock.Symbol == localWatchItem.Symbol)
+                    if (stock.Symbol == watcher.Symbol)
                     {
-                        localWatchItem.PriceNow = stock.Price;
+                        watcher.PriceNow = stock.Price;
                     }
                 }
 
-                if (localWatchItem.Symbol == GetSelectedStock().Symbol)
+                if (watcher.Symbol == GetSelectedStock().Symbol)
                 {
                     priceGoalDownBox.Text = string.Empty;
                     priceGoalUpBox.Text = string.Empty;
 
-					string description = AppUtilities.BuildWatcherMessage(localWatchItem, false);
+					string description = AppUtilities.BuildWatcherMessage(watcher, false);
 
                     if (description != null)
                     {
-                        this.AddToWatcherNotification(localWatchItem);
+                        this.AddToWatcherNotification(watcher);
 
                         description += StringTable.Get(909586850) + LocalizedStrings.GetEnterANewValue();
 
                         MessageBox.Show(description);
                     }
 
-                    if (localWatchItem.PriceGoalDown > 0)
+                    if (watcher.PriceGoalDown > 0)
                     {
-                        priceGoalDownBox.Text = localWatchItem.PriceGoalDown.ToString(Palette.fixedNumberFormat);
+                        priceGoalDownBox.Text = watcher.PriceGoalDown.ToString(Palette.fixedNumberFormat);
                     }
-                    if (localWatchItem.PriceGoalUp > 0)
+                    if (watcher.PriceGoalUp > 0)
                     {
-                        priceGoalUpBox.Text = localWatchItem.PriceGoalUp.ToString(Palette.fixedNumberFormat);
+                        priceGoalUpBox.Text = watcher.PriceGoalUp.ToString(Palette.fixedNumberFormat);
                     }
 
                     priceGoalDownBox.Text = priceGoalDownBox.Text.Replace(",", string.Empty);
@@ -225,13 +225,13 @@ namespace TheStockGame
             GetWatchCollection().LoadWatchList(GetSelectedStock().Name);
 		}
 		
-		private void AddToWatcherNotification(StockWatch.WatcherData localWatchItem)
+		private void AddToWatcherNotification(StockWatch.WatcherData watcher)
         {
             int i = 0;
             for ( ; i < WatchSettings.WatcherNotified.Count; i++)
             {
-                StockWatch.WatcherData watcherOld = WatchSettings.WatcherNotified[i];
-                if (watcherOld.Symbol == localWatchItem.Symbol)
+                StockWatch.WatcherData storedWatcher = WatchSettings.WatcherNotified[i];
+                if (storedWatcher.Symbol == watcher.Symbol)
                 {
                     break;
                 }
@@ -239,7 +239,7 @@ namespace TheStockGame
 
             if (i == WatchSettings.WatcherNotified.Count)
             {
-                WatchSettings.WatcherNotified.Add(localWatchItem);
+                WatchSettings.WatcherNotified.Add(watcher);
                 WatchSettings.WatcherNotified[WatchSettings.WatcherNotified.Count - 1].DateTime = DateTime.Now;
 
                 AppUtilities.RefreshTileStatus();
@@ -283,10 +283,10 @@ namespace TheStockGame
                 return;
             }
 
-            string source = LocalizedStrings.GetWatchStockLabel() + LocalizedStrings.Space() + AppUtilities.ChooseLocalizedText(GetSelectedStock().Name);
+            string confirmation = LocalizedStrings.GetWatchStockLabel() + LocalizedStrings.Space() + AppUtilities.ChooseLocalizedText(GetSelectedStock().Name);
             if (newPriceDown > 0 && newPriceDown < GetSelectedStock().Price)
             {
-                source = source + ". " + LocalizedStrings.GetLowerLimitLabel() + LocalizedStrings.Space() + AppUtilities.FormatPriceWithSymbol(newPriceDown, CurrencyRegistry.GetPathCurrency(GetSelectedStock().Symbol));
+                confirmation = confirmation + ". " + LocalizedStrings.GetLowerLimitLabel() + LocalizedStrings.Space() + AppUtilities.FormatPriceWithSymbol(newPriceDown, CurrencyRegistry.GetPathCurrency(GetSelectedStock().Symbol));
             }
             else
             {
@@ -294,14 +294,14 @@ namespace TheStockGame
             }
             if (newPriceUp > GetSelectedStock().Price)
             {
-                source = source + ". " + LocalizedStrings.GetUpperLimitLabel() + LocalizedStrings.Space() + AppUtilities.FormatPriceWithSymbol(newPriceUp, CurrencyRegistry.GetPathCurrency(GetSelectedStock().Symbol));
+                confirmation = confirmation + ". " + LocalizedStrings.GetUpperLimitLabel() + LocalizedStrings.Space() + AppUtilities.FormatPriceWithSymbol(newPriceUp, CurrencyRegistry.GetPathCurrency(GetSelectedStock().Symbol));
             }
             else
             {
                 newPriceUp = -1;
             }
 
-            MessageBoxResult messageBoxResult = MessageBox.Show(source, LocalizedStrings.GetConfirmCaption(), MessageBoxButton.OKCancel);
+            MessageBoxResult messageBoxResult = MessageBox.Show(confirmation, LocalizedStrings.GetConfirmCaption(), MessageBoxButton.OKCancel);
             if (messageBoxResult != MessageBoxResult.OK)
             {
                 return;
@@ -309,13 +309,13 @@ namespace TheStockGame
             int i = 0;
             for ( ; i < AppSettings.GetWatchers().Count ; i++)
             {
-                StockWatch.WatcherData localWatchItem = AppSettings.GetWatchers()[i];
-                if(localWatchItem.Symbol == GetSelectedStock().Symbol)
+                StockWatch.WatcherData watcher = AppSettings.GetWatchers()[i];
+                if(watcher.Symbol == GetSelectedStock().Symbol)
                 {
-                    localWatchItem.PriceStart = GetSelectedStock().Price;
-                    localWatchItem.PriceGoalDown = newPriceDown;
-                    localWatchItem.PriceGoalUp = newPriceUp;
-					this.UpdateWatchItem_Click(GetSelectedStock().Symbol);
+                    watcher.PriceStart = GetSelectedStock().Price;
+                    watcher.PriceGoalDown = newPriceDown;
+                    watcher.PriceGoalUp = newPriceUp;
+					this.RemovePendingWatcher(GetSelectedStock().Symbol);
                     break;
                 }
             }
@@ -327,7 +327,7 @@ namespace TheStockGame
                     return;
                 }
                 AppSettings.GetWatchers().Add(new StockWatch.WatcherData(GetSelectedStock().Name, GetSelectedStock().Symbol, GetSelectedStock().Market, GetSelectedStock().Price, newPriceDown, newPriceUp));
-			    this.UpdateWatchItem_Click(GetSelectedStock().Symbol);
+			    this.RemovePendingWatcher(GetSelectedStock().Symbol);
                 AppSettings.GetWatchers().Sort(StockWatch.WatcherData.Sort);
             }
             AppSettings.SaveSettings();
@@ -335,12 +335,12 @@ namespace TheStockGame
             GetWatchCollection().LoadWatchList(GetSelectedStock().Name);
         }
 
-		private void UpdateWatchItem_Click(string symbol)
+		private void RemovePendingWatcher(string symbol)
 		{
 			for (int i = 0; i < AppSettings.GetPendingWatchers().Count; i++)
 			{
-				StockWatch.WatcherData watcherOld = AppSettings.GetPendingWatchers()[i];
-				if (watcherOld.Symbol == GetSelectedStock().Symbol)
+				StockWatch.WatcherData storedWatcher = AppSettings.GetPendingWatchers()[i];
+				if (storedWatcher.Symbol == GetSelectedStock().Symbol)
 				{
 					AppSettings.GetPendingWatchers().RemoveAt(i);
 					AppSettings.SaveSettings();
@@ -391,36 +391,36 @@ namespace TheStockGame
             Point position = e.GetPosition(this);
 
             ListBox watchList = sender as ListBox;
-            WatchedStockModel watcherType = watchList.SelectedItem as WatchedStockModel;
+            WatchedStockModel selectedWatch = watchList.SelectedItem as WatchedStockModel;
 
-            if (watcherType == null || watcherType.Index < 0 )
+            if (selectedWatch == null || selectedWatch.Index < 0 )
             {
 				return;
             }
 
             if (position.X > ActualWidth - 80)
             {
-                this.DeleteWatchItem(AppSettings.GetWatchers()[watcherType.Index]);
+                this.DeleteWatchItem(AppSettings.GetWatchers()[selectedWatch.Index]);
                 return;
             }
 
-            GetSelectedStock().Name = AppSettings.GetWatchers()[watcherType.Index].Name;
-            GetSelectedStock().Symbol = AppSettings.GetWatchers()[watcherType.Index].Symbol;
-            GetSelectedStock().Price = AppSettings.GetWatchers()[watcherType.Index].PriceStart;
+            GetSelectedStock().Name = AppSettings.GetWatchers()[selectedWatch.Index].Name;
+            GetSelectedStock().Symbol = AppSettings.GetWatchers()[selectedWatch.Index].Symbol;
+            GetSelectedStock().Price = AppSettings.GetWatchers()[selectedWatch.Index].PriceStart;
             
             this.RefreshWatchPage(NavigationMode.New);
         }
 
-        private void DeleteWatchItem(StockWatch.WatcherData stockInHuman)
+        private void DeleteWatchItem(StockWatch.WatcherData watcherToDelete)
         {
-            string message = string.Format(LocalizedStrings.GetDeleteWatchQuestion(), stockInHuman.Name);
+            string message = string.Format(LocalizedStrings.GetDeleteWatchQuestion(), watcherToDelete.Name);
             MessageBoxResult messageBoxResult = MessageBox.Show(message, LocalizedStrings.GetConfirmCaption(), MessageBoxButton.OKCancel);
             if (messageBoxResult == MessageBoxResult.OK)
             {
                 for (int i = 0; i < AppSettings.GetWatchers().Count; i++)
                 {
-                    StockWatch.WatcherData localWatchItem = AppSettings.GetWatchers()[i];
-                    if (localWatchItem.Symbol == stockInHuman.Symbol)
+                    StockWatch.WatcherData watcher = AppSettings.GetWatchers()[i];
+                    if (watcher.Symbol == watcherToDelete.Symbol)
                     {
                         AppSettings.GetWatchers().RemoveAt(i);
                         break;

@@ -67,7 +67,7 @@ namespace TheStockGame.Utilities
 
         private static T GetDetails<T>(int index) where T : class
         {
-            List<object> details = StockServiceProxy.GetInstance().GetSessionState().GetExtraItems();
+            List<object> details = StockServiceProxy.GetInstance().GetQuoteLoader().GetExtraItems();
             return details != null && index < details.Count ? details[index] as T : null;
         }
 
