@@ -11,10 +11,10 @@ public sealed class AboutViewModel
     /// <summary>
     /// construcor
     /// </summary>
-    /// <param name="s"></param>
-    public AboutViewModel(string s)
+    /// <param name="aboutText"></param>
+    public AboutViewModel(string aboutText)
     {
-        this.AboutText = s;
+        this.AboutText = aboutText;
     }
 
     /// <summary>
@@ -26,7 +26,7 @@ public sealed class AboutViewModel
         {
             ColorTheme theme = AppUtilities.GetColorTheme();
 
-            return theme == ColorTheme.Light ? new SolidColorBrush(Color.FromArgb(255, 0, 0, 0)) : TheStockGame.About.GetInstance().InfoList.Foreground;
+            return theme == ColorTheme.Light ? new SolidColorBrush(Palette.blackColor) : TheStockGame.About.GetInstance().InfoList.Foreground;
         }
     }
 

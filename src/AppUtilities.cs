@@ -499,7 +499,7 @@ public static class AppUtilities
         }
 
         SymbolKind symbolKind = NumberParser.GetSymbolKind(watcherData.Symbol);
-        string currencySymbol = CurrencyRegistry.GetPathCurrency(watcherData.Symbol);
+        string currencySymbol = CurrencyRegistry.GetCurrencySymbol(watcherData.Symbol);
 
         string color = AppUtilities.FormatPriceFull(money, currencySymbol, floatingPoint, floatingPointSymbol);
         string strippedSymbol = watcherData.Symbol.Replace(StringTable.Get(909586900), string.Empty);

@@ -285,7 +285,7 @@ namespace TheStockGame
                 double cash = NumberParser.ParseDouble(GamePages.Instance().cashTitleText.Text, null);
 
                 this.totalValueText.Text = AppUtilities.FormatPriceWithFlag(cash, true);
-                string currency = CurrencyRegistry.GetPathCurrency(this.symbolText.Text);
+                string currency = CurrencyRegistry.GetCurrencySymbol(this.symbolText.Text);
                 Boolean showCent = false;
                 string format = StringTable.Get(909586823);
                 if (NumberParser.IsForeignSymbol(Buy.GetSelectedStock().Symbol))
@@ -450,7 +450,7 @@ namespace TheStockGame
                     showCent = true;
                 }
 
-                string currency = CurrencyRegistry.GetPathCurrency(this.symbolText.Text);
+                string currency = CurrencyRegistry.GetCurrencySymbol(this.symbolText.Text);
 
                 this.priceText.Text = AppUtilities.FormatPriceFull(
                         GamePages.GetSelectedStock().Price, currency, showCent, format);
@@ -472,7 +472,7 @@ namespace TheStockGame
                     ? string.Empty
                     : AppUtilities.FormatPriceText(convertedPrice);
 
-                this.marketText.Text = AppUtilities.ChooseLocalizedText(GamePages.GetSelectedStock().GetNote());
+                this.marketText.Text = AppUtilities.ChooseLocalizedText(GamePages.GetSelectedStock().GetMarket());
 
                 if (currency == StringTable.Get(909586859)) {
                     this.totalLabel.Text = string.Empty;
@@ -485,7 +485,7 @@ namespace TheStockGame
                 stock.BuyConversion = GamePages.GetSelectedStock().GetBoughtAmount();
                 stock.Symbol = GamePages.GetSelectedStock().Symbol;
                 stock.Name = GamePages.GetSelectedStock().GetDisplayName();
-                stock.Market = GamePages.GetSelectedStock().GetNote();
+                stock.Market = GamePages.GetSelectedStock().GetMarket();
                 stock.CurrencyConversion = conversion;
                 stock.Number = !this.IsBuying() ? GamePages.GetSelectedStock().GetLots() : 0;
                 SetSelectedStock(stock);
@@ -709,7 +709,7 @@ namespace TheStockGame
             {
                 showCent = true;
             }
-            string currency = CurrencyRegistry.GetPathCurrency(GetSelectedStock().Symbol);
+            string currency = CurrencyRegistry.GetCurrencySymbol(GetSelectedStock().Symbol);
             string priceString = AppUtilities.FormatPriceFull(GetSelectedStock().Price, currency, showCent, format);
             if (priceString.EndsWith(StringTable.Get(909586828)) || priceString.Contains(StringTable.Get(909583473)))
             {

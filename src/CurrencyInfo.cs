@@ -11,12 +11,12 @@ public sealed class CurrencyInfo
 
     private string currency;          // currency
 
-    public CurrencyInfo(string s, string n, string country, string c)
+    public CurrencyInfo(string symbol, string name, string country, string currency)
     {
-        this.SetSymbol(s);
-        this.SetName(n);
+        this.SetSymbol(symbol);
+        this.SetName(name);
         this.SetCountry(country);
-        this.SetCurrency(c);
+        this.SetCurrency(currency);
     }
 
     public string Symbol

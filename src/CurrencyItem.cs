@@ -58,7 +58,7 @@ public sealed class CurrencyItem : NotifyingModel
         this.UpdateSellVisibility();
     }
 
-    private static System.Globalization.CultureInfo DateCultureInfo = null;
+    private static System.Globalization.CultureInfo ResourceCulture = null;
 
     public static Dictionary<string, Pair<DateTime, double>> GetRates()
     {
@@ -110,7 +110,7 @@ public sealed class CurrencyItem : NotifyingModel
     {
         get
         {
-            return LocalizedStrings.GetResourceManager().GetString(this.GetSelectedRate().Key, CurrencyItem.DateCultureInfo);
+            return LocalizedStrings.GetResourceManager().GetString(this.GetSelectedRate().Key, CurrencyItem.ResourceCulture);
         }
     }
 
@@ -141,9 +141,9 @@ public sealed class CurrencyItem : NotifyingModel
 
             try
             {
-                double x = this.GetSelectedRate().Value.GetSecond();
-                double y = CurrencyItem.quotedPrices[StringTable.EURUSD].GetSecond();
-                double result = x / y;
+                double rate = this.GetSelectedRate().Value.GetSecond();
+                double euroRate = CurrencyItem.quotedPrices[StringTable.EURUSD].GetSecond();
+                double result = rate / euroRate;
                 s = AppUtilities.FormatPriceFull(result, string.Empty, true, StringTable.Get(909575031));
                 s = s.Replace(StringTable.US, string.Empty);
             }
@@ -163,9 +163,9 @@ public sealed class CurrencyItem : NotifyingModel
 
             try
             {
-                double x = this.GetSelectedRate().Value.GetSecond();
-                double y = CurrencyItem.quotedPrices[StringTable.USDJPY].GetSecond();
-                double result = x / y;
+                double rate = this.GetSelectedRate().Value.GetSecond();
+                double yenRate = CurrencyItem.quotedPrices[StringTable.USDJPY].GetSecond();
+                double result = rate / yenRate;
                 s = AppUtilities.FormatPriceFull(result, string.Empty, true, StringTable.Get(909575031));
                 s = s.Replace(StringTable.US, string.Empty);
             }

@@ -37,7 +37,7 @@ public partial class NotifyingModel : INotifyPropertyChanged
 
 
 /// <summary>
-/// Class to hold entry in all-stocks-list in StockOverview page.
+/// Class to hold an entry of the commodities list on the main page: a group title or a commodity.
 /// </summary>
 public sealed partial class IndexEntryModel : NotifyingModel
 {
@@ -49,7 +49,7 @@ public sealed partial class IndexEntryModel : NotifyingModel
 
 
 
-    string symbol;
+    string title;
 
     Brush indexColor;
 
@@ -65,11 +65,11 @@ public sealed partial class IndexEntryModel : NotifyingModel
 
 
 
-    public IndexEntryModel(string symbol) : this(null, symbol) { }
+    public IndexEntryModel(string title) : this(null, title) { }
 
 
 
-    public IndexEntryModel(TinyStock stock, string symbol)
+    public IndexEntryModel(TinyStock stock, string title)
     {
         this.stock = stock;
 
@@ -80,17 +80,17 @@ public sealed partial class IndexEntryModel : NotifyingModel
 
 
 
-        this.symbol = symbol;
+        this.title = title;
 
 
         var theme = AppUtilities.GetColorTheme();
         var upROI = theme == ColorTheme.Light ? Palette.brightGainBrush : Palette.gainGreenBrush;
         var downROI = theme == ColorTheme.Light ? Palette.lossRedBrush : Palette.lossBrush;
         var unchangedROI = theme == ColorTheme.Light ? Palette.deepBlueBrush : Palette.purpleBrush;
-        var hintText = theme == ColorTheme.Light ? Palette.tealAccentBrush : Palette.blueAccentBrush;
+        var groupColor = theme == ColorTheme.Light ? Palette.tealAccentBrush : Palette.blueAccentBrush;
 
         if (GetStock() == null)
-            IndexColor = hintText;
+            IndexColor = groupColor;
         else
         {
             if (Math.Abs(GetStock().Change) < 0.000000001)
@@ -119,7 +119,7 @@ public sealed partial class IndexEntryModel : NotifyingModel
     /// </summary>
     public string Name
     {
-        get { return AppUtilities.ChooseLocalizedText(symbol); }
+        get { return AppUtilities.ChooseLocalizedText(title); }
     }
 
     /// <summary>
@@ -182,7 +182,7 @@ public sealed partial class IndexEntryModel : NotifyingModel
     }
 
     /// <summary>
-    /// Changes the index symbol to a color that reflects today's stock movement.
+    /// Changes the index title to a color that reflects today's stock movement.
     /// </summary>
     public Brush IndexColor
     {
@@ -210,7 +210,7 @@ public sealed partial class IndexEntryModel : NotifyingModel
 
 
 /// <summary>
-/// Class to hold entry in watchlist-list in PortfolioOverview page.
+/// Class to hold an entry of the watch list on the watch page.
 /// </summary>
 public sealed partial class WatchedStockModel
 {
@@ -226,7 +226,7 @@ public sealed partial class WatchedStockModel
 
     Brush stockColor;
 
-    Brush nameColor;
+    Brush highlightColor;
 
     Brush priceColor;
 
@@ -253,7 +253,7 @@ public sealed partial class WatchedStockModel
         index = i;
 
         var theme = AppUtilities.GetColorTheme();
-        nameColor = theme == ColorTheme.Light ? Palette.crimsonBrush : Palette.negativeRedBrush;
+        highlightColor = theme == ColorTheme.Light ? Palette.crimsonBrush : Palette.negativeRedBrush;
         stockColor = theme == ColorTheme.Light ? Palette.tealAccentBrush : Palette.blueAccentBrush;
         priceColor = theme == ColorTheme.Light ? Palette.tealAccentBrush : Palette.blueAccentBrush;
         lowColor = theme == ColorTheme.Light ? Palette.lossRedBrush : Palette.lossBrush;
@@ -462,7 +462,7 @@ public static class Palette
 
 
 /// <summary>
-/// Class to hold entry in history-list in StockDetail page.
+/// Class to hold an entry of the price alert and info list on the info page.
 /// </summary>
 public sealed partial class StockActionRow : NotifyingModel
 {
@@ -675,7 +675,7 @@ public sealed partial class StockActionRow : NotifyingModel
 
 
 /// <summary>
-/// Class to hold entry in owned-stocks-list in PortfolioOverview page.
+/// Class to hold an entry of the indices list and of an index's components.
 /// </summary>
 public sealed class QuoteRow : NotifyingModel
 {
@@ -711,7 +711,7 @@ public sealed class QuoteRow : NotifyingModel
 
     string symbol;
 
-    string markup;
+    string market;
 
     string index;
 
@@ -721,7 +721,7 @@ public sealed class QuoteRow : NotifyingModel
 
     double quotation;
 
-    double quotationResult = 1;
+    double conversionRate = 1;
 
     double change;
     
@@ -735,13 +735,13 @@ public sealed class QuoteRow : NotifyingModel
 
 
 
-    public QuoteRow(string index, string symbol, double quotation, double change, string percentChange, string markup = "", double quotationResult = 1)
+    public QuoteRow(string index, string symbol, double quotation, double change, string percentChange, string market = "", double conversionRate = 1)
     {
         this.Index = index;
         this.Symbol = symbol;
-        SetExtraNote(markup);
+        SetMarket(market);
         this.Quotation = quotation;
-        SetRatio(quotationResult);
+        SetConversionRate(conversionRate);
         this.Change = change;
         this.PercentChange = percentChange;
 
@@ -818,16 +818,16 @@ public sealed class QuoteRow : NotifyingModel
 
 
 
-    public string GetExtraNote()
+    public string GetMarket()
     {
-        return markup;
+        return market;
     }
 
 
 
-    public void SetExtraNote(string value)
+    public void SetMarket(string value)
     {
-        markup = value;
+        market = value;
     }
 
 
@@ -850,16 +850,16 @@ public sealed class QuoteRow : NotifyingModel
     /// <summary>
     /// Money or multiplicator that was used when buying this stock.
     /// </summary>
-    public double GetRatio()
+    public double GetConversionRate()
     {
-        return quotationResult;
+        return conversionRate;
     }
 
 
 
-    public void SetRatio(double value)
+    public void SetConversionRate(double value)
     {
-        quotationResult = value;
+        conversionRate = value;
     }
 
 
@@ -1071,7 +1071,7 @@ public sealed class DailySum
 
 
 
-    public DailySum(DateSum portfolioItem) : this(portfolioItem != null ? portfolioItem.DateTime : DateTime.Now, portfolioItem != null ? portfolioItem.Sum : 0) { }
+    public DailySum(DateSum dateSum) : this(dateSum != null ? dateSum.DateTime : DateTime.Now, dateSum != null ? dateSum.Sum : 0) { }
 
 
 
@@ -1219,7 +1219,7 @@ public static class LogWriter
 
 
 
-    #region Events
+    #region Methods
 
 
 
@@ -1239,5 +1239,5 @@ public static class LogWriter
 
 
 
-    #endregion Events
+    #endregion Methods
 }

@@ -493,7 +493,7 @@ namespace TheStockGame
                 stock.BuyConversion = GetSelectedStock().GetBoughtAmount();
                 stock.Symbol = GetSelectedStock().Symbol;
                 stock.Name = GetSelectedStock().GetDisplayName();
-                stock.Market = GetSelectedStock().GetNote();
+                stock.Market = GetSelectedStock().GetMarket();
                 stock.CurrencyConversion = GetSelectedStock().GetUnits().Value;
                 Buy.SetSelectedStock(stock);
             }
@@ -566,7 +566,7 @@ namespace TheStockGame
             }
             else if (commodity.GetStock() == null)
             {
-                LoadCommodityGroup(list, commodity.GetSymbol());
+                LoadCommodityGroup(list, commodity.GetTitle());
             }
         }
 
@@ -609,7 +609,7 @@ namespace TheStockGame
                 IndexEntryModel groupEntry = list.Items[i] as IndexEntryModel;
                 if (groupEntry.GetStock() == null)
                 {
-                    groupName = groupEntry.GetSymbol();
+                    groupName = groupEntry.GetTitle();
                     break;
                 }
             }
@@ -617,7 +617,7 @@ namespace TheStockGame
             {
                 stock.Symbol = '|' + stock.Symbol;
             }
-            SetSelectedStock(new StockItem(commodity.GetSymbol(), stock.Symbol, stock.Price, groupName, 0, 1, stock.Price, 1, false));
+            SetSelectedStock(new StockItem(commodity.GetTitle(), stock.Symbol, stock.Price, groupName, 0, 1, stock.Price, 1, false));
             NavigationService.Navigate(new Uri(StringTable.Get(909585811), UriKind.Relative));
         }
 

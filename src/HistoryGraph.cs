@@ -25,21 +25,21 @@ namespace TheStockGame
         private DateTime highDate;
         private int lowValue;
         private int highValue;
-        private Canvas HistoryGraphClient;
-        private int beginIndex;
+        private Canvas canvas;
+        private int startIndex;
 
         public HistoryGraph(PhoneApplicationPage page)
         {
-            var parent = page as GamePages;
-            var parentInit = page as LookAt;
+            var gamePages = page as GamePages;
+            var lookAt = page as LookAt;
 
-            if (parent != null)
+            if (gamePages != null)
             {
-                HistoryGraphClient = parent.chartCanvas;
+                canvas = gamePages.chartCanvas;
             }
-            else if (parentInit != null)
+            else if (lookAt != null)
             {
-                HistoryGraphClient = parentInit.ChartCanvas;
+                canvas = lookAt.ChartCanvas;
             }
             else
             {
@@ -53,29 +53,28 @@ namespace TheStockGame
 
         public int GetStartIndex()
         {
-            return beginIndex;
+            return startIndex;
         }
 
-        public void SetStartIndex(int diff)
+        public void SetStartIndex(int value)
         {
-            beginIndex = diff;
+            startIndex = value;
         }
 
-        public void Render(List<DailySum> stocks)
+        public void Render(List<DailySum> sums)
         {
-            var startIndex = stocks != null && stocks.Count > 100 ? 1 : 0;
-            SetStartIndex(startIndex);
-            HistoryGraphClient.Children.Clear();
-            if (stocks != null && stocks.Count > 0)
+            SetStartIndex(sums != null && sums.Count > 100 ? 1 : 0);
+            canvas.Children.Clear();
+            if (sums != null && sums.Count > 0)
             {
-                CalculateBounds(stocks);
+                CalculateBounds(sums);
             }
 
-            CoordinateSystem();
+            DrawCoordinateSystem();
 
-            if (stocks != null && stocks.Count > 0)
+            if (sums != null && sums.Count > 0)
             {
-                DrawStockData(stocks);
+                DrawStockData(sums);
             }
         }
 
@@ -93,18 +92,18 @@ namespace TheStockGame
             return height - ((height - labelHeight) * p + labelHeight);
         }
 
-        private void CalculateBounds(List<DailySum> stock)
+        private void CalculateBounds(List<DailySum> sums)
         {
             // first calculate the data min/max
-            lowValue = stock.Count==1 ? 100000 : Int32.MaxValue;
+            lowValue = sums.Count==1 ? 100000 : Int32.MaxValue;
 
-            highValue = stock.Count == 1 ? 100000 : Int32.MinValue;
-            highDate = stock[stock.Count - 1].GetDate();
-            lowDate = stock[GetStartIndex()].GetDate();
+            highValue = sums.Count == 1 ? 100000 : Int32.MinValue;
+            highDate = sums[sums.Count - 1].GetDate();
+            lowDate = sums[GetStartIndex()].GetDate();
 
-            for (int i = GetStartIndex(); i < stock.Count; i++)
+            for (int i = GetStartIndex(); i < sums.Count; i++)
             {
-                DailySum s = stock[i];
+                DailySum s = sums[i];
                 if (s.GetSum() < lowValue)
                 {
                     lowValue = (int)s.GetSum();
@@ -130,31 +129,31 @@ namespace TheStockGame
             highValue = highValue / unit * unit + unit;
         }
 
-        private void CoordinateSystem()
+        private void DrawCoordinateSystem()
         {
             // calculate vertical step size horizontal lines
-            int numHorzSteps = (highValue - lowValue) / 5;
+            int stepSize = (highValue - lowValue) / 5;
             // then round spacing to the nearest multiple of 250 (at least 250), 1000 or 5000
-            if (numHorzSteps <= 1000)
+            if (stepSize <= 1000)
             {
-                numHorzSteps = Math.Max(500 / 2, (numHorzSteps + 500 / 4) / (500 / 2) * (500 / 2));
+                stepSize = Math.Max(500 / 2, (stepSize + 500 / 4) / (500 / 2) * (500 / 2));
             }
-            else if (numHorzSteps <= 2500)
+            else if (stepSize <= 2500)
             {
-                numHorzSteps = (numHorzSteps + 500) / 1000 * 1000;
+                stepSize = (stepSize + 500) / 1000 * 1000;
             }
             else
             {
-                numHorzSteps = (numHorzSteps + 2500) / 5000 * 5000;
+                stepSize = (stepSize + 2500) / 5000 * 5000;
             }
-            // start y coordinate after tip. Find first multiple of step greater than tip value.
-            int y = (100000 - (int)Math.Ceiling((100000 - lowValue) / (double)numHorzSteps) * numHorzSteps);
+            // the first line lies a whole number of steps below 100000, at or below the lowest value.
+            int firstLine = (100000 - (int)Math.Ceiling((100000 - lowValue) / (double)stepSize) * stepSize);
             // do the same for end of graph, as we don't want parts of visible lines off screen
-            int n = 100000 - (int)Math.Ceiling((100000 - highValue) / (double)numHorzSteps) * numHorzSteps;
+            int lastLine = 100000 - (int)Math.Ceiling((100000 - highValue) / (double)stepSize) * stepSize;
 
-            // now draw lines, from y to n
-            int value = y;
-            while (value <= n)
+            // now draw lines, from firstLine to lastLine
+            int value = firstLine;
+            while (value <= lastLine)
             {
                 if (value >= lowValue && value <= highValue)
                 {
@@ -170,11 +169,11 @@ namespace TheStockGame
                     geom.EndPoint = lineEnd;
 
                     p.Data = geom;
-                    HistoryGraphClient.Children.Add(p);
+                    canvas.Children.Add(p);
 
-                    int diff = highValue - lowValue;
+                    int valueRange = highValue - lowValue;
 
-                    if ((value - lowValue) >= (diff * 0.08))
+                    if ((value - lowValue) >= (valueRange * 0.08))
                     {
                         TextBlock tb = new TextBlock();
                         tb.Text = AppUtilities.FormatPriceText(value);
@@ -182,40 +181,40 @@ namespace TheStockGame
                         Canvas.SetLeft(tb, GetX(lowDate));
                         Canvas.SetTop(tb, GetY(value));
 
-                        HistoryGraphClient.Children.Add(tb);
+                        canvas.Children.Add(tb);
                     }
                 }
 
                 // move along to next horizontal
-                value += numHorzSteps;
+                value += stepSize;
             }
 
-            // draw tips and tails of horizontal lines
-            TextBlock textBlock1 = new TextBlock();
-            textBlock1.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
-            textBlock1.Text = lowDate.ToShortDateString();
-            textBlock1.Foreground = lineBrush;
-            textBlock1.UpdateLayout();
+            // label the first and the last date
+            TextBlock lowDateLabel = new TextBlock();
+            lowDateLabel.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
+            lowDateLabel.Text = lowDate.ToShortDateString();
+            lowDateLabel.Foreground = lineBrush;
+            lowDateLabel.UpdateLayout();
 
-            Canvas.SetLeft(textBlock1, GetX(lowDate));
-            Canvas.SetTop(textBlock1, GetY(lowValue));
+            Canvas.SetLeft(lowDateLabel, GetX(lowDate));
+            Canvas.SetTop(lowDateLabel, GetY(lowValue));
 
-            HistoryGraphClient.Children.Add(textBlock1);
+            canvas.Children.Add(lowDateLabel);
 
-            TextBlock textBlock2 = new TextBlock();
-            textBlock2.HorizontalAlignment = System.Windows.HorizontalAlignment.Right;
-            textBlock2.Text = highDate.ToShortDateString();
-            textBlock2.Foreground = lineBrush;
-            textBlock2.UpdateLayout();
+            TextBlock highDateLabel = new TextBlock();
+            highDateLabel.HorizontalAlignment = System.Windows.HorizontalAlignment.Right;
+            highDateLabel.Text = highDate.ToShortDateString();
+            highDateLabel.Foreground = lineBrush;
+            highDateLabel.UpdateLayout();
 
-            double rightMargin = 2.3 * textBlock2.ActualWidth;
-            Canvas.SetLeft(textBlock2, GetX(highDate) - rightMargin + 2 * drawMargin);
-            Canvas.SetTop(textBlock2, GetY(lowValue));
+            double rightMargin = 2.3 * highDateLabel.ActualWidth;
+            Canvas.SetLeft(highDateLabel, GetX(highDate) - rightMargin + 2 * drawMargin);
+            Canvas.SetTop(highDateLabel, GetY(lowValue));
 
-            HistoryGraphClient.Children.Add(textBlock2);
+            canvas.Children.Add(highDateLabel);
         }
 
-        private void DrawStockData(List<DailySum> s)
+        private void DrawStockData(List<DailySum> sums)
         {
             Path p = new Path();
             p.StrokeMiterLimit = 1;
@@ -228,19 +227,19 @@ namespace TheStockGame
             PathFigure seg = new PathFigure();
 
             seg.IsClosed = false;
-            seg.StartPoint = new Point(GetX(s[GetStartIndex()].GetDate()), GetY(s[GetStartIndex()].GetSum()));
+            seg.StartPoint = new Point(GetX(sums[GetStartIndex()].GetDate()), GetY(sums[GetStartIndex()].GetSum()));
 
-            if (s.Count == 1)
+            if (sums.Count == 1)
             {
                 LineSegment line = new LineSegment();
-                line.Point = new Point(GetX(s[GetStartIndex()].GetDate()) + width / 2, GetY(s[GetStartIndex()].GetSum()));
+                line.Point = new Point(GetX(sums[GetStartIndex()].GetDate()) + width / 2, GetY(sums[GetStartIndex()].GetSum()));
                 seg.Segments.Add(line);
             }
             else
             {
-                for (int i = GetStartIndex() + 1; i < s.Count; i++)
+                for (int i = GetStartIndex() + 1; i < sums.Count; i++)
                 {
-                    Point p2 = new Point(GetX(s[i].GetDate()), GetY(s[i].GetSum()));
+                    Point p2 = new Point(GetX(sums[i].GetDate()), GetY(sums[i].GetSum()));
 
                     LineSegment line = new LineSegment();
                     line.Point = p2;
@@ -250,7 +249,7 @@ namespace TheStockGame
             
             geom.Figures.Add(seg);
             p.Data = geom;
-            HistoryGraphClient.Children.Add(p);
+            canvas.Children.Add(p);
             
         }
     }

@@ -11,10 +11,10 @@ public sealed partial class IndexEntryModel
     }
 
     /// <summary>
-    /// The entry's symbol or title as given, not localized.
+    /// The entry's title (a group or a commodity) as given, not localized.
     /// </summary>
-    public string GetSymbol()
+    public string GetTitle()
     {
-        return this.symbol;
+        return this.title;
     }
 }

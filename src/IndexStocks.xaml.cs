@@ -735,7 +735,7 @@ namespace TheStockGame
             }
             IndexNameText.Text = details.Name;
 
-            string currency = CurrencyRegistry.GetPathCurrency(quote.Symbol);
+            string currency = CurrencyRegistry.GetCurrencySymbol(quote.Symbol);
             if (quote.Symbol[0] == '^' || currency == StringTable.Get(909586859))
             {
                 ChangeLabel.Visibility = System.Windows.Visibility.Collapsed; ConvertedPriceText.Visibility = System.Windows.Visibility.Collapsed;
@@ -839,7 +839,7 @@ namespace TheStockGame
                 }
                 if (request.Count > 0)
                 {
-                    RangeLabelTwo.Text = CurrencyRegistry.GetPathCurrency(request[0].Symbol);
+                    RangeLabelTwo.Text = CurrencyRegistry.GetCurrencySymbol(request[0].Symbol);
                 }
                 StockServiceProxy.GetInstance().LoadPrices(request, new TinyStockListCallback(GetIndexCollection().SetIndicesDetailed), typeof(ExtendedStockData));
                 SetNeedsStockData(false);
@@ -857,7 +857,7 @@ namespace TheStockGame
             }
             if (p.X < (this.ActualWidth / 4.0))
             {
-                GamePages.SetSelectedStock(new StockItem(row.Index, row.Symbol, row.Quotation, row.GetExtraNote(), 0, row.GetRatio(), row.Quotation, row.GetRatio(), false));
+                GamePages.SetSelectedStock(new StockItem(row.Index, row.Symbol, row.Quotation, row.GetMarket(), 0, row.GetConversionRate(), row.Quotation, row.GetConversionRate(), false));
                 GoToTransactionPage(row, true);
             }
             else if (p.X < (this.ActualWidth / 2.0))
@@ -891,7 +891,7 @@ namespace TheStockGame
         {
             Buy.GetSelectedStock().Name = row.Index;
             Buy.GetSelectedStock().Symbol = row.Symbol;
-            Buy.GetSelectedStock().Market = row.GetExtraNote();
+            Buy.GetSelectedStock().Market = row.GetMarket();
 
             NavigationService.Navigate(new Uri(StringTable.Get(909583637), UriKind.Relative));
         }
@@ -904,7 +904,7 @@ namespace TheStockGame
 
             Buy.GetSelectedStock().Name = row.Index;
             Buy.GetSelectedStock().Symbol = row.Symbol;
-            Buy.GetSelectedStock().Market = row.GetExtraNote();
+            Buy.GetSelectedStock().Market = row.GetMarket();
 
             NavigationService.Navigate(new Uri(StringTable.Get(909586504) + Buy.GetSelectedStock().Symbol, UriKind.Relative));
         }

@@ -75,7 +75,7 @@ namespace TheStockGame
             stock.Price = item.Price;
             stock.Symbol = item.Symbol;
             stock.Name = item.GetDisplayName();
-            stock.Market = item.GetNote();
+            stock.Market = item.GetMarket();
             Buy.SetSelectedStock(stock);
             double x = e.GetPosition(this).X;
             if (x < this.ActualWidth / 4)

@@ -21,7 +21,7 @@ public sealed class StockItem : NotifyingModel
     private string symbol;
     private int lots;
     private double price;
-    private string note;
+    private string market;
     private double? units;
     private double boughtPrice;
     private double boughtAmount;
@@ -36,13 +36,13 @@ public sealed class StockItem : NotifyingModel
     private bool isCollapsed;
 
 
-    public StockItem(string stockName, string symbol, double price, string priceType, int quantity, double units, double buyPrice, double buyAmount, bool isAnItem)
+    public StockItem(string stockName, string symbol, double price, string market, int quantity, double units, double buyPrice, double buyAmount, bool collapsed)
     {
         StockName = stockName;
         Symbol = symbol;
         SetLots(quantity);
         Price = price;
-        SetNote(priceType);
+        SetMarket(market);
         SetUnits(units);
         SetBoughtPrice(buyPrice);
         SetBoughtAmount(buyAmount);
@@ -57,13 +57,13 @@ public sealed class StockItem : NotifyingModel
 
 
         SymbolKind stockType = NumberParser.GetSymbolKind(Symbol);
-        double gainStock = (stockType == SymbolKind.Currency ? (Price - GetBoughtPrice()) : Price * GetUnits().Value - GetBoughtPrice() * GetBoughtAmount());
+        double gain = (stockType == SymbolKind.Currency ? (Price - GetBoughtPrice()) : Price * GetUnits().Value - GetBoughtPrice() * GetBoughtAmount());
 
-        if (Math.Abs(gainStock) < 1e-9)
+        if (Math.Abs(gain) < 1e-9)
         {
             StockColor = stockEqualColor;
         }
-        else if (gainStock > 0)
+        else if (gain > 0)
         {
             StockColor = stockGainColor;
         }
@@ -72,7 +72,7 @@ public sealed class StockItem : NotifyingModel
             StockColor = stockLoseColor;
         }
 
-        SetCollapsed(isAnItem);
+        SetCollapsed(collapsed);
 
 
         buyIcon = new BitmapImage(new Uri((theme == ColorTheme.Light) ? Properties.Resources.BuyButtonWhiteUri : Properties.Resources.BuyButtonDarkUri, UriKind.Relative));
@@ -90,7 +90,7 @@ public sealed class StockItem : NotifyingModel
         PhoneApplicationPage currentPage = ((ContentControl)((TheStockGame.App)Application.Current).GetRootFrame()).Content as PhoneApplicationPage;
         if (currentPage is TheStockGame.LookAt)
         {
-            UpdateSellIcon();
+            UpdateSellVisibility();
         }
 
     } // StockItem()
@@ -157,14 +157,14 @@ public sealed class StockItem : NotifyingModel
     /// </summary>
     public double Price { get { return price; } set { price = value; RaisePropertyChanged(Properties.Resources.PropertyNameSymbol); RaisePropertyChanged(Properties.Resources.PropertyNameQuantityOfEachStock); } }
 
-    public string GetNote()
+    public string GetMarket()
     {
-        return note;
+        return market;
     }
 
-    public void SetNote(string value)
+    public void SetMarket(string value)
     {
-        note = value;
+        market = value;
         RaisePropertyChanged(Properties.Resources.PropertyNameSymbol);
     }
 
@@ -240,16 +240,16 @@ public sealed class StockItem : NotifyingModel
         get
         {
             SymbolKind stockType = NumberParser.GetSymbolKind(Symbol);
-            double QuantityOfEachCurrencyValue = this.GetUnits().HasValue ? this.GetUnits().Value : 1;
-            string CurrencySign = CurrencyRegistry.GetPathCurrency(this.Symbol);
+            double conversion = this.GetUnits().HasValue ? this.GetUnits().Value : 1;
+            string currencySign = CurrencyRegistry.GetCurrencySymbol(this.Symbol);
             string symbolValueToShow = stockType == SymbolKind.Currency ? String.Empty : this.Symbol;
             bool isCurrency = false;
-            string CurrentCulture = "#,##0.00";
+            string numberFormat = "#,##0.00";
             if (NumberParser.IsCurrency(Symbol))
             {
                 symbolValueToShow = Symbol.Replace(Properties.Resources.CurrencyNameStartsWith, string.Empty) + Properties.Resources.USD;
                 isCurrency = true;
-                CurrentCulture = "he";
+                numberFormat = "he";
             }
 
 
@@ -257,21 +257,21 @@ public sealed class StockItem : NotifyingModel
 
             if (stockType == SymbolKind.Currency)
             {
-                strActualPrice = AppUtilities.FormatPriceFull(this.Price, CurrencySign, isCurrency, CurrentCulture);
-                if (CurrencySign != Properties.Resources.Shekel)
-                    strActualPrice = strActualPrice + "  " + AppUtilities.FormatPriceText(this.Price * QuantityOfEachCurrencyValue);
-                if (!string.IsNullOrEmpty(GetNote()))
-                    strActualPrice = strActualPrice + "  " + AppUtilities.ChooseLocalizedText(GetNote());
+                strActualPrice = AppUtilities.FormatPriceFull(this.Price, currencySign, isCurrency, numberFormat);
+                if (currencySign != Properties.Resources.Shekel)
+                    strActualPrice = strActualPrice + "  " + AppUtilities.FormatPriceText(this.Price * conversion);
+                if (!string.IsNullOrEmpty(GetMarket()))
+                    strActualPrice = strActualPrice + "  " + AppUtilities.ChooseLocalizedText(GetMarket());
             }
 
             else
             {
-                strActualPrice = symbolValueToShow + "  " + AppUtilities.FormatPriceFull(this.Price, CurrencySign, isCurrency, CurrentCulture);
-                if (CurrencySign != Properties.Resources.Shekel)
-                    strActualPrice = strActualPrice + "  " + AppUtilities.FormatPriceText(this.Price * QuantityOfEachCurrencyValue) ;
+                strActualPrice = symbolValueToShow + "  " + AppUtilities.FormatPriceFull(this.Price, currencySign, isCurrency, numberFormat);
+                if (currencySign != Properties.Resources.Shekel)
+                    strActualPrice = strActualPrice + "  " + AppUtilities.FormatPriceText(this.Price * conversion) ;
 
-                if (!string.IsNullOrEmpty(GetNote()))
-                    strActualPrice = strActualPrice + "  " + GetNote();
+                if (!string.IsNullOrEmpty(GetMarket()))
+                    strActualPrice = strActualPrice + "  " + GetMarket();
             }
 
 
@@ -300,8 +300,8 @@ public sealed class StockItem : NotifyingModel
             }
             else
             {
-                double currentPriceOfOneStockValue = GetUnits().HasValue ? GetUnits().Value : 1 ;
-                double bought = (GetLots() * Price) * currentPriceOfOneStockValue;
+                double conversion = GetUnits().HasValue ? GetUnits().Value : 1 ;
+                double bought = (GetLots() * Price) * conversion;
                 string strBought = AppUtilities.FormatPriceText(bought);
                 strNumberOfStocks = LocalizedStrings.QuantityLabel() + LocalizedStrings.Colon() + LocalizedStrings.Space() + GetLots().ToString("#,0", Palette.currentNumberFormat) + Properties.Resources.BufferSpacesAroundMinus + LocalizedStrings.TotalPriceLabel() + LocalizedStrings.Colon() + LocalizedStrings.Space() + strBought;
                 totalBought = bought;
@@ -329,29 +329,29 @@ public sealed class StockItem : NotifyingModel
     {
         get
         {
-            string symbolType = CurrencyRegistry.GetPathCurrency(Symbol);
-            double QuantityOfEachCurrencyValue = this.GetUnits().HasValue ? this.GetUnits().Value : 1;
+            string currencySign = CurrencyRegistry.GetCurrencySymbol(Symbol);
+            double conversion = this.GetUnits().HasValue ? this.GetUnits().Value : 1;
             if (GetBoughtPrice() < 1e-9)
             {
                 SetBoughtPrice(Price);
             }
             if (GetBoughtAmount() < 1e-9)
             {
-                boughtAmount = QuantityOfEachCurrencyValue;
+                boughtAmount = conversion;
             }
 
             bool isCurrency = false;
-            string CurrentCulture = "#,##0.00";
+            string numberFormat = "#,##0.00";
             if (NumberParser.IsCurrency(Symbol))
             {
                 isCurrency = true;
-                CurrentCulture = "he";
+                numberFormat = "he";
             }
             
             SymbolKind stockType = NumberParser.GetSymbolKind(Symbol);
 
-            string strActualBought = ((stockType == SymbolKind.Currency) ? LocalizedStrings.BoughtMessageForCurrency() : LocalizedStrings.BoughtMessage()) + LocalizedStrings.Colon() + LocalizedStrings.Space() + AppUtilities.FormatPriceFull(GetBoughtPrice(), CurrencyRegistry.GetPathCurrency(this.Symbol), isCurrency, CurrentCulture);
-            if (symbolType != Properties.Resources.Shekel)
+            string strActualBought = ((stockType == SymbolKind.Currency) ? LocalizedStrings.BoughtMessageForCurrency() : LocalizedStrings.BoughtMessage()) + LocalizedStrings.Colon() + LocalizedStrings.Space() + AppUtilities.FormatPriceFull(GetBoughtPrice(), CurrencyRegistry.GetCurrencySymbol(this.Symbol), isCurrency, numberFormat);
+            if (currencySign != Properties.Resources.Shekel)
             {
                 strActualBought = strActualBought + "  " + AppUtilities.FormatPriceText(GetCostBasis());
             }
@@ -395,7 +395,7 @@ public sealed class StockItem : NotifyingModel
         this.WatchIcon = new BitmapImage(new Uri(uri, UriKind.Relative));
     }
 
-    public void UpdateSellIcon()
+    public void UpdateSellVisibility()
     {
         this.IconSellVisible = (AppUtilities.FindStockInAccount(this.Symbol) != null ? Visibility.Visible : Visibility.Collapsed);
     }

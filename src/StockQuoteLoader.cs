@@ -568,7 +568,7 @@ public sealed class StockQuoteLoader
     /// <returns>The extracted Tiny Stock.</returns>
     private TinyStock Extract(XElement element, TinyStock stock, System.Globalization.NumberFormatInfo culture)
     {
-        string actualSymbol = CurrencyRegistry.GetFileCurrency(stock.Symbol);
+        string actualSymbol = CurrencyRegistry.GetCurrencyCode(stock.Symbol);
 
         if (actualSymbol == StringTable.Get(909586011))
         {

@@ -158,16 +158,16 @@ namespace TheStockGame
             }
             if (GetSelectedStock().Price > 0)
             {
-                string currency = CurrencyRegistry.GetPathCurrency(GetSelectedStock().Symbol);                       
-                priceText.Text += AppUtilities.FormatPriceFull(GetSelectedStock().Price, CurrencyRegistry.GetPathCurrency(GetSelectedStock().Symbol), isCurrency, displayDecimalFormat);
+                string currency = CurrencyRegistry.GetCurrencySymbol(GetSelectedStock().Symbol);                       
+                priceText.Text += AppUtilities.FormatPriceFull(GetSelectedStock().Price, CurrencyRegistry.GetCurrencySymbol(GetSelectedStock().Symbol), isCurrency, displayDecimalFormat);
                 string price = priceText.Text.Replace(currency, string.Empty).Trim();
                 if (price.EndsWith("0"))
                 {
-                    priceText.Text = LocalizedStrings.GetPriceNow() + StringTable.Get(909586735) + AppUtilities.FormatPriceFull(GetSelectedStock().Price, CurrencyRegistry.GetPathCurrency(GetSelectedStock().Symbol), isCurrency, "0.##" );
+                    priceText.Text = LocalizedStrings.GetPriceNow() + StringTable.Get(909586735) + AppUtilities.FormatPriceFull(GetSelectedStock().Price, CurrencyRegistry.GetCurrencySymbol(GetSelectedStock().Symbol), isCurrency, "0.##" );
                 }
             }
 
-            symbolText.Text = CurrencyRegistry.GetPathCurrency(GetSelectedStock().Symbol) + LocalizedStrings.Colon();
+            symbolText.Text = CurrencyRegistry.GetCurrencySymbol(GetSelectedStock().Symbol) + LocalizedStrings.Colon();
 
             // Check check the prices
             for (int i = 0; i < AppSettings.GetWatchers().Count; i++)
@@ -286,7 +286,7 @@ namespace TheStockGame
             string confirmation = LocalizedStrings.GetWatchStockLabel() + LocalizedStrings.Space() + AppUtilities.ChooseLocalizedText(GetSelectedStock().Name);
             if (newPriceDown > 0 && newPriceDown < GetSelectedStock().Price)
             {
-                confirmation = confirmation + ". " + LocalizedStrings.GetLowerLimitLabel() + LocalizedStrings.Space() + AppUtilities.FormatPriceWithSymbol(newPriceDown, CurrencyRegistry.GetPathCurrency(GetSelectedStock().Symbol));
+                confirmation = confirmation + ". " + LocalizedStrings.GetLowerLimitLabel() + LocalizedStrings.Space() + AppUtilities.FormatPriceWithSymbol(newPriceDown, CurrencyRegistry.GetCurrencySymbol(GetSelectedStock().Symbol));
             }
             else
             {
@@ -294,7 +294,7 @@ namespace TheStockGame
             }
             if (newPriceUp > GetSelectedStock().Price)
             {
-                confirmation = confirmation + ". " + LocalizedStrings.GetUpperLimitLabel() + LocalizedStrings.Space() + AppUtilities.FormatPriceWithSymbol(newPriceUp, CurrencyRegistry.GetPathCurrency(GetSelectedStock().Symbol));
+                confirmation = confirmation + ". " + LocalizedStrings.GetUpperLimitLabel() + LocalizedStrings.Space() + AppUtilities.FormatPriceWithSymbol(newPriceUp, CurrencyRegistry.GetCurrencySymbol(GetSelectedStock().Symbol));
             }
             else
             {

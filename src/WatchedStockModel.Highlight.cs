@@ -5,7 +5,7 @@ public sealed partial class WatchedStockModel
     /// <summary>
     /// Keeps the name of the watch the page shows, so that its entry is highlighted.
     /// </summary>
-    public static void WriteWatcherName(string name)
+    public static void SetHighlightedWatcherName(string name)
     {
         highlightedWatcherName = name;
     }
@@ -20,6 +20,6 @@ public sealed partial class WatchedStockModel
     /// </summary>
     public Brush GetHighlightColor()
     {
-        return this.nameColor;
+        return this.highlightColor;
     }
 }

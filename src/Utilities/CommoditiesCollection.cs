@@ -48,7 +48,7 @@ namespace TheStockGame.Utilities
             {
                 return;
             }
-            int position = this.IndexOf(this.First(item => item.GetStock() == null && item.GetSymbol() == group)) + 1;
+            int position = this.IndexOf(this.First(item => item.GetStock() == null && item.GetTitle() == group)) + 1;
             for (int i = 0; i < stocks.Count && i < names.Count; i++)
             {
                 this.Insert(position + i, new IndexEntryModel(stocks[i], names[i].GetSecond()));
@@ -90,7 +90,7 @@ namespace TheStockGame.Utilities
             {
                 if (this[i].GetStock() != null)
                 {
-                    this[i] = new IndexEntryModel(this[i].GetStock(), this[i].GetSymbol());
+                    this[i] = new IndexEntryModel(this[i].GetStock(), this[i].GetTitle());
                 }
             }
         }

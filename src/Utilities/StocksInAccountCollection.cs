@@ -143,7 +143,7 @@ namespace TheStockGame.Utilities
                 stock.Number = item.GetLots();
                 stock.BuyPrice = item.GetBoughtPrice();
                 stock.BuyConversion = item.GetBoughtAmount();
-                stock.Market = item.GetNote();
+                stock.Market = item.GetMarket();
                 stock.Price = item.Price;
                 stock.CurrencyConversion = item.GetUnits().HasValue ? item.GetUnits().Value : 0;
                 _stocksList.Add(stock);
@@ -173,7 +173,7 @@ namespace TheStockGame.Utilities
         {
             for (int i = 0; i < this.Items.Count; i++)
             {
-                base[i].UpdateSellIcon();
+                base[i].UpdateSellVisibility();
             }
         }
 

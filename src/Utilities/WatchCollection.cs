@@ -31,7 +31,7 @@ namespace TheStockGame.Utilities
 
             if (!String.IsNullOrEmpty(newName))
             {
-                WatchedStockModel.WriteWatcherName(newName);
+                WatchedStockModel.SetHighlightedWatcherName(newName);
             }
 
             if (!DesignerProperties.IsInDesignTool)
