@@ -25,7 +25,7 @@ namespace TheStockGame
         private DateTime highDate;
         private int lowValue;
         private int highValue;
-        private Canvas canvas;
+        private Canvas HistoryGraphClient;
         private int startIndex;
 
         public HistoryGraph(PhoneApplicationPage page)
@@ -35,11 +35,11 @@ namespace TheStockGame
 
             if (gamePages != null)
             {
-                canvas = gamePages.chartCanvas;
+                HistoryGraphClient = gamePages.chartCanvas;
             }
             else if (lookAt != null)
             {
-                canvas = lookAt.ChartCanvas;
+                HistoryGraphClient = lookAt.ChartCanvas;
             }
             else
             {
@@ -64,7 +64,7 @@ namespace TheStockGame
         public void Render(List<DailySum> sums)
         {
             SetStartIndex(sums != null && sums.Count > 100 ? 1 : 0);
-            canvas.Children.Clear();
+            HistoryGraphClient.Children.Clear();
             if (sums != null && sums.Count > 0)
             {
                 CalculateBounds(sums);
@@ -169,7 +169,7 @@ namespace TheStockGame
                     geom.EndPoint = lineEnd;
 
                     p.Data = geom;
-                    canvas.Children.Add(p);
+                    HistoryGraphClient.Children.Add(p);
 
                     int valueRange = highValue - lowValue;
 
@@ -181,7 +181,7 @@ namespace TheStockGame
                         Canvas.SetLeft(tb, GetX(lowDate));
                         Canvas.SetTop(tb, GetY(value));
 
-                        canvas.Children.Add(tb);
+                        HistoryGraphClient.Children.Add(tb);
                     }
                 }
 
@@ -190,31 +190,31 @@ namespace TheStockGame
             }
 
             // label the first and the last date
-            TextBlock lowDateLabel = new TextBlock();
-            lowDateLabel.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
-            lowDateLabel.Text = lowDate.ToShortDateString();
-            lowDateLabel.Foreground = lineBrush;
-            lowDateLabel.UpdateLayout();
+            TextBlock textBlock1 = new TextBlock();
+            textBlock1.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
+            textBlock1.Text = lowDate.ToShortDateString();
+            textBlock1.Foreground = lineBrush;
+            textBlock1.UpdateLayout();
 
-            Canvas.SetLeft(lowDateLabel, GetX(lowDate));
-            Canvas.SetTop(lowDateLabel, GetY(lowValue));
+            Canvas.SetLeft(textBlock1, GetX(lowDate));
+            Canvas.SetTop(textBlock1, GetY(lowValue));
 
-            canvas.Children.Add(lowDateLabel);
+            HistoryGraphClient.Children.Add(textBlock1);
 
-            TextBlock highDateLabel = new TextBlock();
-            highDateLabel.HorizontalAlignment = System.Windows.HorizontalAlignment.Right;
-            highDateLabel.Text = highDate.ToShortDateString();
-            highDateLabel.Foreground = lineBrush;
-            highDateLabel.UpdateLayout();
+            TextBlock textBlock2 = new TextBlock();
+            textBlock2.HorizontalAlignment = System.Windows.HorizontalAlignment.Right;
+            textBlock2.Text = highDate.ToShortDateString();
+            textBlock2.Foreground = lineBrush;
+            textBlock2.UpdateLayout();
 
-            double rightMargin = 2.3 * highDateLabel.ActualWidth;
-            Canvas.SetLeft(highDateLabel, GetX(highDate) - rightMargin + 2 * drawMargin);
-            Canvas.SetTop(highDateLabel, GetY(lowValue));
+            double rightMargin = 2.3 * textBlock2.ActualWidth;
+            Canvas.SetLeft(textBlock2, GetX(highDate) - rightMargin + 2 * drawMargin);
+            Canvas.SetTop(textBlock2, GetY(lowValue));
 
-            canvas.Children.Add(highDateLabel);
+            HistoryGraphClient.Children.Add(textBlock2);
         }
 
-        private void DrawStockData(List<DailySum> sums)
+        private void DrawStockData(List<DailySum> s)
         {
             Path p = new Path();
             p.StrokeMiterLimit = 1;
@@ -227,19 +227,19 @@ namespace TheStockGame
             PathFigure seg = new PathFigure();
 
             seg.IsClosed = false;
-            seg.StartPoint = new Point(GetX(sums[GetStartIndex()].GetDate()), GetY(sums[GetStartIndex()].GetSum()));
+            seg.StartPoint = new Point(GetX(s[GetStartIndex()].GetDate()), GetY(s[GetStartIndex()].GetSum()));
 
-            if (sums.Count == 1)
+            if (s.Count == 1)
             {
                 LineSegment line = new LineSegment();
-                line.Point = new Point(GetX(sums[GetStartIndex()].GetDate()) + width / 2, GetY(sums[GetStartIndex()].GetSum()));
+                line.Point = new Point(GetX(s[GetStartIndex()].GetDate()) + width / 2, GetY(s[GetStartIndex()].GetSum()));
                 seg.Segments.Add(line);
             }
             else
             {
-                for (int i = GetStartIndex() + 1; i < sums.Count; i++)
+                for (int i = GetStartIndex() + 1; i < s.Count; i++)
                 {
-                    Point p2 = new Point(GetX(sums[i].GetDate()), GetY(sums[i].GetSum()));
+                    Point p2 = new Point(GetX(s[i].GetDate()), GetY(s[i].GetSum()));
 
                     LineSegment line = new LineSegment();
                     line.Point = p2;
@@ -249,7 +249,7 @@ namespace TheStockGame
             
             geom.Figures.Add(seg);
             p.Data = geom;
-            canvas.Children.Add(p);
+            HistoryGraphClient.Children.Add(p);
             
         }
     }

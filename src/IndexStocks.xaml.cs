@@ -251,21 +251,21 @@ namespace TheStockGame
             {
                 if (isFromFindCompanies == StringTable.Get(909583377))
                 {
-                    Stock stock = new Stock();
-                    stock.Price = Watch.GetSelectedStock().Price;
-                    stock.Symbol = Watch.GetSelectedStock().Symbol;
-                    stock.Name = Watch.GetSelectedStock().Name;
-                    stock.Market = Watch.GetSelectedStock().Market;
-                    SetCurrentStock(stock);
+                    Stock tmp = new Stock();
+                    tmp.Price = Watch.GetSelectedStock().Price;
+                    tmp.Symbol = Watch.GetSelectedStock().Symbol;
+                    tmp.Name = Watch.GetSelectedStock().Name;
+                    tmp.Market = Watch.GetSelectedStock().Market;
+                    SetCurrentStock(tmp);
                 }
                 else
                 {
-                    Stock stock = new Stock();
-                    stock.Price = Buy.GetSelectedStock().Price;
-                    stock.Symbol = Buy.GetSelectedStock().Symbol;
-                    stock.Name = Buy.GetSelectedStock().Name;
-                    stock.Market = Buy.GetSelectedStock().Market;
-                    SetCurrentStock(stock);
+                    Stock tmp = new Stock();
+                    tmp.Price = Buy.GetSelectedStock().Price;
+                    tmp.Symbol = Buy.GetSelectedStock().Symbol;
+                    tmp.Name = Buy.GetSelectedStock().Name;
+                    tmp.Market = Buy.GetSelectedStock().Market;
+                    SetCurrentStock(tmp);
                 }
 
             }
@@ -719,29 +719,29 @@ namespace TheStockGame
         }
 
         #region Quotes
-        public void OnIndexDataLoaded(List<TinyStock> quotes)
+        public void OnIndexDataLoaded(List<TinyStock> localRequestList)
         {
-            TinyStock quote = quotes[0];
+            TinyStock localRequest = localRequestList[0];
 
-            List<object> extraItems = StockServiceProxy.GetInstance().GetQuoteLoader().GetExtraItems();
-            if (extraItems == null || extraItems.Count != 1)
+            List<object> localResponseList = StockServiceProxy.GetInstance().GetQuoteLoader().GetExtraItems();
+            if (localResponseList == null || localResponseList.Count != 1)
             {
                 return;
             }
-            ExtendedIndexData details = extraItems[0] as ExtendedIndexData;
-            if (details == null)
+            ExtendedIndexData extendedResponse = localResponseList[0] as ExtendedIndexData;
+            if (extendedResponse == null)
             {
                 return;
             }
-            IndexNameText.Text = details.Name;
+            IndexNameText.Text = extendedResponse.Name;
 
-            string currency = CurrencyRegistry.GetCurrencySymbol(quote.Symbol);
-            if (quote.Symbol[0] == '^' || currency == StringTable.Get(909586859))
+            string currency = CurrencyRegistry.GetCurrencySymbol(localRequest.Symbol);
+            if (localRequest.Symbol[0] == '^' || currency == StringTable.Get(909586859))
             {
                 ChangeLabel.Visibility = System.Windows.Visibility.Collapsed; ConvertedPriceText.Visibility = System.Windows.Visibility.Collapsed;
             }
 
-            if (quote.Symbol[0] != '^' && !NumberParser.IsCurrency(quote.Symbol))
+            if (localRequest.Symbol[0] != '^' && !NumberParser.IsCurrency(localRequest.Symbol))
             {
                 PriceLabel.Text = LocalizedStrings.LastPrice() + StringTable.Get(909583957);
             }
@@ -752,34 +752,34 @@ namespace TheStockGame
                 AverageVolumeText.Visibility = Visibility.Collapsed;
             }
 
-            string price = AppUtilities.FormatPriceWithFlag(quote.Price, true);
+            string price = AppUtilities.FormatPriceWithFlag(localRequest.Price, true);
             PriceText.Text = price.Replace(StringTable.Get(909586859), String.Empty);
-            if (quote.Symbol[0] != '^')
+            if (localRequest.Symbol[0] != '^')
             {
-                PriceText.Text = AppUtilities.FormatPriceFull(quote.Price, currency, false, StringTable.Get(909586823));
+                PriceText.Text = AppUtilities.FormatPriceFull(localRequest.Price, currency, false, StringTable.Get(909586823));
                 if (PriceText.Text.EndsWith(StringTable.Get(909586828)) || PriceText.Text.Contains(StringTable.Get(909583473)))
                 {
-                    PriceText.Text = AppUtilities.FormatPriceFull(quote.Price, currency, false, StringTable.Get(909586869));
+                    PriceText.Text = AppUtilities.FormatPriceFull(localRequest.Price, currency, false, StringTable.Get(909586869));
                 }
-                double value = quote.Price * quote.CurrencyConversion;
+                double value = localRequest.Price * localRequest.CurrencyConversion;
                 ConvertedPriceText.Text = AppUtilities.FormatPriceText(value);
             }
-            string change = AppUtilities.FormatPriceWithFlag(Math.Abs(quote.Change), true);
+            string change = AppUtilities.FormatPriceWithFlag(Math.Abs(localRequest.Change), true);
             ChangeText.Text = change.Replace(StringTable.Get(909586859), String.Empty);
-            if (quote.Change < 0)
+            if (localRequest.Change < 0)
             {
                 ChangeText.Text = StringTable.Get(909586787) + ChangeText.Text;
             }
 
-            PercentChangeText.Text = quote.PercentChange != string.Empty ? quote.PercentChange : StringTable.Get(909586787);
+            PercentChangeText.Text = localRequest.PercentChange != string.Empty ? localRequest.PercentChange : StringTable.Get(909586787);
 
-            OpenText.Text = details.Open != string.Empty ? details.Open : StringTable.Get(909586787);
-            PreviousCloseText.Text = details.PreviousClose != string.Empty ? details.PreviousClose : StringTable.Get(909586787);
-            AverageVolumeText.Text = details.AverageDailyVolume != string.Empty ? details.AverageDailyVolume : StringTable.Get(909586787);
-            DayLowText.Text = details.DaysLow != string.Empty ? details.DaysLow : StringTable.Get(909586787);
-            DayHighText.Text = details.DaysHigh != string.Empty ? details.DaysHigh : StringTable.Get(909586787);
-            YearLowText.Text = details.YearLow != string.Empty ? details.YearLow : StringTable.Get(909586787);
-            YearHighText.Text = details.YearHigh != string.Empty ? details.YearHigh : StringTable.Get(909586787);
+            OpenText.Text = extendedResponse.Open != string.Empty ? extendedResponse.Open : StringTable.Get(909586787);
+            PreviousCloseText.Text = extendedResponse.PreviousClose != string.Empty ? extendedResponse.PreviousClose : StringTable.Get(909586787);
+            AverageVolumeText.Text = extendedResponse.AverageDailyVolume != string.Empty ? extendedResponse.AverageDailyVolume : StringTable.Get(909586787);
+            DayLowText.Text = extendedResponse.DaysLow != string.Empty ? extendedResponse.DaysLow : StringTable.Get(909586787);
+            DayHighText.Text = extendedResponse.DaysHigh != string.Empty ? extendedResponse.DaysHigh : StringTable.Get(909586787);
+            YearLowText.Text = extendedResponse.YearLow != string.Empty ? extendedResponse.YearLow : StringTable.Get(909586787);
+            YearHighText.Text = extendedResponse.YearHigh != string.Empty ? extendedResponse.YearHigh : StringTable.Get(909586787);
 
             #region Colors
             Brush downBrush = null; Brush upBrush = null; Brush sameBrush = null;
@@ -796,11 +796,11 @@ namespace TheStockGame
                 sameBrush = Palette.purpleBrush;
             }
             Brush changeBrush;
-            if (Math.Abs(quote.Change) < 1e-09)
+            if (Math.Abs(localRequest.Change) < 1e-09)
             {
                 changeBrush = sameBrush;
             }
-            else if (quote.Change > 0)
+            else if (localRequest.Change > 0)
             {
                 changeBrush = upBrush;
             }

@@ -241,7 +241,7 @@ public sealed class StockItem : NotifyingModel
         {
             SymbolKind stockType = NumberParser.GetSymbolKind(Symbol);
             double conversion = this.GetUnits().HasValue ? this.GetUnits().Value : 1;
-            string currencySign = CurrencyRegistry.GetCurrencySymbol(this.Symbol);
+            string CurrencySign = CurrencyRegistry.GetCurrencySymbol(this.Symbol);
             string symbolValueToShow = stockType == SymbolKind.Currency ? String.Empty : this.Symbol;
             bool isCurrency = false;
             string numberFormat = "#,##0.00";
@@ -257,8 +257,8 @@ public sealed class StockItem : NotifyingModel
 
             if (stockType == SymbolKind.Currency)
             {
-                strActualPrice = AppUtilities.FormatPriceFull(this.Price, currencySign, isCurrency, numberFormat);
-                if (currencySign != Properties.Resources.Shekel)
+                strActualPrice = AppUtilities.FormatPriceFull(this.Price, CurrencySign, isCurrency, numberFormat);
+                if (CurrencySign != Properties.Resources.Shekel)
                     strActualPrice = strActualPrice + "  " + AppUtilities.FormatPriceText(this.Price * conversion);
                 if (!string.IsNullOrEmpty(GetMarket()))
                     strActualPrice = strActualPrice + "  " + AppUtilities.ChooseLocalizedText(GetMarket());
@@ -266,8 +266,8 @@ public sealed class StockItem : NotifyingModel
 
             else
             {
-                strActualPrice = symbolValueToShow + "  " + AppUtilities.FormatPriceFull(this.Price, currencySign, isCurrency, numberFormat);
-                if (currencySign != Properties.Resources.Shekel)
+                strActualPrice = symbolValueToShow + "  " + AppUtilities.FormatPriceFull(this.Price, CurrencySign, isCurrency, numberFormat);
+                if (CurrencySign != Properties.Resources.Shekel)
                     strActualPrice = strActualPrice + "  " + AppUtilities.FormatPriceText(this.Price * conversion) ;
 
                 if (!string.IsNullOrEmpty(GetMarket()))

@@ -344,11 +344,11 @@ public sealed class StockServiceProxy : IDisposable {
         GetAvailableHandler()(available);
     }
 
-    public void CreateNewUser(string userName, string passwordMD5Core, UserCallback callback) {
+    public void CreateNewUser(string userName, string authorization, UserCallback callback) {
         AppUtilities.ShowBusyIndicator();
         SetCreateUserHandler(callback);
         string channelUri = AppSettings.GetAutoRefresh() && AppSettings.GetNotificationsEnabled() ? AppSettings.GetPushChannelUri() : string.Empty;
-        theStockGameService.CreateNewUserAsync(userName, passwordMD5Core, channelUri, Palette.currentCulture.TwoLetterISOLanguageName);
+        theStockGameService.CreateNewUserAsync(userName, authorization, channelUri, Palette.currentCulture.TwoLetterISOLanguageName);
     }
 
     private void CreateNewUserCompleted(object sender, TheStockGameServiceReference.CreateNewUserCompletedEventArgs e) {
@@ -362,11 +362,11 @@ public sealed class StockServiceProxy : IDisposable {
         GetCreateUserHandler()(user);
     }
 
-    public void CreateNewUserEmail(string userName, string passwordMD5Core, string email, UserLoadedCallback callback) {
+    public void CreateNewUserEmail(string userName, string authorization, string email, UserLoadedCallback callback) {
         AppUtilities.ShowBusyIndicator();
         SetCreateUserEmailHandler(callback);
         string channelUri = AppSettings.GetAutoRefresh() && AppSettings.GetNotificationsEnabled() ? AppSettings.GetPushChannelUri() : string.Empty;
-        theStockGameService.CreateNewUserEMailAsync(userName, passwordMD5Core, channelUri, Palette.currentCulture.TwoLetterISOLanguageName, email);
+        theStockGameService.CreateNewUserEMailAsync(userName, authorization, channelUri, Palette.currentCulture.TwoLetterISOLanguageName, email);
     }
 
     private void CreateNewUserEMailCompleted(object sender, TheStockGameServiceReference.CreateNewUserEMailCompletedEventArgs e) {
@@ -380,10 +380,10 @@ public sealed class StockServiceProxy : IDisposable {
         GetCreateUserEmailHandler()(user);
     }
 
-    public void DeleteUser(string userName, string passwordMD5Core, BoolResultCallback callback) {
+    public void DeleteUser(string userName, string authorization, BoolResultCallback callback) {
         AppUtilities.ShowBusyIndicator();
         SetDeleteUserHandler(callback);
-        theStockGameService.DeleteUserAsync(userName, passwordMD5Core);
+        theStockGameService.DeleteUserAsync(userName, authorization);
     }
 
     private void DeleteUserCompleted(object sender, TheStockGameServiceReference.DeleteUserCompletedEventArgs e) {
@@ -414,11 +414,11 @@ public sealed class StockServiceProxy : IDisposable {
         GetCheckNameHandler()(exists);
     }
 
-    public void CheckUser(string userName, string passwordMD5Core, UserSavedCallback callback) {
+    public void CheckUser(string userName, string authorization, UserSavedCallback callback) {
         AppUtilities.ShowBusyIndicator();
         SetCheckUserHandler(callback);
         string channelUri = AppSettings.GetAutoRefresh() && AppSettings.GetNotificationsEnabled() ? AppSettings.GetPushChannelUri() : string.Empty;
-        theStockGameService.CheckUserAsync(userName, passwordMD5Core, channelUri, Palette.currentCulture.TwoLetterISOLanguageName);
+        theStockGameService.CheckUserAsync(userName, authorization, channelUri, Palette.currentCulture.TwoLetterISOLanguageName);
     }
 
     private void CheckUserCompleted(object sender, TheStockGameServiceReference.CheckUserCompletedEventArgs e) {
@@ -814,10 +814,10 @@ public sealed class StockServiceProxy : IDisposable {
         GetPasswordRecoveryHandler()(e.Result);
     }
 
-    public void SetEMail(string userName, string passwordMD5Core, string eMail, FlagChangedCallback callback) {
+    public void SetEMail(string userName, string authorization, string eMail, FlagChangedCallback callback) {
         AppUtilities.ShowBusyIndicator();
         SetSetEMailHandler(callback);
-        theStockGameService.SetEMailAsync(userName, passwordMD5Core, eMail);
+        theStockGameService.SetEMailAsync(userName, authorization, eMail);
     }
 
     private void SetEMailCompleted(object sender, TheStockGameServiceReference.SetEMailCompletedEventArgs e) {
@@ -829,10 +829,10 @@ public sealed class StockServiceProxy : IDisposable {
         GetSetEMailHandler()(e.Result);
     }
 
-    public void GetEMail(string userName, string passwordMD5Core, StringCallback callback) {
+    public void GetEMail(string userName, string authorization, StringCallback callback) {
         AppUtilities.ShowBusyIndicator();
         SetGetEMailHandler(callback);
-        theStockGameService.GetEMailAsync(userName, passwordMD5Core);
+        theStockGameService.GetEMailAsync(userName, authorization);
     }
 
     private void GetEMailCompleted(object sender, TheStockGameServiceReference.GetEMailCompletedEventArgs e) {

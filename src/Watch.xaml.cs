@@ -172,39 +172,39 @@ namespace TheStockGame
             // Check check the prices
             for (int i = 0; i < AppSettings.GetWatchers().Count; i++)
             {
-                StockWatch.WatcherData watcher = AppSettings.GetWatchers()[i];
+                StockWatch.WatcherData localWatchItem = AppSettings.GetWatchers()[i];
 
                 foreach (TheStockGameServiceReference.TinyStock stock in listStocks)
                 {
-                    if (stock.Symbol == watcher.Symbol)
+                    if (stock.Symbol == localWatchItem.Symbol)
                     {
-                        watcher.PriceNow = stock.Price;
+                        localWatchItem.PriceNow = stock.Price;
                     }
                 }
 
-                if (watcher.Symbol == GetSelectedStock().Symbol)
+                if (localWatchItem.Symbol == GetSelectedStock().Symbol)
                 {
                     priceGoalDownBox.Text = string.Empty;
                     priceGoalUpBox.Text = string.Empty;
 
-					string description = AppUtilities.BuildWatcherMessage(watcher, false);
+					string description = AppUtilities.BuildWatcherMessage(localWatchItem, false);
 
                     if (description != null)
                     {
-                        this.AddToWatcherNotification(watcher);
+                        this.AddToWatcherNotification(localWatchItem);
 
                         description += StringTable.Get(909586850) + LocalizedStrings.GetEnterANewValue();
 
                         MessageBox.Show(description);
                     }
 
-                    if (watcher.PriceGoalDown > 0)
+                    if (localWatchItem.PriceGoalDown > 0)
                     {
-                        priceGoalDownBox.Text = watcher.PriceGoalDown.ToString(Palette.fixedNumberFormat);
+                        priceGoalDownBox.Text = localWatchItem.PriceGoalDown.ToString(Palette.fixedNumberFormat);
                     }
-                    if (watcher.PriceGoalUp > 0)
+                    if (localWatchItem.PriceGoalUp > 0)
                     {
-                        priceGoalUpBox.Text = watcher.PriceGoalUp.ToString(Palette.fixedNumberFormat);
+                        priceGoalUpBox.Text = localWatchItem.PriceGoalUp.ToString(Palette.fixedNumberFormat);
                     }
 
                     priceGoalDownBox.Text = priceGoalDownBox.Text.Replace(",", string.Empty);
@@ -225,13 +225,13 @@ namespace TheStockGame
             GetWatchCollection().LoadWatchList(GetSelectedStock().Name);
 		}
 		
-		private void AddToWatcherNotification(StockWatch.WatcherData watcher)
+		private void AddToWatcherNotification(StockWatch.WatcherData localWatchItem)
         {
             int i = 0;
             for ( ; i < WatchSettings.WatcherNotified.Count; i++)
             {
-                StockWatch.WatcherData storedWatcher = WatchSettings.WatcherNotified[i];
-                if (storedWatcher.Symbol == watcher.Symbol)
+                StockWatch.WatcherData watcherOld = WatchSettings.WatcherNotified[i];
+                if (watcherOld.Symbol == localWatchItem.Symbol)
                 {
                     break;
                 }
@@ -239,7 +239,7 @@ namespace TheStockGame
 
             if (i == WatchSettings.WatcherNotified.Count)
             {
-                WatchSettings.WatcherNotified.Add(watcher);
+                WatchSettings.WatcherNotified.Add(localWatchItem);
                 WatchSettings.WatcherNotified[WatchSettings.WatcherNotified.Count - 1].DateTime = DateTime.Now;
 
                 AppUtilities.RefreshTileStatus();
@@ -309,12 +309,12 @@ namespace TheStockGame
             int i = 0;
             for ( ; i < AppSettings.GetWatchers().Count ; i++)
             {
-                StockWatch.WatcherData watcher = AppSettings.GetWatchers()[i];
-                if(watcher.Symbol == GetSelectedStock().Symbol)
+                StockWatch.WatcherData localWatchItem = AppSettings.GetWatchers()[i];
+                if(localWatchItem.Symbol == GetSelectedStock().Symbol)
                 {
-                    watcher.PriceStart = GetSelectedStock().Price;
-                    watcher.PriceGoalDown = newPriceDown;
-                    watcher.PriceGoalUp = newPriceUp;
+                    localWatchItem.PriceStart = GetSelectedStock().Price;
+                    localWatchItem.PriceGoalDown = newPriceDown;
+                    localWatchItem.PriceGoalUp = newPriceUp;
 					this.RemovePendingWatcher(GetSelectedStock().Symbol);
                     break;
                 }
@@ -339,8 +339,8 @@ namespace TheStockGame
 		{
 			for (int i = 0; i < AppSettings.GetPendingWatchers().Count; i++)
 			{
-				StockWatch.WatcherData storedWatcher = AppSettings.GetPendingWatchers()[i];
-				if (storedWatcher.Symbol == GetSelectedStock().Symbol)
+				StockWatch.WatcherData watcherOld = AppSettings.GetPendingWatchers()[i];
+				if (watcherOld.Symbol == GetSelectedStock().Symbol)
 				{
 					AppSettings.GetPendingWatchers().RemoveAt(i);
 					AppSettings.SaveSettings();
@@ -419,8 +419,8 @@ namespace TheStockGame
             {
                 for (int i = 0; i < AppSettings.GetWatchers().Count; i++)
                 {
-                    StockWatch.WatcherData watcher = AppSettings.GetWatchers()[i];
-                    if (watcher.Symbol == watcherToDelete.Symbol)
+                    StockWatch.WatcherData localWatchItem = AppSettings.GetWatchers()[i];
+                    if (localWatchItem.Symbol == watcherToDelete.Symbol)
                     {
                         AppSettings.GetWatchers().RemoveAt(i);
                         break;
