@@ -63,10 +63,10 @@ namespace TheStockGame
 
         }
        
-        public void HandleAccountCheck(bool? exists)
+        public void HandleAccountCheck(bool? Existing)
         {
-            if (!exists.HasValue) { return; }
-            if (exists.Value) { MessageBox.Show(LocalizedStrings.CreateUserNameNotAvailible()); return; }
+            if (!Existing.HasValue) { return; }
+            if (Existing.Value) { MessageBox.Show(LocalizedStrings.CreateUserNameNotAvailible()); return; }
 
             string passwordMD5Core = PasswordHasher.FastHashPassWord(PasswordBox.Password);
             StockServiceProxy.GetInstance().CreateNewUserEmail(UsernameBox.Text, passwordMD5Core, EmailBox.Text, HandleUserCreated);

@@ -24,7 +24,7 @@ namespace TheStockGame
         private DateTime lowDate;
         private DateTime highDate;
         private int lowValue;
-        private int highValue;
+        private int hightValue;
         private Canvas HistoryGraphClient;
         private int startIndex;
 
@@ -87,7 +87,7 @@ namespace TheStockGame
 
         private double GetY(double value)
         {
-            double p = (value - lowValue) / (highValue - lowValue);
+            double p = (value - lowValue) / (hightValue - lowValue);
 
             return height - ((height - labelHeight) * p + labelHeight);
         }
@@ -97,7 +97,7 @@ namespace TheStockGame
             // first calculate the data min/max
             lowValue = sums.Count==1 ? 100000 : Int32.MaxValue;
 
-            highValue = sums.Count == 1 ? 100000 : Int32.MinValue;
+            hightValue = sums.Count == 1 ? 100000 : Int32.MinValue;
             highDate = sums[sums.Count - 1].GetDate();
             lowDate = sums[GetStartIndex()].GetDate();
 
@@ -108,9 +108,9 @@ namespace TheStockGame
                 {
                     lowValue = (int)s.GetSum();
                 }
-                if (s.GetSum() > highValue)
+                if (s.GetSum() > hightValue)
                 {
-                    highValue = (int)s.GetSum();
+                    hightValue = (int)s.GetSum();
                 }
 
 
@@ -125,14 +125,14 @@ namespace TheStockGame
             lowValue -= verticalPadding;
             lowValue = lowValue / unit * unit;
 
-            highValue += unit / 2;
-            highValue = highValue / unit * unit + unit;
+            hightValue += unit / 2;
+            hightValue = hightValue / unit * unit + unit;
         }
 
         private void DrawCoordinateSystem()
         {
             // calculate vertical step size horizontal lines
-            int stepSize = (highValue - lowValue) / 5;
+            int stepSize = (hightValue - lowValue) / 5;
             // then round spacing to the nearest multiple of 250 (at least 250), 1000 or 5000
             if (stepSize <= 1000)
             {
@@ -149,13 +149,13 @@ namespace TheStockGame
             // the first line lies a whole number of steps below 100000, at or below the lowest value.
             int firstLine = (100000 - (int)Math.Ceiling((100000 - lowValue) / (double)stepSize) * stepSize);
             // do the same for end of graph, as we don't want parts of visible lines off screen
-            int lastLine = 100000 - (int)Math.Ceiling((100000 - highValue) / (double)stepSize) * stepSize;
+            int lastLine = 100000 - (int)Math.Ceiling((100000 - hightValue) / (double)stepSize) * stepSize;
 
             // now draw lines, from firstLine to lastLine
             int value = firstLine;
             while (value <= lastLine)
             {
-                if (value >= lowValue && value <= highValue)
+                if (value >= lowValue && value <= hightValue)
                 {
                     Path p = new Path();
                     p.Stroke = lineBrush;
@@ -171,7 +171,7 @@ namespace TheStockGame
                     p.Data = geom;
                     HistoryGraphClient.Children.Add(p);
 
-                    int valueRange = highValue - lowValue;
+                    int valueRange = hightValue - lowValue;
 
                     if ((value - lowValue) >= (valueRange * 0.08))
                     {

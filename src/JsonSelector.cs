@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Newtonsoft.Json.Linq;
 
 /// <summary>
-/// Selects values from a JSON document.
+/// Selects bonusArray from a JSON document.
 /// </summary>
 public sealed class JsonSelector
 {
@@ -53,23 +53,23 @@ public sealed class JsonSelector
     /// Extracts all.
     /// </summary>
     /// <param name="path">The path to the value to extract.</param>
-    /// <returns>A list of values extracted.</returns>
+    /// <returns>A list of bonusArray extracted.</returns>
     public List<string> GetTextList(string path)
     {
         List<string> jsonList = new List<string>();
-        JArray values = this.token.SelectToken(path) as JArray;
+        JArray bonusArray = this.token.SelectToken(path) as JArray;
 
-        if (values == null)
+        if (bonusArray == null)
         {
             return jsonList;                
         }
 
-        if (values.Count <= 0)
+        if (bonusArray.Count <= 0)
         {
             return jsonList;
         }
 
-        foreach (JToken jsonToken in values)
+        foreach (JToken jsonToken in bonusArray)
         {
             jsonList.Add(jsonToken.ToString());
         }

@@ -37,16 +37,16 @@ namespace TheStockGame
                     StockServiceProxy.GetInstance().GetEMail(AppSettings.GetCurrentUser().Name, AppSettings.GetCurrentUser().PasswordMD5Core, new StringCallback(OnEMailLoaded));
                 }
         }
-        void OnEMailLoaded(string email)
+        void OnEMailLoaded(string TheEmail)
         {
-            if (email != null)
-            {EmailBox.Text = email;
-            AppSettings.SetLastEMail(email);
+            if (TheEmail != null)
+            {EmailBox.Text = TheEmail;
+            AppSettings.SetLastEMail(TheEmail);
             }
             else
             {
             EmailBox.Text = string.Empty;
-            AppSettings.SetLastEMail(email);
+            AppSettings.SetLastEMail(TheEmail);
             }
         }
         private void submit_Click(object sender, EventArgs e)

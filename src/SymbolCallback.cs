@@ -1,1 +1,1 @@
-public delegate void SymbolCallback(string result);
+public delegate void SymbolCallback(string p0);
