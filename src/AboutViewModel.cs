@@ -24,7 +24,7 @@ public sealed class AboutViewModel
     {
         get
         {
-            ColorTheme theme = AppUtilities.GetColorTheme();
+            ColorTheme theme = AppUtilities.CurrentTheme();
 
             return theme == ColorTheme.Light ? new SolidColorBrush(Palette.blackColor) : TheStockGame.About.GetInstance().InfoList.Foreground;
         }

@@ -359,6 +359,10 @@ public static class AppUtilities
         return ColorTheme.Dark;
     }
 
+    public static ColorTheme GetTheme() { return GetColorTheme(); }
+
+    public static ColorTheme CurrentTheme() { return GetColorTheme(); }
+
     /// <summary>
     /// Gets the probably english version of a translated string.
     /// </summary>

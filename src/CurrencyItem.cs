@@ -36,7 +36,7 @@ public sealed class CurrencyItem : NotifyingModel
         this.index = i;
 
         // colors 
-        ColorTheme theme = AppUtilities.GetColorTheme();
+        ColorTheme theme = AppUtilities.CurrentTheme();
 
         this.countryColor = theme == ColorTheme.Dark ? Palette.lossRedBrush : Palette.lossBrush;
         this.indexColor = theme == ColorTheme.Dark ? Palette.brightGainBrush : Palette.gainGreenBrush;
@@ -305,7 +305,7 @@ public sealed class CurrencyItem : NotifyingModel
 
     public void UpdateWatchIcon()
     {
-        ColorTheme theme = AppUtilities.GetColorTheme();
+        ColorTheme theme = AppUtilities.CurrentTheme();
         bool watched = false;
 
         foreach (WatcherData data in AppSettings.GetWatchers())

@@ -83,7 +83,7 @@ public sealed partial class IndexEntryModel : NotifyingModel
         this.title = title;
 
 
-        var theme = AppUtilities.GetColorTheme();
+        var theme = AppUtilities.GetTheme();
         var upROI = theme == ColorTheme.Light ? Palette.brightGainBrush : Palette.gainGreenBrush;
         var downROI = theme == ColorTheme.Light ? Palette.lossRedBrush : Palette.lossBrush;
         var unchangedROI = theme == ColorTheme.Light ? Palette.deepBlueBrush : Palette.purpleBrush;
@@ -252,14 +252,14 @@ public sealed partial class WatchedStockModel
     {
         index = i;
 
-        var theme = AppUtilities.GetColorTheme();
+        var theme = AppUtilities.GetTheme();
         highlightColor = theme == ColorTheme.Light ? Palette.crimsonBrush : Palette.negativeRedBrush;
         stockColor = theme == ColorTheme.Light ? Palette.tealAccentBrush : Palette.blueAccentBrush;
         priceColor = theme == ColorTheme.Light ? Palette.tealAccentBrush : Palette.blueAccentBrush;
         lowColor = theme == ColorTheme.Light ? Palette.lossRedBrush : Palette.lossBrush;
         highColor = theme == ColorTheme.Light ? Palette.brightGainBrush : Palette.gainGreenBrush;
 
-        if (AppUtilities.GetColorTheme() != ColorTheme.Dark)
+        if (AppUtilities.GetTheme() != ColorTheme.Dark)
             deleteIconLightVisible = Visibility.Collapsed;
         else
             deleteIconDarkVisible = Visibility.Collapsed;
@@ -528,7 +528,7 @@ public sealed partial class StockActionRow : NotifyingModel
 
 
 
-        var theme = AppUtilities.GetColorTheme();
+        var theme = AppUtilities.GetTheme();
         alertTextColor = theme == ColorTheme.Light ? Palette.lossRedBrush : Palette.lossBrush;
         infoColor = theme == ColorTheme.Light ? Palette.tealAccentBrush : Palette.blueAccentBrush;
         hintTextColor = theme == ColorTheme.Light ? Palette.deepBlueBrush : Palette.purpleBrush;
@@ -747,7 +747,7 @@ public sealed class QuoteRow : NotifyingModel
 
 
 
-        var theme = AppUtilities.GetColorTheme();
+        var theme = AppUtilities.GetTheme();
         var upROI = theme == ColorTheme.Light ? Palette.brightGainBrush : Palette.gainGreenBrush;
         var downROI = theme == ColorTheme.Light ? Palette.lossRedBrush : Palette.lossBrush;
         var unchangedROI = theme == ColorTheme.Light ? Palette.deepBlueBrush : Palette.purpleBrush;
@@ -1005,7 +1005,7 @@ public sealed class QuoteRow : NotifyingModel
 
     public void RefreshWatchIcon()
     {
-        var theme = AppUtilities.GetColorTheme();
+        var theme = AppUtilities.GetTheme();
 
         bool found = false;
         foreach (WatcherData w in AppSettings.GetWatchers())
@@ -1090,7 +1090,7 @@ public sealed class DailySum
 
         bool sumBiggerThan100000 = GetSum() >= 100000;
 
-        var theme = AppUtilities.GetColorTheme();
+        var theme = AppUtilities.GetTheme();
         ColorSum = sumBiggerThan100000 ? (theme == ColorTheme.Light ? Palette.brightGainBrush : Palette.gainGreenBrush) : (theme == ColorTheme.Light ? Palette.lossRedBrush : Palette.lossBrush);
         ColorDate = (theme == ColorTheme.Light) ? Palette.tealAccentBrush : Palette.blueAccentBrush;
     }

@@ -486,16 +486,16 @@ namespace TheStockGame
             }
             else if (point.X >= ActualWidth / 2)
             {
-                Stock stock = new Stock();
+                Stock recommendStock = new Stock();
 
-                stock.Price = GetSelectedStock().Price;
-                stock.BuyPrice = GetSelectedStock().GetBoughtPrice();
-                stock.BuyConversion = GetSelectedStock().GetBoughtAmount();
-                stock.Symbol = GetSelectedStock().Symbol;
-                stock.Name = GetSelectedStock().GetDisplayName();
-                stock.Market = GetSelectedStock().GetMarket();
-                stock.CurrencyConversion = GetSelectedStock().GetUnits().Value;
-                Buy.SetSelectedStock(stock);
+                recommendStock.Price = GetSelectedStock().Price;
+                recommendStock.BuyPrice = GetSelectedStock().GetBoughtPrice();
+                recommendStock.BuyConversion = GetSelectedStock().GetBoughtAmount();
+                recommendStock.Symbol = GetSelectedStock().Symbol;
+                recommendStock.Name = GetSelectedStock().GetDisplayName();
+                recommendStock.Market = GetSelectedStock().GetMarket();
+                recommendStock.CurrencyConversion = GetSelectedStock().GetUnits().Value;
+                Buy.SetSelectedStock(recommendStock);
             }
 
             SymbolKind symbolKind = NumberParser.GetSymbolKind(GetSelectedStock().Symbol);

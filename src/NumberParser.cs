@@ -47,6 +47,8 @@ public static class NumberParser
         return ParseDouble(value, StringTable.Get(909586859), provider);
     }
 
+    public static double ConvertDollarValueToDouble(string value, IFormatProvider provider) { return ParseDouble(value, provider); }
+
     /// <summary>
     /// Gets the kind of a symbol: commodities start with '|', indices with '^', currencies end with "=X".
     /// </summary>
@@ -83,6 +85,8 @@ public static class NumberParser
     {
         return GetSymbolKind(symbol) == SymbolKind.Currency;
     }
+
+    public static bool IsCurrencySymbol(string symbol) { return IsCurrency(symbol); }
 
     /// <summary>
     /// Whether the symbol is priced in another currency than the dollar.

@@ -107,7 +107,7 @@ namespace TheStockGame
         {
             nameText.Text = AppUtilities.ChooseLocalizedText(GetSelectedStock().Name);
             
-            if (NumberParser.IsCurrency(GetSelectedStock().Symbol))
+            if (NumberParser.IsCurrencySymbol(GetSelectedStock().Symbol))
             {
                 string displayName = GetSelectedStock().Symbol.Replace("=X", string.Empty);
                 nameText.Text = LocalizedStrings.GetResourceManager().GetString(displayName, cultureInfo);
@@ -152,7 +152,7 @@ namespace TheStockGame
 		    bool isCurrency = false;
             string displayDecimalFormat = "0.########";
 
-            if (NumberParser.IsCurrency(GetSelectedStock().Symbol))
+            if (NumberParser.IsCurrencySymbol(GetSelectedStock().Symbol))
             {
                 isCurrency = true;
             }
@@ -379,7 +379,7 @@ namespace TheStockGame
         private void ChartTap(object sender, System.Windows.Input.GestureEventArgs e)
         {
             var symbol = GetSelectedStock().Symbol;
-            if (NumberParser.IsCurrency(symbol))
+            if (NumberParser.IsCurrencySymbol(symbol))
             {
                 symbol = symbol.Replace("=X", string.Empty);
             }

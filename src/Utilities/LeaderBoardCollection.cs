@@ -97,11 +97,11 @@ namespace TheStockGame.Utilities
                 {
                     if (currentPortfolio != LocalizedStrings.GetDefaultValue())
                     {
-                        currentPlayer.Portfolio = NumberParser.ParseDouble(currentPortfolio, null);
+                        currentPlayer.Portfolio = NumberParser.ConvertDollarValueToDouble(currentPortfolio, null);
                     }
                     if (currentCash != LocalizedStrings.GetDefaultValue())
                     {
-                        currentPlayer.Cash = NumberParser.ParseDouble(currentCash, null);
+                        currentPlayer.Cash = NumberParser.ConvertDollarValueToDouble(currentCash, null);
                     }
                     break;
                 }
@@ -150,11 +150,11 @@ namespace TheStockGame.Utilities
             double cash = 0;
             if (GamePages.Instance().cashValueText.Text != LocalizedStrings.GetDefaultValue())
             {
-                portfolio = NumberParser.ParseDouble(GamePages.Instance().cashValueText.Text, null);
+                portfolio = NumberParser.ConvertDollarValueToDouble(GamePages.Instance().cashValueText.Text, null);
             }
             if (GamePages.Instance().cashTitleText.Text != LocalizedStrings.GetDefaultValue())
             {
-                cash = NumberParser.ParseDouble(GamePages.Instance().cashTitleText.Text, null);
+                cash = NumberParser.ConvertDollarValueToDouble(GamePages.Instance().cashTitleText.Text, null);
             }
             string positionString = String.Format("N{0}.", position);
             this.Add(new LeaderBoardEntry(positionString, AppSettings.GetCurrentUser().Name, portfolio, cash));

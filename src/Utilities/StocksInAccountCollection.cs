@@ -200,7 +200,7 @@ namespace TheStockGame.Utilities
                 _stocksList[i].Price = stocks[i].Price;
                 _stocksList[i].CurrencyConversion = stocks[i].CurrencyConversion;
             }
-            double totalStocks = NumberParser.ParseDouble(GetCashBlock().Text, null);
+            double totalStocks = NumberParser.ConvertDollarValueToDouble(GetCashBlock().Text, null);
             ShowStocks(_stocksList, totalStocks);
         }
 
