@@ -303,8 +303,8 @@ public static class AppUtilities
             moneyString = value.ToString(floatingPointSymbol, Palette.currentCulture).Trim();
 
             string symbol = (currencySymbol == string.Empty) ? StringTable.Get(909586859) : currencySymbol;
-            int negativePattern = string.IsNullOrEmpty(symbol) || symbol == StringTable.Get(909586859) ? Palette.fixedNumberFormat.CurrencyPositivePattern : Palette.currentNumberFormat.CurrencyPositivePattern;
-            switch (negativePattern)
+            int positivePattern = string.IsNullOrEmpty(symbol) || symbol == StringTable.Get(909586859) ? Palette.fixedNumberFormat.CurrencyPositivePattern : Palette.currentNumberFormat.CurrencyPositivePattern;
+            switch (positivePattern)
             {
                 ////$1 	The currency symbol precedes the number.
                 ////$ 1 	The currency symbol and number are separated by a space.
@@ -505,7 +505,7 @@ public static class AppUtilities
         SymbolKind symbolKind = NumberParser.GetSymbolKind(watcherData.Symbol);
         string currencySymbol = CurrencyRegistry.GetCurrencySymbol(watcherData.Symbol);
 
-        string color = AppUtilities.FormatPriceFull(money, currencySymbol, floatingPoint, floatingPointSymbol);
+        string priceText = AppUtilities.FormatPriceFull(money, currencySymbol, floatingPoint, floatingPointSymbol);
         string strippedSymbol = watcherData.Symbol.Replace(StringTable.Get(909586900), string.Empty);
         if (symbolKind == SymbolKind.System)
         {
@@ -518,7 +518,7 @@ public static class AppUtilities
             assetString += watcherData.DateTime + StringTable.Get(909586735);
         }
 
-        assetString += ChooseLocalizedText(watcherData.Name) + StringTable.Get(909575064) + strippedSymbol + StringTable.Get(909575041) + string.Format(appDescription, tagline, color);
+        assetString += ChooseLocalizedText(watcherData.Name) + StringTable.Get(909575064) + strippedSymbol + StringTable.Get(909575041) + string.Format(appDescription, tagline, priceText);
 
         return assetString;
     }

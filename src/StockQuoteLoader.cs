@@ -14,7 +14,7 @@ public sealed class StockQuoteLoader
     /// <summary>
     /// The number of stocks asked for in one query.
     /// </summary>
-    private const int ThreadLimit = 300;
+    private const int BatchSize = 300;
 
     /// <summary>
     /// The minimal time between two queries.
@@ -24,7 +24,7 @@ public sealed class StockQuoteLoader
     /// <summary>
     /// The number of query attempts.
     /// </summary>
-    private const int QueryRecurseLimit = 20;
+    private const int QueryAttemptLimit = 20;
 
     /// <summary>
     /// How long a cached currency rate stays valid.
@@ -67,12 +67,12 @@ public sealed class StockQuoteLoader
     private static string lastSymbol;
 
     /// <summary>
-    /// Our Failure Instance.
+    /// The callback for the loaded quotes.
     /// </summary>
     private TinyStockListCallback completedCallback;
 
     /// <summary>
-    /// Our Success Instance
+    /// The callback for the currency rates.
     /// </summary>
     private PriceHistoryCallback ratesCallback;
 
@@ -301,22 +301,22 @@ public sealed class StockQuoteLoader
 
         this.listingIndex = 0;
 
-        return this.RecursivelyInitializeSymbols();
+        return this.QueryNextBatch();
     }
 
     /// <summary>
     /// Queries the next batch of stocks.
     /// </summary>
     /// <returns>The newly initialized list of stocks.</returns>
-    private System.Collections.Generic.List<TinyStock> RecursivelyInitializeSymbols()
+    private System.Collections.Generic.List<TinyStock> QueryNextBatch()
     {
         while (this.listingIndex < this.GetStocks().Count)
         {
             try
             {
-                int limit = this.listingIndex + ThreadLimit > this.GetStocks().Count ? this.GetStocks().Count - this.listingIndex : ThreadLimit;
+                int limit = this.listingIndex + BatchSize > this.GetStocks().Count ? this.GetStocks().Count - this.listingIndex : BatchSize;
                 this.SetPendingBatch(this.GetStocks().GetRange(this.listingIndex, limit));
-                this.listingIndex = this.listingIndex + ThreadLimit;
+                this.listingIndex = this.listingIndex + BatchSize;
                 if (this.GetPendingBatch().Count > 0)
                 {
                     this.DownloadRates();
@@ -429,7 +429,7 @@ public sealed class StockQuoteLoader
                     throw;
                 }
 
-                if (counter >= QueryRecurseLimit)
+                if (counter >= QueryAttemptLimit)
                 {
                     this.ReportFailure();
                     return;
@@ -442,7 +442,7 @@ public sealed class StockQuoteLoader
                     break;
                 }
             }
-            while (counter++ < QueryRecurseLimit);
+            while (counter++ < QueryAttemptLimit);
         }
         catch (Exception exception)
         {
@@ -535,7 +535,7 @@ public sealed class StockQuoteLoader
             throw;
         }
 
-        this.RecursivelyInitializeSymbols();
+        this.QueryNextBatch();
     }
 
     /// <summary>
@@ -663,9 +663,9 @@ public sealed class StockQuoteLoader
     /// <param name="element">The XElement to use.</param>
     /// <param name="stock">The stock to use.</param>
     /// <param name="culture">The number to use.</param>
-    /// <param name="lastSymbol">The last Symbol.</param>
+    /// <param name="extendedData">The extended data to fill, or null.</param>
     /// <returns>The The value for the given stock</returns>
-    private static bool ExtractValue(XElement element, TinyStock stock, System.Globalization.NumberFormatInfo culture, object lastSymbol)
+    private static bool ExtractValue(XElement element, TinyStock stock, System.Globalization.NumberFormatInfo culture, object extendedData)
     {
         XElement xElement = null;
 
@@ -680,13 +680,13 @@ public sealed class StockQuoteLoader
 
             stock.Price = val;
 
-            if (lastSymbol != null)
+            if (extendedData != null)
             {
-                PopulateModel(lastSymbol, xElement);
+                PopulateModel(extendedData, xElement);
             }
 
-            ////Check whether we are currencies or international
-            if (stock.Symbol[0] == '^' || lastSymbol != null)
+            ////Indices and extended quotes carry a change
+            if (stock.Symbol[0] == '^' || extendedData != null)
             {
                 try
                 {
@@ -732,20 +732,20 @@ public sealed class StockQuoteLoader
     /// <summary>
     /// Populates the model.
     /// </summary>
-    /// <param name="lastSymbol">The last symbol.</param>
+    /// <param name="extendedData">The extended data to fill.</param>
     /// <param name="xElement">The x element.</param>
-    private static void PopulateModel(object lastSymbol, XElement xElement)
+    private static void PopulateModel(object extendedData, XElement xElement)
     {
-        Type type = lastSymbol.GetType();
+        Type type = extendedData.GetType();
         System.Reflection.FieldInfo[] fields = type.GetFields();
 
         foreach (System.Reflection.FieldInfo field in fields)
         {
             try
             {
-                field.GetValue(lastSymbol);
+                field.GetValue(extendedData);
                 string value = xElement.Element(field.Name).Value;
-                field.SetValue(lastSymbol, value);
+                field.SetValue(extendedData, value);
             }
             catch (Exception exception)
             {

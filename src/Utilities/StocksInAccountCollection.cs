@@ -65,14 +65,14 @@ namespace TheStockGame.Utilities
         /// <summary>
         /// Refreshes the UI with the given stocks and the totals
         /// </summary>
-        public void ShowStocks(List<Stock> stocks, double totalStocks)
+        public void ShowStocks(List<Stock> stocks, double cash)
         {
             this.Clear();
             if (stocks == null)
             {
                 return;
             }
-            GetCashBlock().Text = AppUtilities.FormatPriceWithFlag(totalStocks, true);
+            GetCashBlock().Text = AppUtilities.FormatPriceWithFlag(cash, true);
             double portfolio = 0;
             SymbolKind kind;
             foreach (Stock stock in stocks)
@@ -87,7 +87,7 @@ namespace TheStockGame.Utilities
             PhoneApplicationPage currentPage = (Application.Current as App).GetRootFrame().Content as PhoneApplicationPage;
             if (currentPage == GamePages.Instance())
             {
-                AppUtilities.UpdateLiveTile(portfolio + totalStocks);
+                AppUtilities.UpdateLiveTile(portfolio + cash);
             }
             if (_firstTime && AppSettings.GetWatchers().Count > 0)
             {
@@ -100,18 +100,18 @@ namespace TheStockGame.Utilities
         /// <summary>
         /// Shows the stocks and reloads the stocks of the game page
         /// </summary>
-        public void ShowStocksOnPage(List<Stock> stocks, double totalStocks)
+        public void ShowStocksOnPage(List<Stock> stocks, double cash)
         {
-            ShowStocks(stocks, totalStocks);
+            ShowStocks(stocks, cash);
             GamePages.Instance().GetAccountStocksSource().ReloadStocks(null);
         }
 
         /// <summary>
         /// Shows the stocks and reloads the stocks of the look at page
         /// </summary>
-        public void ShowStocksOnLookAt(List<Stock> stocks, double totalStocks)
+        public void ShowStocksOnLookAt(List<Stock> stocks, double cash)
         {
-            ShowStocks(stocks, totalStocks);
+            ShowStocks(stocks, cash);
             LookAt.GetInstance().GetStocksInAccount().ReloadStocks(null);
         } 
 
@@ -156,7 +156,7 @@ namespace TheStockGame.Utilities
         /// <summary>
         /// Updates the watch icon of all items in collection
         /// </summary>
-        public void HighlightItems()
+        public void UpdateWatchIcons()
         {
             for (int i = 0; i < this.Items.Count; i++)
             {
@@ -164,7 +164,7 @@ namespace TheStockGame.Utilities
             }
         }
 
-        public void Refresh() { HighlightItems(); }
+        public void Refresh() { UpdateWatchIcons(); }
 
         /// <summary>
         /// Updates the sell icon of all items in collection
@@ -200,8 +200,8 @@ namespace TheStockGame.Utilities
                 _stocksList[i].Price = stocks[i].Price;
                 _stocksList[i].CurrencyConversion = stocks[i].CurrencyConversion;
             }
-            double totalStocks = NumberParser.ConvertDollarValueToDouble(GetCashBlock().Text, null);
-            ShowStocks(_stocksList, totalStocks);
+            double cash = NumberParser.ConvertDollarValueToDouble(GetCashBlock().Text, null);
+            ShowStocks(_stocksList, cash);
         }
 
 		/// <summary>
